@@ -1,0 +1,60 @@
+namespace DallaDex.Management.BusinessObjects {
+    using System;
+    using DallaDex.Management.Common;
+    
+    
+    #region BusinessObject Definition and Implementation
+    /// <summary>
+    /// A handler module with no fields beyond those of ProviderModule.
+    /// </summary>
+    [System.Serializable()]  
+    public class RtspHandlerModule : ProviderModule {
+        
+        #region Constructor
+        public RtspHandlerModule() {
+            DefaultValue.ApplyFieldDefaults(this);
+        }
+        #endregion
+        
+        #region Visitor
+        public override void Accept(IProviderModuleVisitor visitor) {
+            visitor.Visit(this);
+        }
+        #endregion
+        
+        #region Cloneable
+        /// <summary>Aggressively replicates this object.</summary>
+        public override object Clone() {
+            RtspHandlerModule copy = new RtspHandlerModule();
+            Clone(copy);
+            return copy;
+        }
+        public void Clone(RtspHandlerModule copy) {
+            // Copies the tracking state first, then the base fields, which are all the data there
+            // is.
+            copy.m_state = m_state;
+            // Clone base type
+            base.Clone((DallaDex.Management.BusinessObjects.ProviderModule) copy);
+        }
+        #endregion
+        
+        #region Equals
+        public override bool Equals(Object other) {
+            // Any two instances of exactly this type are equal, whatever their base fields hold.
+            if (other.GetType() != typeof(RtspHandlerModule)) {
+                return false;
+            }
+            RtspHandlerModule cObj = (RtspHandlerModule) other;
+            return true;
+        }
+        #endregion
+        
+        #region GetHashCode
+        /// <summary>Calculates a hash code for this object.</summary>
+        public override int GetHashCode() {
+            return base.GetHashCode();
+        }
+        #endregion
+    }
+    #endregion
+}
