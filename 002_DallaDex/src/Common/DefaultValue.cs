@@ -49,9 +49,7 @@ namespace Common {
 			}
 			
 			DefaultValue defVal;
-			// Only public fields get defaults; private fields marked with DefaultValue are left as
-			// they are.
-			foreach( FieldInfo field in type.GetFields( BindingFlags.Public | BindingFlags.Instance ) ) {
+			foreach( FieldInfo field in type.GetFields( BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance ) ) {
 				defVal = (DefaultValue)Attribute.GetCustomAttribute( field, typeof( DefaultValue ) );
 				if ( defVal != null ) {
 					// Runs on every call, overwriting any value set earlier, such as one set in a

@@ -2,7 +2,6 @@ using System;
 
 using Common.Constraints;
 
-using Common.Cryptography;
 
 namespace DallaDex.Management.BusinessObjects
 {

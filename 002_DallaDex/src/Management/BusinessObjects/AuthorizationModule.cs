@@ -1,6 +1,6 @@
 namespace DallaDex.Management.BusinessObjects {
     using System;
-    using DallaDex.Management.Common;
+    using Common;
     
     
     #region BusinessObject Definition and Implementation

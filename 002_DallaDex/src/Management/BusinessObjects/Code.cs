@@ -61,15 +61,15 @@ namespace DallaDex.Management.BusinessObjects {
             // The copy takes over the change-tracking state of the source.
             copy.m_state = this.m_state;
             
-            copy.m_langId = (System.Int16)Common.BusinessObject.SmartClone(this.m_langId);
+            copy.m_langId = (System.Int16)BusinessObject.SmartClone(this.m_langId);
             
-            copy.m_codeType = (System.String)Common.BusinessObject.SmartClone(this.m_codeType);
+            copy.m_codeType = (System.String)BusinessObject.SmartClone(this.m_codeType);
             
-            copy.m_code = (System.String)Common.BusinessObject.SmartClone(this.m_code);
+            copy.m_code = (System.String)BusinessObject.SmartClone(this.m_code);
             
-            copy.m_shortDesc = (System.String)Common.BusinessObject.SmartClone(this.m_shortDesc);
+            copy.m_shortDesc = (System.String)BusinessObject.SmartClone(this.m_shortDesc);
             
-            copy.m_description = (System.String)Common.BusinessObject.SmartClone(this.m_description);
+            copy.m_description = (System.String)BusinessObject.SmartClone(this.m_description);
             
         }
 

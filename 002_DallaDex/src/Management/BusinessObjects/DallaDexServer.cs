@@ -106,29 +106,29 @@ namespace DallaDex.Management.BusinessObjects {
             // Base fields are copied first, then the settings declared here.
             base.Clone(copy);
 
-            copy.m_serverId = (System.Int32)Common.BusinessObject.SmartClone(this.m_serverId);
+            copy.m_serverId = (System.Int32)BusinessObject.SmartClone(this.m_serverId);
             
-            copy.m_serverGroupId = (System.Int32)Common.BusinessObject.SmartClone(this.m_serverGroupId);
+            copy.m_serverGroupId = (System.Int32)BusinessObject.SmartClone(this.m_serverGroupId);
             
-            copy.m_coreProcs = (System.Byte)Common.BusinessObject.SmartClone(this.m_coreProcs);
+            copy.m_coreProcs = (System.Byte)BusinessObject.SmartClone(this.m_coreProcs);
             
-            copy.m_coreTimeout = (System.Int16)Common.BusinessObject.SmartClone(this.m_coreTimeout);
+            copy.m_coreTimeout = (System.Int16)BusinessObject.SmartClone(this.m_coreTimeout);
             
-            copy.m_rtpMinPort = (System.Int32)Common.BusinessObject.SmartClone(this.m_rtpMinPort);
+            copy.m_rtpMinPort = (System.Int32)BusinessObject.SmartClone(this.m_rtpMinPort);
             
-            copy.m_rtpMaxPort = (System.Int32)Common.BusinessObject.SmartClone(this.m_rtpMaxPort);
+            copy.m_rtpMaxPort = (System.Int32)BusinessObject.SmartClone(this.m_rtpMaxPort);
             
-            copy.m_rtspMaxHeaderSize = (System.Int16)Common.BusinessObject.SmartClone(this.m_rtspMaxHeaderSize);
+            copy.m_rtspMaxHeaderSize = (System.Int16)BusinessObject.SmartClone(this.m_rtspMaxHeaderSize);
             
-            copy.m_rtspMaxBodySize = (System.Int16)Common.BusinessObject.SmartClone(this.m_rtspMaxBodySize);
+            copy.m_rtspMaxBodySize = (System.Int16)BusinessObject.SmartClone(this.m_rtspMaxBodySize);
             
-            copy.m_fcMaxChunkSize = (System.Int32)Common.BusinessObject.SmartClone(this.m_fcMaxChunkSize);
+            copy.m_fcMaxChunkSize = (System.Int32)BusinessObject.SmartClone(this.m_fcMaxChunkSize);
             
-            copy.m_fcMaxBlockSize = (System.Int32)Common.BusinessObject.SmartClone(this.m_fcMaxBlockSize);
+            copy.m_fcMaxBlockSize = (System.Int32)BusinessObject.SmartClone(this.m_fcMaxBlockSize);
             
-            copy.m_fcMaxMemAlloc = (System.Int16)Common.BusinessObject.SmartClone(this.m_fcMaxMemAlloc);
+            copy.m_fcMaxMemAlloc = (System.Int16)BusinessObject.SmartClone(this.m_fcMaxMemAlloc);
             
-            copy.m_fcWarnMemAlloc = (System.Int16)Common.BusinessObject.SmartClone(this.m_fcWarnMemAlloc);
+            copy.m_fcWarnMemAlloc = (System.Int16)BusinessObject.SmartClone(this.m_fcWarnMemAlloc);
             
         }
 

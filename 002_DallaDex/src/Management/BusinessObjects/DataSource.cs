@@ -2,7 +2,6 @@ using System;
 
 using Common.Constraints;
 
-using Common.Cryptography;
 
 using DallaDex.Management.BusinessObjects.Constraints;
 

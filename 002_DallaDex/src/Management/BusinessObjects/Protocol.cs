@@ -47,11 +47,11 @@ namespace DallaDex.Management.BusinessObjects {
             // The copy takes over the change-tracking state of the source.
             copy.m_state = this.m_state;
             
-            copy.m_serverId = (System.Int32)Common.BusinessObject.SmartClone(this.m_serverId);
+            copy.m_serverId = (System.Int32)BusinessObject.SmartClone(this.m_serverId);
             
-            copy.m_protocol = (System.String)Common.BusinessObject.SmartClone(this.m_protocol);
+            copy.m_protocol = (System.String)BusinessObject.SmartClone(this.m_protocol);
             
-            copy.m_port = (System.Int32)Common.BusinessObject.SmartClone(this.m_port);
+            copy.m_port = (System.Int32)BusinessObject.SmartClone(this.m_port);
             
         }
 

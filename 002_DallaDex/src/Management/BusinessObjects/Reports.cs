@@ -1,7 +1,7 @@
 using System;
 
-using DallaDex.Management.BusinessObjects.Common;
-using DallaDex.Management.BusinessObjects.Common.Constraints;
+using Common;
+using Common.Constraints;
 
 namespace DallaDex.Management.BusinessObjects
 {

@@ -48,13 +48,13 @@ namespace DallaDex.Management.BusinessObjects {
             // The copy takes over the change-tracking state of the source.
             copy.m_state = this.m_state;
             
-            copy.m_id = (System.Int32)Common.BusinessObject.SmartClone(this.m_id);
+            copy.m_id = (System.Int32)BusinessObject.SmartClone(this.m_id);
             
-            copy.m_role = (System.String)Common.BusinessObject.SmartClone(this.m_role);
+            copy.m_role = (System.String)BusinessObject.SmartClone(this.m_role);
             
-            copy.m_groupRef = (System.String)Common.BusinessObject.SmartClone(this.m_groupRef);
+            copy.m_groupRef = (System.String)BusinessObject.SmartClone(this.m_groupRef);
             
-            copy.m_domainId = (System.Int32)Common.BusinessObject.SmartClone(this.m_domainId);
+            copy.m_domainId = (System.Int32)BusinessObject.SmartClone(this.m_domainId);
             
         }
 

@@ -113,29 +113,29 @@ namespace DallaDex.Management.BusinessObjects {
             
             base.Clone(copy);
 
-            copy.m_serverId = (System.Int32)Common.BusinessObject.SmartClone(this.m_serverId);
+            copy.m_serverId = (System.Int32)BusinessObject.SmartClone(this.m_serverId);
             
-            copy.m_serverGroupId = (System.Int32)Common.BusinessObject.SmartClone(this.m_serverGroupId);
+            copy.m_serverGroupId = (System.Int32)BusinessObject.SmartClone(this.m_serverGroupId);
             
-            copy.m_coreProcs = (System.Byte)Common.BusinessObject.SmartClone(this.m_coreProcs);
+            copy.m_coreProcs = (System.Byte)BusinessObject.SmartClone(this.m_coreProcs);
             
-            copy.m_coreTimeout = (System.Int16)Common.BusinessObject.SmartClone(this.m_coreTimeout);
+            copy.m_coreTimeout = (System.Int16)BusinessObject.SmartClone(this.m_coreTimeout);
             
-            copy.m_rtpMinPort = (System.Int32)Common.BusinessObject.SmartClone(this.m_rtpMinPort);
+            copy.m_rtpMinPort = (System.Int32)BusinessObject.SmartClone(this.m_rtpMinPort);
             
-            copy.m_rtpMaxPort = (System.Int32)Common.BusinessObject.SmartClone(this.m_rtpMaxPort);
+            copy.m_rtpMaxPort = (System.Int32)BusinessObject.SmartClone(this.m_rtpMaxPort);
             
-            copy.m_rtspMaxHeaderSize = (System.Int16)Common.BusinessObject.SmartClone(this.m_rtspMaxHeaderSize);
+            copy.m_rtspMaxHeaderSize = (System.Int16)BusinessObject.SmartClone(this.m_rtspMaxHeaderSize);
             
-            copy.m_rtspMaxBodySize = (System.Int16)Common.BusinessObject.SmartClone(this.m_rtspMaxBodySize);
+            copy.m_rtspMaxBodySize = (System.Int16)BusinessObject.SmartClone(this.m_rtspMaxBodySize);
             
-            copy.m_fcMaxChunkSize = (System.Int32)Common.BusinessObject.SmartClone(this.m_fcMaxChunkSize);
+            copy.m_fcMaxChunkSize = (System.Int32)BusinessObject.SmartClone(this.m_fcMaxChunkSize);
             
-            copy.m_fcMaxBlockSize = (System.Int32)Common.BusinessObject.SmartClone(this.m_fcMaxBlockSize);
+            copy.m_fcMaxBlockSize = (System.Int32)BusinessObject.SmartClone(this.m_fcMaxBlockSize);
             
-            copy.m_fcMaxMemAlloc = (System.Int16)Common.BusinessObject.SmartClone(this.m_fcMaxMemAlloc);
+            copy.m_fcMaxMemAlloc = (System.Int16)BusinessObject.SmartClone(this.m_fcMaxMemAlloc);
             
-            copy.m_fcWarnMemAlloc = (System.Int16)Common.BusinessObject.SmartClone(this.m_fcWarnMemAlloc);
+            copy.m_fcWarnMemAlloc = (System.Int16)BusinessObject.SmartClone(this.m_fcWarnMemAlloc);
             
             // A null protocol list stays null in the copy. Otherwise each element goes through
             // SmartClone into a new array of the same length.
@@ -146,7 +146,7 @@ namespace DallaDex.Management.BusinessObjects {
                 int i = 0;
                 foreach (Protocol item in this.m_protocols)
                 {
-                    copy.m_protocols[i] = (Protocol)Common.BusinessObject.SmartClone(item);
+                    copy.m_protocols[i] = (Protocol)BusinessObject.SmartClone(item);
                     ++i;
                 }
             }

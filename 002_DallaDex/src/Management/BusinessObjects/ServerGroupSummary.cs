@@ -1,7 +1,7 @@
 namespace DallaDex.Management.BusinessObjects {
     using System;
-    using DallaDex.Management.Common;
-    using DallaDex.Management.Common.Constraints;
+    using Common;
+    using Common.Constraints;
     
     
     #region BusinessObject Definition and Implementation

@@ -48,11 +48,11 @@ namespace DallaDex.Management.BusinessObjects {
             // The copy takes over the change-tracking state of the source.
             copy.m_state = this.m_state;
             
-            copy.m_maxDbSize = (System.Int32)Common.BusinessObject.SmartClone(this.m_maxDbSize);
+            copy.m_maxDbSize = (System.Int32)BusinessObject.SmartClone(this.m_maxDbSize);
             
-            copy.m_usageHistory = (System.Int16)Common.BusinessObject.SmartClone(this.m_usageHistory);
+            copy.m_usageHistory = (System.Int16)BusinessObject.SmartClone(this.m_usageHistory);
             
-            copy.m_defaultContentPath = (System.String)Common.BusinessObject.SmartClone(this.m_defaultContentPath);
+            copy.m_defaultContentPath = (System.String)BusinessObject.SmartClone(this.m_defaultContentPath);
             
         }
 

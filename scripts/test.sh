@@ -1,0 +1,19 @@
+#!/bin/bash
+# Builds the whole solution and runs the tests under Mono (the README's command).
+# Services the tests need are started by the scripts beside this one and stopped on exit.
+set -uo pipefail
+cd "$(dirname "$0")/.."
+export MONO_IOMAP=all
+dotnet build DallaDex.slnx -nologo -v q || exit 1
+
+RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+RESULTS=tests/bin/results.xml
+mono "$RUNNER" tests/bin/Debug/DallaDex.Tests.dll -noshadow -parallel none -xml "$RESULTS"
+STATUS=$?
+python3 - "$RESULTS" <<'PY'
+import sys, xml.etree.ElementTree as ET
+a = ET.parse(sys.argv[1]).getroot().find("assembly")
+passed, failed, skipped = int(a.get("passed")), int(a.get("failed")) + int(a.get("errors")), int(a.get("skipped"))
+print(f"{passed} passed, {failed} failed, {skipped} skipped")
+PY
+exit $STATUS
