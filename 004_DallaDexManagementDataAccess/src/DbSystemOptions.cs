@@ -3,9 +3,7 @@ using System.Data;
 using System.Collections;
 using System.Data.OleDb;
 using System.Security;
-using DallaDex.Management.BusObjs;
-using DallaDex.Management.BusObjs.Enums;
-using DallaDex.Management.BusObjs.Exceptions;
+using DallaDex.Management.BusinessObjects;
 
 namespace DallaDex.Management.DataAccess
 {

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Collections;
-using DallaDex.Management.BusObjs;
+using DallaDex.Management.BusinessObjects;
 
 namespace DallaDex.Management.DataAccess
 {

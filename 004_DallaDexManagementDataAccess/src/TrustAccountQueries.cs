@@ -243,7 +243,7 @@ namespace DallaDex.Management.DataAccess
 			} 
 			catch(Exception e)
 			{
-				throw new Exceptions.AccountAuthorityValidationFailed(e);
+				throw new AccountAuthorityValidationFailed(e);
 			}
 		}
 		#endregion
