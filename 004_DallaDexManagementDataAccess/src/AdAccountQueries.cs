@@ -72,8 +72,8 @@ namespace DallaDex.Management.DataAccess
 			else
 			{
 				groupSearchFilter = "(&(!(showInAdvancedViewOnly=TRUE))" +
-				"(objectClass=group)(groupType:1.2.840.113556.1.4.803:=2147483648)(!" +
-				"groupType:1.2.840.113556.1.4.803:=4))";
+				"(objectClass=group)(groupType:1.2.840.113556.1.4.803:=2147483648)(!(" +
+				"groupType:1.2.840.113556.1.4.803:=4)))";
 			}
 
 			subContainers = SearchDirectory(parent, containerSearchFilter, SearchScope.OneLevel);
@@ -207,7 +207,7 @@ namespace DallaDex.Management.DataAccess
 				}
 				else
 				{	// this should be more restrictive and only include builtin domains, domain local groups
-					searchFilter += "(!groupType:1.2.840.113556.1.4.803:=4))";
+					searchFilter += "(!(groupType:1.2.840.113556.1.4.803:=4)))";
 				}
 			}
 
@@ -409,6 +409,8 @@ namespace DallaDex.Management.DataAccess
 		// we are CERTAIN that the domain is the current domain of the machine
 		public static bool isCurrentDomain(string dom)
 		{
+			if (s_domains.Count == 0)
+				return false;
 			string domain = ((string)s_domains[0]).ToUpper();
 			if ( (domain.StartsWith(dom.ToUpper() + "(")) ||
 				(domain.EndsWith("(" + dom.ToUpper() + ")"))  )

@@ -110,7 +110,7 @@ namespace DallaDex.Management.DataAccess
 				if( test.ToLower().EndsWith("(" + domain.ToLower()+ ")") && isCurrentDomainInNativeMode() )
 					filter += ")";
 				else
-					filter += "(!groupType:1.2.840.113556.1.4.803:=4))";
+					filter += "(!(groupType:1.2.840.113556.1.4.803:=4)))";
 			}
 			AccountObjectData[] values = SearchDirectory(domain, domainID, filter, SearchScope.Subtree);
 			// When several accounts match, only the first is returned.
