@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 using Microsoft.ManagementConsole.Advanced;
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.Sessions.MMC;
 
 
 namespace ManagementConsole
@@ -218,8 +217,8 @@ namespace ManagementConsole
 
             MmcListViewDescription  view = new MmcListViewDescription();
             view.DisplayName = DisplayName;
-            view.ViewType = typeof(AccountAuthorities.ViewDomainList);
-            view.Options = MmcListViewOptions.ExcludeScopeNodes | MmcListViewOptions.MultiSelect | MmcListViewOptions.PrintBothColumnBorders;
+            view.ViewType = typeof(ViewDomainList);
+            view.Options = MmcListViewOptions.ExcludeScopeNodes;
             ViewDescriptions.Add( view );
             ViewDescriptions.DefaultIndex = 0;
         }
@@ -386,8 +385,8 @@ namespace ManagementConsole
 
             MmcListViewDescription  view = new MmcListViewDescription();
             view.DisplayName = DisplayName;
-            view.ViewType = typeof(Administrators.ViewAdministratorList);
-            view.Options = MmcListViewOptions.ExcludeScopeNodes | MmcListViewOptions.MultiSelect | MmcListViewOptions.PrintBothColumnBorders;
+            view.ViewType = typeof(ViewAdministratorList);
+            view.Options = MmcListViewOptions.ExcludeScopeNodes;
             ViewDescriptions.Add( view );
             ViewDescriptions.DefaultIndex = 0;
         }
@@ -405,7 +404,7 @@ namespace ManagementConsole
         {
             try
             {
-                Microsoft.ManagementConsole.Advanced.Wizard wizard = new Administrators.fmAddAdminWizard( Session );
+                ManagementConsole.Wizard wizard = new Administrators.fmAddAdminWizard( Session );
                 // The new role is read from the wizard only when it closes with OK. Dispose is
                 // skipped if ShowDialog throws.
                 if( SnapIn.Console.ShowDialog( wizard ) == DialogResult.OK )
@@ -641,8 +640,8 @@ namespace ManagementConsole
 
             MmcListViewDescription  view = new MmcListViewDescription();
             view.DisplayName = DisplayName;
-            view.ViewType = typeof(FileTypes.ViewFileTypeList);
-            view.Options = MmcListViewOptions.ExcludeScopeNodes | MmcListViewOptions.MultiSelect | MmcListViewOptions.PrintBothColumnBorders;
+            view.ViewType = typeof(ViewFileTypeList);
+            view.Options = MmcListViewOptions.ExcludeScopeNodes;
             ViewDescriptions.Add( view );
             ViewDescriptions.DefaultIndex = 0;
         }
@@ -688,7 +687,7 @@ namespace ManagementConsole
             try
             {
                 FileTypes.FileAssociationNewWrap  wrap = new FileTypes.FileAssociationNewWrap();
-                Microsoft.ManagementConsole.Advanced.Wizard wizard = new FileTypes.NewAssociationWizard( Session, wrap );
+                ManagementConsole.Wizard wizard = new FileTypes.NewAssociationWizard( Session, wrap );
                 if( SnapIn.Console.ShowDialog( wizard ) == DialogResult.OK )
                 {
                     // The association is built from the wizard's results for display only; no

@@ -96,4 +96,71 @@ namespace ManagementConsole
         /// </summary>
         RefIdNull = int.MinValue
     }
+
+    /// <summary>
+    /// Pixel sizes of the images GetDallaDexImage scales to
+    /// </summary>
+    public sealed class DallaDexImageSize
+    {
+        public const int Small = 16;
+        public const int Large = 48;
+
+        private DallaDexImageSize() { }
+    }
+
+    /// <summary>
+    /// Image indexes of packages, license groups, providers and servers in the console image list
+    /// </summary>
+    public enum ICON_INDEX
+    {
+        PACKAGE = (int)DallaDexImageIndex.Package,
+        PACKAGES = (int)DallaDexImageIndex.Packages,
+        LICENSE_GROUP = (int)DallaDexImageIndex.LicenseGroup,
+        LICENSE_GROUPS = (int)DallaDexImageIndex.LicenseContainer,
+        PROVIDER = (int)DallaDexImageIndex.ProviderPolicy,
+        NAMED_LICENSE_ENABLED = (int)DallaDexImageIndex.LicenseNamed,
+        NAMED_LICENSE_DISABLED = (int)DallaDexImageIndex.LicenseNamedDisabled,
+        SERVER = (int)DallaDexImageIndex.DallaDexServer
+    }
+
+    /// <summary>
+    /// Image indexes of server and server group nodes in the console image list
+    /// </summary>
+    public enum ResourceIcons
+    {
+        SERVER = (int)DallaDexImageIndex.DallaDexServer,
+        SERVER_GROUP = (int)DallaDexImageIndex.ServerContainer,
+        SERVER_GROUP_ENABLED = (int)DallaDexImageIndex.ServerGroup,
+        SERVER_GROUP_DISABLED = (int)DallaDexImageIndex.ServerGroupDisabled
+    }
+
+    /// <summary>
+    /// Display values of a connection node
+    /// </summary>
+    public sealed class ConnectionNodeResourceStrings
+    {
+        /// <summary>
+        /// Image index of a connection node
+        /// </summary>
+        public enum ConnectionStateImageIndex
+        {
+            CONNECTED = (int)DallaDexImageIndex.DallaDexSystem
+        }
+
+        private ConnectionNodeResourceStrings() { }
+    }
+}
+
+namespace ManagementConsole.Reports
+{
+    /// <summary>
+    /// What a system utilization report counts (ReportInfo.measurement)
+    /// </summary>
+    public sealed class ReportMeasurement
+    {
+        public const int Sessions = 0;
+        public const int ConcurrentUsers = 1;
+
+        private ReportMeasurement() { }
+    }
 }

@@ -2,13 +2,7 @@ using System;
 using System.Collections;
 using System.Security.Authentication;
 using System.Runtime.Remoting;
-using SftMgmtInterfaces;
-using SftMgmtBusObjs;
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.BusinessObjects.Providers;
-using DallaDex.Management.BusinessObjects.Reports;
-using DallaDex.Management.Framework;
-using DallaDex.Management.Interfaces;
 
 namespace ManagementConsole
 {

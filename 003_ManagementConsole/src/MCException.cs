@@ -91,7 +91,7 @@ namespace ManagementConsole
             }
             else if (ex is System.Security.SecurityException)
             {
-                m_errorNum = (uint)MCErrorCodes.ErrorSecurity;
+                m_errorNum = (uint)MCErrorCodes.Unauthorized;
             }
             else if (ex is System.Net.WebException)
             {
@@ -99,53 +99,53 @@ namespace ManagementConsole
 
                 if (webEx.Status.Equals(WebExceptionStatus.ConnectFailure))
                 {
-                    m_errorNum = (uint)MCErrorCodes.ErrorNoHttpConnection;
+                    m_errorNum = (uint)MCErrorCodes.UnableToConnect;
                 }
                 else if (webEx.Status.Equals(WebExceptionStatus.NameResolutionFailure))
                 {
-                    m_errorNum = (uint)MCErrorCodes.ErrorCantFindServer;
+                    m_errorNum = (uint)MCErrorCodes.NameResolutionFailure;
                 }
                 else if (webEx.Status.Equals(WebExceptionStatus.ProtocolError))
                 {
                     HttpWebResponse resp = webEx.Response as HttpWebResponse;
                     if (resp != null && resp.StatusCode == HttpStatusCode.Unauthorized)
                     {
-                        m_errorNum = (uint)MCErrorCodes.ErrorHttpAccessDenied;
+                        m_errorNum = (uint)MCErrorCodes.InvalidUserOrPassword;
                     }
                     else if (resp != null && resp.StatusCode == HttpStatusCode.MethodNotAllowed)
                     {
-                        m_errorNum = (uint)MCErrorCodes.ErrorHttpMethodNotAllowed;
+                        m_errorNum = (uint)MCErrorCodes.HttpMethodNotAllowed;
                     }
                     else if (resp != null && resp.StatusCode == HttpStatusCode.NotFound)
                     {
                         // A 404 response uses the same code as 405.
-                        m_errorNum = (uint)MCErrorCodes.ErrorHttpMethodNotAllowed;
+                        m_errorNum = (uint)MCErrorCodes.HttpMethodNotAllowed;
                     }
                     else
                     {
-                        m_errorNum = (uint)MCErrorCodes.ErrorHttpUnexpectedResponse;
+                        m_errorNum = (uint)MCErrorCodes.HTTPError;
                     }
                 }
                 else if (webEx.Status.Equals(WebExceptionStatus.SecureChannelFailure))
                 {
-                    m_errorNum = (uint)MCErrorCodes.ErrorProblemWithHttpsChannel;
+                    m_errorNum = (uint)MCErrorCodes.SecureChannelFailure;
                 }
                 else if (webEx.Status.Equals(WebExceptionStatus.Timeout))
                 {
-                    m_errorNum = (uint)MCErrorCodes.ErrorServerOperationTimedOut;
+                    m_errorNum = (uint)MCErrorCodes.Timeout;
                 }
                 else if (webEx.Status.Equals(WebExceptionStatus.TrustFailure))
                 {
-                    m_errorNum = (uint)MCErrorCodes.ErrorCouldNotEstablishTrustRelationship;
+                    m_errorNum = (uint)MCErrorCodes.TrustFailure;
                 }
             }
             else if (ex is System.Runtime.Remoting.RemotingException)
             {
-                m_errorNum = (uint)MCErrorCodes.ErrorCommunicatingWithServer;
+                m_errorNum = (uint)MCErrorCodes.RemotingError;
             }
             else if (ex is System.Runtime.Serialization.SerializationException)
             {
-                m_errorNum = (uint)MCErrorCodes.ErrorProcessingIncomingData;
+                m_errorNum = (uint)MCErrorCodes.SerializationException;
             }
         }
         #endregion

@@ -737,7 +737,7 @@ namespace ManagementConsole
                 // Duplicate SYREVAN file
                 if (dbe.shortError == 0xBD20)
                 {
-                    MCException dupMce = new MCException(MCErrorCodes.PackageDupSYREVAN);
+                    MCException dupMce = new MCException(MCErrorCodes.PackageDupSFT);
                     dupMce.formatObjects.Add(package.name1);
                     dupMce.formatObjects.Add(package.versions[0].belvofenFile);
 

@@ -8,7 +8,6 @@ using Microsoft.ManagementConsole;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole.Applications;
 using ManagementConsole.ConnectTo;
-using ManagementConsole.Dialog;
 
 namespace ManagementConsole
 {
@@ -31,14 +30,14 @@ namespace ManagementConsole
 
 			DisplayName = sum.name;
 			m_iconPath = sum.iconPath;
-			AddSubItemDisplayName(sum.version);
-			AddSubItemDisplayName(sum.package);
-			AddSubItemDisplayName(sum.osdFile);
-			AddSubItemDisplayName(sum.iconPath);
-			AddSubItemDisplayName(sum.enabled.ToString());
-			AddSubItemDisplayName(sum.licensePool);
-            AddSubItemDisplayName("Application");
-            AddSubItemDisplayName(sum.description);
+			AddSubItemDisplayName(this, sum.version);
+			AddSubItemDisplayName(this, sum.package);
+			AddSubItemDisplayName(this, sum.osdFile);
+			AddSubItemDisplayName(this, sum.iconPath);
+			AddSubItemDisplayName(this, sum.enabled.ToString());
+			AddSubItemDisplayName(this, sum.licensePool);
+            AddSubItemDisplayName(this, "Application");
+            AddSubItemDisplayName(this, sum.description);
 			
             // Passes true, though UpdateIcons does not read the flag.
             UpdateIcons(true);

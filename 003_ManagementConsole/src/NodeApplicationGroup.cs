@@ -80,7 +80,7 @@ namespace ManagementConsole
 			MmcListViewDescription view = new MmcListViewDescription();	
 			view.DisplayName = this.DisplayName;
 			view.ViewType = typeof(ViewApplicationList);
-			view.Options = MmcListViewOptions.MultiSelect;
+			view.Options = MmcListViewOptions.None;
 			ViewDescriptions.Add(view);
 			ViewDescriptions.DefaultIndex = 0;
 		}
@@ -569,7 +569,9 @@ namespace ManagementConsole
 		{
 			try
 			{
-				ManagementConsole.Applications.fmCopyWizard wiz = new ManagementConsole.Applications.fmCopyWizard(selectedNodes.ToArray());
+				Node[] nodes = new Node[selectedNodes.Count];
+				selectedNodes.CopyTo(nodes, 0);
+				ManagementConsole.Applications.fmCopyWizard wiz = new ManagementConsole.Applications.fmCopyWizard(nodes);
 				this.SnapIn.Console.ShowDialog(wiz);
 			}
 			catch(MCException eMC)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.BusinessObjects.Destinations;
 
 
 namespace ManagementConsole

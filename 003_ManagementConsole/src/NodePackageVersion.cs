@@ -2,7 +2,6 @@ using System;
 using Microsoft.ManagementConsole;
 
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.BusinessObjects.Destinations;
 
 
 namespace ManagementConsole

@@ -2,13 +2,11 @@ using System.Windows.Forms;
 using System.Web;
 using System.DirectoryServices;
 
-using ActiveDs;
 
 using Microsoft.ManagementConsole;
 
 
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.Interfaces;
 
 using Microsoft.Reporting.WinForms;
 

@@ -24,7 +24,7 @@ namespace ManagementConsole
 			base.RefreshView();
 
 			// explicitly refresh the icons too
-			for (int i = ((ScopeItemChildCollection)this.ResultNodes).Count,
+			for (int i = this.ResultNodes.Count,
 				     j = 0;
 			     j < i;
 
@@ -38,7 +38,7 @@ namespace ManagementConsole
 		public void RefreshViewIcons()
 		{
 			// explicitly refresh the icons only
-			for (int i = ((ScopeItemChildCollection)this.ResultNodes).Count,
+			for (int i = this.ResultNodes.Count,
 				     j = 0;
 			     j < i;
 
@@ -64,14 +64,14 @@ namespace ManagementConsole
 			// call base to load the nodes
 			base.OnInitialize(status);
 
-			for (int i = ((ScopeItemChildCollection)this.ResultNodes).Count,
+			for (int i = this.ResultNodes.Count,
 				     j = 0;
 			     j < i;
 
 			     j++)
 			{
 				// return a detailed status message
-				status.ReportProgress(j+1, ((ScopeItemChildCollection)this.ResultNodes).Count, "Loading icons...");
+				status.ReportProgress(j+1, this.ResultNodes.Count, "Loading icons...");
 
 				NodeFileType result = this.ResultNodes[j] as NodeFileType;
 				result.UpdateIcons(false);

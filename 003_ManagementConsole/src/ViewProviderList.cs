@@ -1,7 +1,5 @@
 using System;
 using Microsoft.ManagementConsole;
-using SftMgmtInterfaces;
-using DallaDex.Management.BusinessObjects.Providers;
 
 
 namespace ManagementConsole
@@ -41,7 +39,7 @@ namespace ManagementConsole
 
                 SelectionData.Update(
                     SelectedNodes,
-                    multiSelect);
+                    multiSelect, null, null);
 
                 // Delete, Properties and Rename are enabled for any non-empty selection, including
                 // multi-select.

@@ -31,7 +31,7 @@ namespace ManagementConsole
 
                 SelectionData.Update(
                     SelectedNodes,
-                    multiSelect);
+                    multiSelect, null, null);
             }
 
             return;

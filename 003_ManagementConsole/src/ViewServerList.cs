@@ -47,7 +47,7 @@ namespace ManagementConsole
 
                 SelectionData.Update(
                     SelectedNodes,
-                    multiSelect);
+                    multiSelect, null, null);
 			
 				
 				    // Rename and Duplicate are offered only for a single ResultNode.

@@ -14,7 +14,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using System.Collections;
-using DallaDex.Management.ErrorCode;
 
 namespace ManagementConsole
 {

@@ -16,7 +16,7 @@ namespace ManagementConsole.AccountAuthorities
         }
         
         protected override bool SubmitChanges() {
-			BusinessObjects.AccountAuthority stBusObj = (BusinessObjects.AccountAuthority)m_busobj;
+			DallaDex.Management.BusinessObjects.AccountAuthority stBusObj = (DallaDex.Management.BusinessObjects.AccountAuthority)m_busobj;
 			// Check the new type of authority with user's
 			try
 			{

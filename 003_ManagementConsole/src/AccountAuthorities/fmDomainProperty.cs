@@ -19,7 +19,7 @@ namespace ManagementConsole.AccountAuthorities
             // the "{obj}" placeholder in the title.
             m_busobj = session.GetAccounAuthority(dom_id);
             this.Text = new System.Text.StringBuilder(this.Text).
-                Replace("{obj}",((BusinessObjects.AccountAuthority)m_busobj).domainName).ToString();
+                Replace("{obj}",((DallaDex.Management.BusinessObjects.AccountAuthority)m_busobj).domainName).ToString();
 
             PageControl page;
             page = new pgPropGeneral();
@@ -29,7 +29,7 @@ namespace ManagementConsole.AccountAuthorities
         }
 
         protected override bool SubmitChanges() {
-            BusinessObjects.AccountAuthority stBusObj = (BusinessObjects.AccountAuthority)m_busobj;
+            DallaDex.Management.BusinessObjects.AccountAuthority stBusObj = (DallaDex.Management.BusinessObjects.AccountAuthority)m_busobj;
             // Check the new type of authority with user's
             try
             {

@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
-using ManagementConsole.Advanced;
 
 namespace ManagementConsole.AccountAuthorities
 {

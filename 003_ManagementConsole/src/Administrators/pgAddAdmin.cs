@@ -12,7 +12,7 @@ namespace ManagementConsole.Administrators
 	/// </summary>
 	public class pgAddAdmin : PageControl
 	{
-		private ManagementConsole.Administrators.cntrlSelectGroupUser objSelectGroupUser;
+		private ManagementConsole.cntrlSelectGroupUser objSelectGroupUser;
 		/// <summary> 
 		/// Required designer variable.
 		/// </summary>
@@ -60,7 +60,7 @@ namespace ManagementConsole.Administrators
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.objSelectGroupUser = new ManagementConsole.Administrators.cntrlSelectGroupUser();
+			this.objSelectGroupUser = new ManagementConsole.cntrlSelectGroupUser();
 			this.SuspendLayout();
 			// 
 			// lblPageShortTitle

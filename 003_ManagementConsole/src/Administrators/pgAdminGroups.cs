@@ -6,7 +6,6 @@ using System.Collections;
 using System.ComponentModel;
 using Microsoft.ManagementConsole;
 using DallaDex.Management;
-using DallaDex.Management.Interfaces;
 using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Administrators

@@ -123,7 +123,7 @@ public class fmAppWizard : ManagementConsole.Wizard
                // Looks up which existing package and version already hold that file; if the lookup
                // fails both slots get placeholder text, and if it succeeds with a null package or
                // version that argument is simply left out.
-               if ( !m_session.SFTFileToPackageAndVersion
+               if ( !m_session.SYREVANFileToPackageAndVersion
                           (m_newPackage.versions[0].belvofenFile, ref p, ref pv))
                {
                   mce.formatObjects.Add("????");

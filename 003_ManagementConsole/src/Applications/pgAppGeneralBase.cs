@@ -8,7 +8,6 @@ using System.Collections;
 using System.Windows.Forms;
 
 using ManagementConsole;
-using DallaDex.Management.Interfaces;
 using DallaDex.Management.BusinessObjects;
 
 #endregion Using directives

@@ -16,7 +16,7 @@ using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Applications
 {
-	public class pgPackageSelector : ManagementConsole.Applications.PageControl
+	public class pgPackageSelector : ManagementConsole.PageControl
 	{
 		/// <summary> 
 		/// Required designer variable.

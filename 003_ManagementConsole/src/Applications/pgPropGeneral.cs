@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.DirectoryServices;
 using Microsoft.ManagementConsole;
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.MgmtSvc.BusinessObjects;
 
 namespace ManagementConsole.Applications
 {

@@ -12,7 +12,7 @@ using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 
 namespace ManagementConsole.Applications {
-	public class pgSelectUserGroup : ManagementConsole.Applications.PageControl {
+	public class pgSelectUserGroup : ManagementConsole.PageControl {
 		private System.Windows.Forms.Label lblAccessType;
 		private System.Windows.Forms.ComboBox cboAccessType;
     private ManagementConsole.cntrlSelectGroupUser objSelectGroupUser;

@@ -12,7 +12,7 @@ using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Applications
 {
-	public class pgShortcuts : ManagementConsole.Applications.PageControl
+	public class pgShortcuts : ManagementConsole.PageControl
 	{
 
 		/// <summary> 
@@ -20,7 +20,7 @@ namespace ManagementConsole.Applications
 		/// </summary>
 
 		private Label label1;
-		private ManagementConsole.cntrlPublishTos m_cntrlPublishTos;
+		private ManagementConsole.Applications.cntrlPublishTos m_cntrlPublishTos;
 		private System.ComponentModel.IContainer components = null;
 
 		public pgShortcuts()
@@ -62,7 +62,7 @@ namespace ManagementConsole.Applications
 		private void InitializeComponent()
 		{
       this.label1 = new System.Windows.Forms.Label();
-			this.m_cntrlPublishTos = new ManagementConsole.cntrlPublishTos();
+			this.m_cntrlPublishTos = new ManagementConsole.Applications.cntrlPublishTos();
 			this.SuspendLayout();
 
       // 

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 using DallaDex.Management.BusinessObjects;
-using DallaDex.Management.MgmtSvc.BusinessObjects;
 
 namespace ManagementConsole.FileTypes
 {

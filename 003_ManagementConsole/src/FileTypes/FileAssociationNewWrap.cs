@@ -47,7 +47,7 @@ namespace ManagementConsole.FileTypes
 		public string				iconPath
 		{
 			get { return m_iconPath; }
-			set { CheckFieldValue(typeof(FileAssociationNewWrap), "m_iconPath", value); m_iconPath = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(FileAssociationNewWrap), "m_iconPath", value); m_iconPath = value; Modify(); }
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
+using DallaDex.Management;
 using Microsoft.ManagementConsole;
 using Microsoft.ManagementConsole.Advanced;
 using License = DallaDex.Management.BusinessObjects.License;

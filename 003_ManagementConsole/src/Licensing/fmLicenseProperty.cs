@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel; 
 using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
+using DallaDex.Management;
 using Microsoft.ManagementConsole;
 using License = DallaDex.Management.BusinessObjects.License;
 

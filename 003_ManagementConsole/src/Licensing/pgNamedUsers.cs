@@ -9,7 +9,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ManagementConsole.Wizards;
 using Microsoft.ManagementConsole;
 
 using DallaDex.Management.BusinessObjects;

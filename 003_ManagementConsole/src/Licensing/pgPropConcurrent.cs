@@ -6,6 +6,7 @@ namespace ManagementConsole.Licensing
     using System.Drawing;
     using ManagementConsole;
     using DallaDex.Management.BusinessObjects;
+    using License = DallaDex.Management.BusinessObjects.License;
 
 	/// <summary>
 	/// Property page for a concurrent license.

@@ -5,7 +5,6 @@
  * console's 48-pixel group icon.
  */
 using DallaDex.Management.BusinessObjects;
-using ManagementConsole.DalladexConfig;
 
 namespace ManagementConsole.Licensing
 {

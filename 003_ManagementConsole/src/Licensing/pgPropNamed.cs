@@ -6,7 +6,6 @@
  * error provider.
  */
 using DallaDex.Management.BusinessObjects;
-using ManagementConsole.DalladexConfig;
 
 namespace ManagementConsole.Licensing
 {

@@ -74,7 +74,7 @@ namespace ManagementConsole.Licensing
 			this.chkEnabled = new System.Windows.Forms.CheckBox();
 			this.lblLicenseKey = new System.Windows.Forms.Label();
 			this.txtLicenseKey = new System.Windows.Forms.TextBox();
-			this.objSelectGroupUser = new ManagementConsole.Licensing.cntrlSelectGroupUser();
+			this.objSelectGroupUser = new ManagementConsole.cntrlSelectGroupUser();
 			this.m_warning = new System.Windows.Forms.ErrorProvider();
 			this.SuspendLayout();
 			// 

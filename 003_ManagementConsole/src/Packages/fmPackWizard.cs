@@ -168,7 +168,7 @@ namespace ManagementConsole.Packages
 					DallaDex.Management.BusinessObjects.ManagedPackage pkg=null;
 					DallaDex.Management.BusinessObjects.PackageVersions ver=null;
 
-					if (this.m_session.SFTFileToPackageAndVersion(newPackage.versions[0].belvofenFile, out pkg, out ver) == true)
+					if (this.m_session.SYREVANFileToPackageAndVersion(newPackage.versions[0].belvofenFile, ref pkg, ref ver) == true)
 					{
 						if (pkg != null)
 							newEx.formatObjects.Add(pkg.name1);

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Windows.Forms;
 
-using DallaDex.Management.Interfaces;
 using DallaDex.Management.BusinessObjects;
 using Microsoft.ManagementConsole;
 

@@ -15,7 +15,7 @@ using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Providers
 {
-	public class fmProviderWizard : Microsoft.ManagementConsole.Wizard
+	public class fmProviderWizard : ManagementConsole.Wizard
 	{
 		private System.ComponentModel.IContainer components;
 		private CommonModules m_commonModules;

@@ -75,7 +75,7 @@ namespace ManagementConsole.Providers
         private void InitializeComponent()
         {            
             System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(pgSelectUserGroup));
-            this.objSelectGroupUser = new ManagementConsole.Providers.cntrlSelectGroupUser();
+            this.objSelectGroupUser = new ManagementConsole.cntrlSelectGroupUser();
             this.SuspendLayout();
             // 
             // lblPageShortTitle

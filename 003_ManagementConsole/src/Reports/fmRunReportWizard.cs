@@ -12,7 +12,7 @@ namespace ManagementConsole.Reports
 	/// <summary>
 	/// Summary description for fmRunReportWizard.
 	/// </summary>
-    public class fmRunReportWizard : ManagementConsole.Reports.Wizard
+    public class fmRunReportWizard : ManagementConsole.Wizard
     {
         // Required designer variable.
         private System.ComponentModel.IContainer components = null;

@@ -8,14 +8,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.ManagementConsole;
 using DallaDex.Management.BusinessObjects;
-using Common.Controls;
 
 namespace ManagementConsole.ServerGroups
 {
     public class pgApplications : PageControl
     {
         private System.ComponentModel.IContainer components;
-        private ManagementConsole.ServerGroups.cntrlApplicationList objApplicationList;
+        private cntrlApplicationList objApplicationList;
         private System.Windows.Forms.Label lblPageNotes;
 
         public pgApplications()
@@ -54,7 +53,7 @@ namespace ManagementConsole.ServerGroups
         {
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(pgApplications));
 			this.lblPageNotes = new System.Windows.Forms.Label();
-			this.objApplicationList = new ManagementConsole.ServerGroups.cntrlApplicationList();
+			this.objApplicationList = new cntrlApplicationList();
 			this.SuspendLayout();
 			// 
 			// lblPageShortTitle

@@ -48,20 +48,20 @@ namespace ManagementConsole.ServerGroups
         public pgEditLogModule()
         {
             InitializeComponent();
-            AddAssociation(cboType, typeof(DallaDex.Management.LogModuleFull), "logMethod");
-            AddAssociation(chkConsume, typeof(DallaDex.Management.LogModuleFull), "consume");
-            AddAssociation(cboEventType, typeof(DallaDex.Management.LogModuleFull), "logLevel");
-            AddAssociation(txtLogFileName, typeof(DallaDex.Management.LogModuleFull), "logFile");
-            AddAssociation(cboDatabaseDriver, typeof(DallaDex.Management.LogModuleFull), "odbcDriver");
-            AddAssociation(txtUserName, typeof(DallaDex.Management.LogModuleFull), "username");
-            AddAssociation(txtPassword, typeof(DallaDex.Management.LogModuleFull), "password");
+            AddAssociation(cboType, typeof(LogModuleFull), "logMethod");
+            AddAssociation(chkConsume, typeof(LogModuleFull), "consume");
+            AddAssociation(cboEventType, typeof(LogModuleFull), "logLevel");
+            AddAssociation(txtLogFileName, typeof(LogModuleFull), "logFile");
+            AddAssociation(cboDatabaseDriver, typeof(LogModuleFull), "odbcDriver");
+            AddAssociation(txtUserName, typeof(LogModuleFull), "username");
+            AddAssociation(txtPassword, typeof(LogModuleFull), "password");
             // Both password boxes bind to the same "password" field. The confirmation box holds
             // the same stored value, and Validate compares the two texts.
-            AddAssociation(txtReenterPassword, typeof(DallaDex.Management.LogModuleFull), "password");
-            AddAssociation(txtDNSHostName, typeof(DallaDex.Management.LogModuleFull), "hostname");
-            AddAssociation(chkFindPort, typeof(DallaDex.Management.LogModuleFull), "findPortDynamically");
-            AddAssociation(txtPort, typeof(DallaDex.Management.LogModuleFull), "port");
-            AddAssociation(txtServiceName, typeof(DallaDex.Management.LogModuleFull), "serviceName");
+            AddAssociation(txtReenterPassword, typeof(LogModuleFull), "password");
+            AddAssociation(txtDNSHostName, typeof(LogModuleFull), "hostname");
+            AddAssociation(chkFindPort, typeof(LogModuleFull), "findPortDynamically");
+            AddAssociation(txtPort, typeof(LogModuleFull), "port");
+            AddAssociation(txtServiceName, typeof(LogModuleFull), "serviceName");
         }
 
         /// <summary> 

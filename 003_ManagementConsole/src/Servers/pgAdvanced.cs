@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text;
 
-using CommonResources;
 using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Servers

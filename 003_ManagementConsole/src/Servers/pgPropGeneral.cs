@@ -4,7 +4,6 @@ namespace ManagementConsole.Servers
 	using System.Drawing;
 	using System.Windows.Forms;
 	using ManagementConsole;
-	using ManagementConsole.Advanced;
 	using DallaDex.Management.BusinessObjects;
 	using System.Resources;
 

@@ -1,5 +1,4 @@
 using System;
-using DallaDex.Management.Interfaces;
 using DallaDex.Management.BusinessObjects;
 using System.Windows.Forms;
 

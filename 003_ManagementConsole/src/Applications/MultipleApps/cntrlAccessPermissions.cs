@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using ManagementConsole;
 using ManagementConsole.Applications;
 
-using SftMgmtBusObjs;
 using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole.Applications.MultipleApps 

@@ -1,5 +1,4 @@
 using System;
-using DallaDex.Management.Interfaces;
 using System.Collections;
 using DallaDex.Management.BusinessObjects;
 using System.Windows.Forms;
@@ -107,7 +106,7 @@ namespace ManagementConsole.Applications.MultipleApps
 						// When the lookup fails, two placeholders stand in for the owning package
 						// and version so the message keeps its argument count. When it succeeds, a
 						// null result leaves its argument out.
-						if( m_session.SFTFileToPackageAndVersion( pkg.versions[0].belvofenFile, ref dupPkg, ref dupVer ) == true )
+						if( m_session.SYREVANFileToPackageAndVersion( pkg.versions[0].belvofenFile, ref dupPkg, ref dupVer ) == true )
 						{
 							if( dupPkg != null )
 							{

@@ -9,7 +9,7 @@ namespace ManagementConsole.Applications.MultipleApps
 	public class pgAccessPermissions : ManagementConsole.PageControl
 	{
 		private System.Windows.Forms.Label label1;
-		private ManagementConsole.cntrlAccessPermissions cntrlAccessPermissions1;
+		private ManagementConsole.Applications.MultipleApps.cntrlAccessPermissions cntrlAccessPermissions1;
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -61,7 +61,7 @@ namespace ManagementConsole.Applications.MultipleApps
 		private void InitializeComponent()
 		{
 			this.label1 = new System.Windows.Forms.Label();
-			this.cntrlAccessPermissions1 = new ManagementConsole.cntrlAccessPermissions();
+			this.cntrlAccessPermissions1 = new ManagementConsole.Applications.MultipleApps.cntrlAccessPermissions();
 			this.SuspendLayout();
 			// 
 			// lblPageShortTitle

@@ -8,7 +8,6 @@
 
 namespace ManagementConsole.Applications.MultipleApps
 {
-    using ManagementConsole.Advanced;
     using System;
     using System.Drawing;
     using System.Collections;

@@ -65,7 +65,7 @@ namespace ManagementConsole.Applications.MultipleApps
 		private void InitializeComponent()
 		{
 			this.label1 = new System.Windows.Forms.Label();
-			this.cntrlPublishTos = new ManagementConsole.cntrlPublishTos();
+			this.cntrlPublishTos = new ManagementConsole.Applications.MultipleApps.cntrlPublishTos();
 			this.SuspendLayout();
 			// 
 			// lblPageShortTitle
