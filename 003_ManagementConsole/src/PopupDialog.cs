@@ -8,7 +8,7 @@ namespace ManagementConsole
     /// <summary>
     /// A property dialog holding one page, for editing one business object in place. OK copies the
     /// page into the object and then raises OnValidate with the object as sender; a subscriber
-    /// that sets Cancel or throws keeps the dialog open (the error is shown).
+    /// that sets Cancel or throws keeps the dialog open (the error is shown). There is no Apply.
     /// </summary>
     public class PopupDialog : PropertyDialog
     {
@@ -59,6 +59,14 @@ namespace ManagementConsole
             this.Text = "";
             this.mBottomPanel.ResumeLayout(false);
             this.ResumeLayout(false);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+
+            // OK always submits, also when the page reports no change (pgMove only selects).
+            m_btnApply.Enabled = true;
         }
 
         protected override bool SubmitChanges()
