@@ -88,6 +88,7 @@ namespace Microsoft.Reporting.WinForms
             grid.AllowUserToAddRows = false;
             grid.AllowUserToDeleteRows = false;
             grid.RowHeadersVisible = false;
+            grid.BackgroundColor = SystemColors.Window;
             grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
             return grid;
         }
