@@ -17,7 +17,8 @@ namespace Microsoft.ManagementConsole
         void ResultNodesChanged(MmcListView view);
         void ResultNodeChanged(ResultNode node);
         void ActionsChanged();
-        void SelectScopeNode(ScopeNode node);
+        void SelectScopeNode(View from, ScopeNode node);
+        void ShowError(Exception ex);
         void SelectResultNode(ResultNode node, bool selected);
         void ImagesChanged();
         void ShowStatus(string text);
@@ -52,7 +53,12 @@ namespace Microsoft.ManagementConsole
         {
             Control ui = Host != null ? Host.UI : null;
             if (ui != null && ui.IsHandleCreated)
-                return ui.BeginInvoke(method, args);
+                return ui.BeginInvoke(new Func<object>(delegate
+                {
+                    // Nobody waits for the result: an exception is shown instead of kept.
+                    try { return method.DynamicInvoke(args); }
+                    catch (Exception ex) { Host.ShowError(ex); return null; }
+                }));
             return new DoneResult(method.DynamicInvoke(args));
         }
 

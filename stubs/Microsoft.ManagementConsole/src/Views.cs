@@ -24,7 +24,7 @@ namespace Microsoft.ManagementConsole
         /// <summary>Asks the console to select the given scope node (the same node shows its view anew).</summary>
         public void SelectScopeNode(ScopeNode node)
         {
-            if (SnapInBase.Host != null) SnapInBase.Host.SelectScopeNode(node);
+            if (SnapInBase.Host != null) SnapInBase.Host.SelectScopeNode(this, node);
         }
 
         protected virtual void OnInitialize(AsyncStatus status) { }

@@ -131,7 +131,7 @@ namespace Microsoft.ManagementConsole.Host
                 m_snapIn.DoLoadCustomData(new AsyncStatus(), File.ReadAllBytes(m_consoleFile));
                 MarkLoaded(m_snapIn.RootNode);
             }
-            else if (!m_snapIn.DoShowInitializationWizard())
+            else if (!ShowInitializationWizard())
             {
                 // MMC does not add a snap-in whose initialization wizard was cancelled.
                 ExitCode = 1;
@@ -146,6 +146,14 @@ namespace Microsoft.ManagementConsole.Host
                 root.Expand();
                 m_tree.SelectedNode = root;
             }
+        }
+
+        /// <summary>A wizard that fails is shown as an error and the snap-in stays (its root still works).</summary>
+        private bool ShowInitializationWizard()
+        {
+            bool added = true;
+            Run(delegate { added = m_snapIn.DoShowInitializationWizard(); });
+            return added;
         }
 
         private void MarkLoaded(ScopeNode node)
@@ -187,6 +195,11 @@ namespace Microsoft.ManagementConsole.Host
                 File.WriteAllBytes(file, data ?? new byte[0]);
                 m_snapIn.IsModified = false;
             });
+        }
+
+        public void ShowError(Exception ex)
+        {
+            ShowError(this, ex);
         }
 
         internal static void ShowError(IWin32Window owner, Exception ex)
@@ -326,24 +339,32 @@ namespace Microsoft.ManagementConsole.Host
         private void Tree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
         {
             ScopeNode node = e.Node.Tag as ScopeNode;
-            if (node == null || m_expanded.Contains(node)) return;
+            if (node != null && !EnsureExpanded(node)) e.Cancel = node.Children.Count == 0;
+        }
+
+        /// <summary>
+        /// The first time a node is opened or selected its children are asked for: OnExpandFromLoad
+        /// for a node that came from the console file, else OnExpand. False: not expanded (a
+        /// node from the file that refused), so the next time OnExpand is called.
+        /// </summary>
+        private bool EnsureExpanded(ScopeNode node)
+        {
+            if (m_expanded.Contains(node)) return true;
             m_expanded.Add(node);
+            bool done = true;
             if (m_fromLoad.Remove(node))
             {
-                bool done = false;
+                done = false;
                 Run(delegate { done = node.DoExpandFromLoad(new SyncStatus()); });
-                if (!done)
-                {
-                    // Not expanded: the next time the user opens it, OnExpand is called.
-                    m_expanded.Remove(node);
-                    e.Cancel = node.Children.Count == 0;
-                }
+                if (!done) m_expanded.Remove(node);
             }
             else
             {
                 Run(delegate { node.DoExpand(new AsyncStatus()); });
             }
-            FillTreeChildren(e.Node, node);
+            TreeNode tn;
+            if (m_treeNodes.TryGetValue(node, out tn)) FillTreeChildren(tn, node);
+            return done;
         }
 
         private void Tree_AfterSelect(object sender, TreeViewEventArgs e)
@@ -351,14 +372,24 @@ namespace Microsoft.ManagementConsole.Host
             ShowScopeNode(e.Node.Tag as ScopeNode, false);
         }
 
-        public void SelectScopeNode(ScopeNode node)
+        public void SelectScopeNode(View from, ScopeNode node)
         {
             // Asked from inside a snap-in callback: done once that callback has returned.
             Post(delegate
             {
                 TreeNode tn;
                 if (!m_treeNodes.TryGetValue(node, out tn)) return;
-                if (node == m_current) ShowScopeNode(node, true);
+                if (from != m_view && node == from.ScopeNode)
+                {
+                    // A hidden view asking for its own node: it is made anew when next shown.
+                    View cached;
+                    if (m_views.TryGetValue(node, out cached) && cached == from)
+                    {
+                        m_views.Remove(node);
+                        Run(delegate { from.DoShutdown(new SyncStatus()); });
+                    }
+                }
+                else if (node == m_current) ShowScopeNode(node, true);
                 else m_tree.SelectedNode = tn;
             });
         }
@@ -377,6 +408,8 @@ namespace Microsoft.ManagementConsole.Host
             m_resultPane.Controls.Clear();
             foreach (Control c in old) if (!(c.Tag is FormView)) c.Dispose();
             if (node == null) { ActionsChanged(); return; }
+            EnsureExpanded(node);
+            if (node != m_current) return;  // expanding it changed the selection
             Run(node.RaiseActionsActivated);
 
             View view;
