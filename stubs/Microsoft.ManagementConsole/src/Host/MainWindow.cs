@@ -445,6 +445,7 @@ namespace Microsoft.ManagementConsole.Host
                 MakeList(lvd.Options);
                 view.DoInitialize(new AsyncStatus());
                 if (m_view == view) FillList();
+                view.DoShow();
             }
             else if (fvd != null)
             {
@@ -460,6 +461,7 @@ namespace Microsoft.ManagementConsole.Host
                 IFormViewControl fvc = control as IFormViewControl;
                 if (fvc != null) fvc.Initialize(view);
                 view.DoInitialize(new AsyncStatus());
+                view.DoShow();
             }
         }
 
