@@ -19,6 +19,14 @@ namespace ManagementConsole.Applications
 			// This call is required by the Windows.Forms Designer.
 			InitializeComponent();
 
+			// The name takes the top row; the inherited fields move down one row below it.
+			foreach (Control ctrl in Controls)
+			{
+				if (ctrl != txtApplicationName && ctrl != lblApplicationName)
+					ctrl.Top += 28;
+			}
+			Height += 28;
+
 			AddAssociation(txtApplicationName, typeof(ManagedApp), "name");
 			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
 		}
@@ -51,17 +59,17 @@ namespace ManagementConsole.Applications
 			// 
 			// lblApplicationName
 			// 
-			this.lblApplicationName.Location = new System.Drawing.Point(8, 12);
+			this.lblApplicationName.Location = new System.Drawing.Point(8, 11);
 			this.lblApplicationName.Name = "lblApplicationName";
-			this.lblApplicationName.Size = new System.Drawing.Size(104, 16);
+			this.lblApplicationName.Size = new System.Drawing.Size(146, 16);
 			this.lblApplicationName.TabIndex = 0;
 			this.lblApplicationName.Text = "&Name:";
 			// 
 			// txtApplicationName
 			// 
-			this.txtApplicationName.Location = new System.Drawing.Point(112, 8);
+			this.txtApplicationName.Location = new System.Drawing.Point(158, 8);
 			this.txtApplicationName.Name = "txtApplicationName";
-			this.txtApplicationName.Size = new System.Drawing.Size(240, 20);
+			this.txtApplicationName.Size = new System.Drawing.Size(294, 20);
 			this.txtApplicationName.TabIndex = 1;
 			this.txtApplicationName.Text = "";
 			// 
