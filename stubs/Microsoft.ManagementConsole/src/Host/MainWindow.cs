@@ -34,7 +34,7 @@ namespace Microsoft.ManagementConsole.Host
         private ScopeNode m_current;
         private View m_view;
         private ListView m_list;
-        private bool m_actionsPending, m_selectionPending, m_imagesPending;
+        private bool m_actionsPending, m_selectionPending, m_imagesPending, m_listPending;
         private Node m_renaming;
 
         public int ExitCode { get; private set; }
@@ -333,7 +333,7 @@ namespace Microsoft.ManagementConsole.Host
             if (wasEmpty && m_expanded.Contains(parent) && parent.Children.Count > 0) tn.Expand();
             if (m_current != null && !m_treeNodes.ContainsKey(m_current))
                 m_tree.SelectedNode = tn;   // the selected node went away
-            else if (parent == m_current && m_list != null) FillList();
+            else if (parent == m_current && m_list != null) ListChanged();
         }
 
         private void Tree_BeforeExpand(object sender, TreeViewCancelEventArgs e)
@@ -531,9 +531,18 @@ namespace Microsoft.ManagementConsole.Host
             m_resultPane.Controls.Add(list);
         }
 
+        /// <summary>One refill for a burst of changes (e.g. nodes added one by one).</summary>
+        private void ListChanged()
+        {
+            if (m_listPending) return;
+            m_listPending = true;
+            Post(delegate { if (m_listPending) FillList(); });
+        }
+
         /// <summary>The list: the scope node's children (unless excluded), then the view's result nodes.</summary>
         private void FillList()
         {
+            m_listPending = false;
             MmcListView view = m_view as MmcListView;
             if (m_list == null || view == null) return;
             HashSet<Node> selected = new HashSet<Node>();
@@ -572,7 +581,7 @@ namespace Microsoft.ManagementConsole.Host
         public void ResultNodesChanged(MmcListView view)
         {
             if (InvokeRequired) { Post(delegate { ResultNodesChanged(view); }); return; }
-            if (view == m_view) FillList();
+            if (view == m_view) ListChanged();
         }
 
         public void ResultNodeChanged(ResultNode node)
@@ -589,6 +598,7 @@ namespace Microsoft.ManagementConsole.Host
         {
             if (InvokeRequired) { Post(delegate { SelectResultNode(node, selected); }); return; }
             if (m_list == null) return;
+            if (m_listPending) FillList();
             foreach (ListViewItem item in m_list.Items)
             {
                 if (item.Tag == node)
@@ -616,6 +626,7 @@ namespace Microsoft.ManagementConsole.Host
         private void ApplySelection()
         {
             m_selectionPending = false;
+            if (m_listPending) return;  // the refill applies the selection again
             MmcListView view = m_view as MmcListView;
             if (view == null || m_list == null) return;
             List<Node> nodes = new List<Node>();
