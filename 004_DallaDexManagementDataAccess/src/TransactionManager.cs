@@ -28,7 +28,7 @@ namespace DallaDex.Management.DataAccess
 						{
 							try
 							{
-								string udlFilePath = AppDomain.CurrentDomain.BaseDirectory + "SyrevanMgmt.udl";
+								string udlFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SyrevanMgmt.udl");
 								
 								StreamReader reader = new StreamReader(File.OpenRead(udlFilePath), Encoding.ASCII);
 								reader.BaseStream.Seek(0,SeekOrigin.Begin);

@@ -362,12 +362,17 @@ namespace System.Data.OleDb
 		}
 
 		/// <summary>
-		/// As OLE DB does, reading with no current row fails with DB_E_BADROWHANDLE.
+		/// As OLE DB does, reading with no current row fails with DB_E_BADROWHANDLE. The callers
+		/// leave such a reader open and go on with the connection (OLE DB would open a further
+		/// one for them), so it is closed here.
 		/// </summary>
 		void CheckRow()
 		{
 			if ( !m_onRow )
+			{
+				m_reader.Close();
 				throw new OleDbException( "No data exists for the row/column.", unchecked((int)0x80040E04), new OleDbError[0] );
+			}
 		}
 	}
 
