@@ -116,7 +116,7 @@ namespace DallaDex.Management
 
         DataAccess.ServerGroups dataAccObj =
           new DataAccess.ServerGroups(conn);
-        dataAccObj.GetPrimaryKey(serverGroup.name, ref serverGroupId);
+        dataAccObj.GetPrimaryKey(serverGroup.name, out serverGroupId);
 
         return serverGroupId;
       }

@@ -174,7 +174,7 @@ namespace DallaDex.Management.BusinessObjects
 			// States other than New, Modified and Deleted cause no write.
 			switch (item.GetState())
 			{
-				case State.New:
+				case State.Added:
 					AccountAuthorityHelper.Add(item, trans);
 					break;
 				case State.Modified:

@@ -176,7 +176,7 @@ namespace DallaDex.Management.BusinessObjects
 			// States other than New, Modified and Deleted cause no write.
 			switch (item.GetState())
 			{
-				case State.New:
+				case State.Added:
 					AccountAuthoritySummaryHelper.Add(item, trans);
 					break;
 				case State.Modified:

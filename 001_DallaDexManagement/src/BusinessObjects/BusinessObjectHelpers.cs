@@ -2,6 +2,8 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using RoleAssignments = DallaDex.Management.DataAccess.RoleAssignments;
+	using SystemOptions = DallaDex.Management.DataAccess.SystemOptions;
 	/// <summary>
 	/// Maps between ServersData rows and GenericServer objects, and sends added, changed or deleted
 	/// servers to the Servers table class. Every write has two overloads. One takes a bare
@@ -147,9 +149,9 @@ namespace DallaDex.Management.BusinessObjects
 			// unmodified state set on loaded objects, falls through with no database call.
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;
@@ -299,9 +301,9 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;
@@ -410,9 +412,9 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;
@@ -531,9 +533,9 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;
@@ -648,9 +650,9 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;
@@ -769,9 +771,9 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch (item.GetState())
 			{
-				case State.Dirty:
+				case State.Modified:
 					Update(item,trans); break;
-				case State.New:
+				case State.Added:
 					Add(item,trans); break;
 				case State.Deleted:
 					Delete(item,trans); break;

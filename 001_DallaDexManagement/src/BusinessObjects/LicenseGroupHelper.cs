@@ -4,6 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using LicenseGroups = DallaDex.Management.DataAccess.LicenseGroups;
     /// <summary>
     /// Converts license group rows to LicenseGroup objects; the mapping matches
     /// LicenseGroupSummaryHelper field for field.
@@ -118,7 +119,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch(item.GetState())
             {
-            case State.New:
+            case State.Added:
                  Add(item,trans);
                  break;
             case State.Modified:

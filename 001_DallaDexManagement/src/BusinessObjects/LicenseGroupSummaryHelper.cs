@@ -4,6 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using LicenseGroups = DallaDex.Management.DataAccess.LicenseGroups;
     /// <summary>
     /// Converts license group rows to the summary form, which carries the group id, name and client
     /// warning time.
@@ -117,7 +118,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch(item.GetState())
             {
-            case State.New:
+            case State.Added:
                 Add(item,trans);
                 break;
             case State.Modified:

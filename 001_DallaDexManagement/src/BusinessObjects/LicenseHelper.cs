@@ -208,7 +208,7 @@ namespace DallaDex.Management.BusinessObjects
 			// the unmodified state set after loading, falls through and does nothing.
 			switch (item.GetState())
 			{
-				case State.New:
+				case State.Added:
 					LicenseHelper.Add(item, trans);
 					break;
 				case State.Modified:
@@ -418,7 +418,7 @@ namespace DallaDex.Management.BusinessObjects
 			// States other than New, Modified and Deleted cause no write.
 			switch (item.GetState())
 			{
-				case State.New:
+				case State.Added:
 					UserLicenseKeyHelper.Add(item, trans);
 					break;
 				case State.Modified:

@@ -4,6 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using Applications = DallaDex.Management.DataAccess.Applications;
 	/// <summary>
 	/// Managed Application Business Object
 	/// </summary>
@@ -147,7 +148,7 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch(item.GetState())
 			{
-				case State.New:
+				case State.Added:
 					Add(item,trans);
 					break;
 				case State.Modified:

@@ -154,13 +154,13 @@ namespace DallaDex.Management.BusinessObjects
 		{
 			switch(item.GetState())
 			{
-				case State.ADDED:
+				case State.Added:
 					Add(item, trans);
 					break;
-				case State.MODIFIED:
+				case State.Modified:
 					Update(item, trans);
 					break;
-				case State.DELETED:
+				case State.Deleted:
 					Delete(item, trans);
 					break;
 			}

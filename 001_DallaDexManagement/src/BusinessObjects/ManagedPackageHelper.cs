@@ -4,6 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using Packages = DallaDex.Management.DataAccess.Packages;
 	/// <summary>
 	/// Same mapping as ManagedPackageSummaryHelper, except that the row's name is carried in name1.
 	/// </summary>

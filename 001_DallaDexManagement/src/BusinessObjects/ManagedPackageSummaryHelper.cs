@@ -4,6 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using Packages = DallaDex.Management.DataAccess.Packages;
 	/// <summary>
 	/// Converts package rows to and from ManagedPackageSummary objects and saves, deletes or lists
 	/// them through the Packages data access class.

@@ -109,7 +109,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch (item.GetState())
             {
-                case State.New:
+                case State.Added:
                     NetTransportHelper.Add(item, trans);
                     break;
                 case State.Modified:

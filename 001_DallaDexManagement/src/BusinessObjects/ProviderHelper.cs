@@ -137,7 +137,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch (item.GetState())
             {
-                case State.New:
+                case State.Added:
                     ProviderHelper.Add(item, trans);
                     break;
                 case State.Modified:

@@ -114,7 +114,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch (item.GetState())
             {
-                case State.New:
+                case State.Added:
                     ProviderModuleHelper.Add(item, trans);
                     break;
                 case State.Modified:

@@ -112,7 +112,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch (item.GetState())
             {
-                case State.New:
+                case State.Added:
                     ProviderPipelineHelper.Add(item, trans);
                     break;
                 case State.Modified:

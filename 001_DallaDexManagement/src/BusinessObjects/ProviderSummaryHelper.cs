@@ -132,7 +132,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch (item.GetState())
             {
-                case State.New:
+                case State.Added:
                     ProviderSummaryHelper.Add(item, trans);
                     break;
                 case State.Modified:

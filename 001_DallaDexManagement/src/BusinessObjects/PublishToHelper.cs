@@ -129,7 +129,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             switch(item.GetState())
             {
-            case State.New:
+            case State.Added:
                 Add(item,trans);
                 break;
             case State.Modified:

@@ -4,6 +4,7 @@ using System.Data.OleDb;
 
 namespace DallaDex.Management.BusinessObjects
 {
+	using ServerGroups = DallaDex.Management.DataAccess.ServerGroups;
 	/// <summary>
 	/// This class is INTERNAL use only!!! It contains only the
 	/// helper methods that act against the database via the
@@ -182,13 +183,13 @@ namespace DallaDex.Management.BusinessObjects
 			// States other than NEW, MODIFIED and DELETED make no call.
 			switch (item.GetState())
 			{
-				case State.NEW:
+				case State.Added:
 					Add(item, trans);
 					break;
-				case State.MODIFIED:
+				case State.Modified:
 					Update(item, trans);
 					break;
-				case State.DELETED:
+				case State.Deleted:
 					Delete(item, trans);
 					break;
 			}

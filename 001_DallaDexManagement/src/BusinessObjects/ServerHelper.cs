@@ -201,13 +201,13 @@ namespace DallaDex.Management.BusinessObjects
 			// Only NEW, MODIFIED and DELETED reach the database. Other states make no call.
 			switch (item.GetState())
 			{
-				case State.NEW:
+				case State.Added:
 					Add(item, trans);
 					break;
-				case State.MODIFIED:
+				case State.Modified:
 					Update(item, trans);
 					break;
-				case State.DELETED:
+				case State.Deleted:
 					Delete(item, trans);
 					break;
 			}

@@ -187,13 +187,13 @@ namespace DallaDex.Management.BusinessObjects
 			// call, so an unmodified object is skipped.
 			switch (item.GetState())
 			{
-				case State.NEW:
+				case State.Added:
 					Add(item, trans);
 					break;
-				case State.MODIFIED:
+				case State.Modified:
 					Update(item, trans);
 					break;
-				case State.DELETED:
+				case State.Deleted:
 					Delete(item, trans);
 					break;
 			}

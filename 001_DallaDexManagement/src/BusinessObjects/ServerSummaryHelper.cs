@@ -204,13 +204,13 @@ namespace DallaDex.Management.BusinessObjects
 			// GetList.
 			switch (item.GetState())
 			{
-				case State.NEW:
+				case State.Added:
 					Add(item, trans);
 					break;
-				case State.MODIFIED:
+				case State.Modified:
 					Update(item, trans);
 					break;
-				case State.DELETED:
+				case State.Deleted:
 					Delete(item, trans);
 					break;
 			}

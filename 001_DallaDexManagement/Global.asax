@@ -1,0 +1,1 @@
+<%@ Application Inherits="DallaDex.Management.Global" Language="C#" %>
