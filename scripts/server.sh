@@ -33,7 +33,9 @@ start() {
     fi
     mkdir -p "$RUN/tmp"
     if [ ! -f "$RUN/fastcgi.pid" ] || ! kill -0 "$(cat "$RUN/fastcgi.pid")" 2>/dev/null; then
-        MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/DallaDexManagement:"$APP" \
+        # ASP.NET runs shadow copies of bin/, so native libraries (libNetapi32.so) are found
+        # through LD_LIBRARY_PATH.
+        MONO_IOMAP=all LD_LIBRARY_PATH="$APP/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH}" nohup fastcgi-mono-server4 /applications=/DallaDexManagement:"$APP" \
             /socket=tcp:127.0.0.1:"$FASTCGI_PORT" >"$RUN/fastcgi.log" 2>&1 &
         echo $! >"$RUN/fastcgi.pid"
     fi

@@ -1,7 +1,9 @@
 using System;
+using System.Data.OleDb;
 using System.Linq;
 using DallaDex.Management;
 using DallaDex.Management.BusinessObjects;
+using TransactionManager = DallaDex.Management.DataAccess.TransactionManager;
 using Xunit;
 
 namespace DallaDex.Tests.Remoting
@@ -197,14 +199,46 @@ namespace DallaDex.Tests.Remoting
                 .Single(d => d.domainId == 1);
             Assert.Equal("corp.dalladex.test", domain.domainName);
             Assert.Equal("ADS", domain.dataSourceType);
+            Assert.Contains(Remote.Get<IAccountAuthorities>("AccountAuthorities").GetList(),
+                d => d.domainName == "LEGACY" && d.dataSourceType == "TRUST");
         }
 
         [Fact]
         public void ServerConfiguration_CodeList()
         {
             Code[] codes = Remote.Get<IServerConfiguration>("ServerConfiguration").GetCodeList();
-            Assert.NotEmpty(codes);
-            Assert.All(codes, c => Assert.False(string.IsNullOrEmpty(c.codeType)));
+            Assert.Equal("Errors", codes.Single(c => c.codeType == "log_level" && c.code == "1").shortDesc);
+        }
+
+        [Fact]
+        public void Reports_SoftwareAuditCountsTheInsertedSessions()
+        {
+            string user = Remote.Unique("user");
+            DateTime day = new DateTime(2001, 1, 10);
+            OleDbConnection conn = TransactionManager.Instance.GetConnection();
+            try
+            {
+                foreach (int[] hours in new[] { new[] { 9, 10 }, new[] { 11, 12 } })
+                {
+                    OleDbCommand cmd = new OleDbCommand { Connection = conn,
+                        CommandText = "INSERT INTO Usage_Sessions(app_id,username,start_time,end_time) VALUES (?,?,?,?)" };
+                    cmd.Parameters.Add("app_id", OleDbType.Integer, 4, "app_id").Value = 5;
+                    cmd.Parameters.Add("username", OleDbType.VarWChar, 256, "username").Value = user;
+                    cmd.Parameters.Add("start_time", OleDbType.Date, 8, "start_time").Value = day.AddHours(hours[0]);
+                    cmd.Parameters.Add("end_time", OleDbType.Date, 8, "end_time").Value = day.AddHours(hours[1]);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            finally
+            {
+                conn.Close();
+            }
+
+            RptAppUsageDetails usage = Remote.Get<IReports>("Reports").GetSoftwareAuditData(day, day.AddDays(1))
+                .Single(u => u.username == user);
+            Assert.Equal(5, usage.appId);
+            Assert.Equal(2, usage.sessions);
+            Assert.Equal(7200, usage.totalSessionDuration);
         }
     }
 }
