@@ -74,8 +74,8 @@ EOF
     # The first request starts the application (Global.Application_Start); any HTTP answer
     # from the remoting handler means the server is up.
     for i in $(seq 1 120); do
-        code=$(curl -s -o /dev/null -w '%{http_code}' "${URL}DallaDexManagement/Authorization.rem?wsdl")
-        if [ "$code" != "000" ] && [ "$code" != "502" ] && [ "$code" != "504" ]; then
+        code=$(timeout 10 bash -c "exec 3<>/dev/tcp/127.0.0.1/$HTTP_PORT && printf 'GET /DallaDexManagement/Authorization.rem HTTP/1.0\r\n\r\n' >&3 && head -1 <&3" 2>/dev/null | cut -d' ' -f2)
+        if [ -n "$code" ] && [ "$code" != "502" ] && [ "$code" != "504" ]; then
             echo "Management server: $URL"
             return 0
         fi
