@@ -123,12 +123,13 @@ namespace DallaDex.Tests.Remoting
             Assert.Equal(appId, children.Single().appId);
             Assert.Equal(app.name, apps.GetApp(appId).name);
 
-            // Administrator is a member of the group the app is assigned to.
+            // Administrator is a member of the group the app is assigned to, svc-dalladex is not.
+            IAccounts accounts = Remote.Get<IAccounts>("Accounts");
             AccountContainer domain = new AccountContainer();
             domain.domainId = 1;
-            UserAccount administrator = Remote.Get<IAccounts>("Accounts").SearchForUser(domain, "Administrator");
-            Assert.Contains(appId, Remote.Get<IAccounts>("Accounts").GetAppListForUserOrGroup(administrator));
-            Assert.Contains(appId, Remote.Get<IAccounts>("Accounts").GetAppListForUserOrGroup(admins));
+            Assert.Contains(appId, accounts.GetAppListForUserOrGroup(accounts.SearchForUser(domain, "Administrator")));
+            Assert.DoesNotContain(appId, accounts.GetAppListForUserOrGroup(accounts.SearchForUser(domain, "svc-dalladex")));
+            Assert.Contains(appId, accounts.GetAppListForUserOrGroup(admins));
 
             // Deleting the group deletes its application too.
             apps.DeleteGroup(groupId);
