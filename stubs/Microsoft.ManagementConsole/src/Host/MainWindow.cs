@@ -36,6 +36,7 @@ namespace Microsoft.ManagementConsole.Host
         private ListView m_list;
         private bool m_actionsPending, m_selectionPending, m_imagesPending, m_listPending;
         private Node m_renaming;
+        private bool m_started;
 
         public int ExitCode { get; private set; }
 
@@ -135,11 +136,11 @@ namespace Microsoft.ManagementConsole.Host
             {
                 // MMC does not add a snap-in whose initialization wizard was cancelled.
                 ExitCode = 1;
-                m_snapIn = null;
                 Close();
                 return;
             }
 
+            m_started = true;
             if (m_snapIn.RootNode != null)
             {
                 TreeNode root = m_treeNodes[m_snapIn.RootNode];
@@ -168,7 +169,7 @@ namespace Microsoft.ManagementConsole.Host
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             base.OnFormClosing(e);
-            if (m_snapIn == null) return;
+            if (!m_started) return;   // a snap-in that did not start has nothing to save
             string file = m_consoleFile;
             if (file == null && m_snapIn.IsModified
                 && MessageBox.Show(this, "Save the console settings to a file?", Text, MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -188,7 +189,7 @@ namespace Microsoft.ManagementConsole.Host
         /// <summary>Writes the snap-in's OnSaveCustomData to the console file.</summary>
         private void Save(string file)
         {
-            if (file == null || m_snapIn == null) return;
+            if (file == null || !m_started) return;
             Run(delegate
             {
                 byte[] data = m_snapIn.DoSaveCustomData(new SyncStatus());
