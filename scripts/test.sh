@@ -8,7 +8,7 @@ dotnet build DallaDex.slnx -nologo -v q || exit 1
 bash scripts/db.sh start || exit 1
 trap 'bash scripts/db.sh stop' EXIT
 bash scripts/server.sh start || exit 1
-trap 'bash scripts/server.sh stop' EXIT
+trap 'bash scripts/server.sh stop; bash scripts/db.sh stop' EXIT
 
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 RESULTS=tests/bin/results.xml

@@ -27,6 +27,7 @@ namespace DallaDex.Tests.Remoting
             props["credentials"] = new Switch();
             props["timeout"] = 60000;
             props["clientConnectionLimit"] = 10000;
+            props["priority"] = 10;  // chosen before a console session's own channel
             BinaryServerFormatterSinkProvider serverProvider = new BinaryServerFormatterSinkProvider();
             serverProvider.TypeFilterLevel = TypeFilterLevel.Low;
             ChannelServices.RegisterChannel(new HttpChannel(props, new BinaryClientFormatterSinkProvider(), serverProvider), false);
