@@ -109,6 +109,10 @@ namespace ManagementConsole
 
         private static int m_appIconTimeOut = 5000; // milliseconds
 
+        // A channel takes its credentials when it is created: every session's channel signs in
+        // from this cache, where connect() keeps each session's entries under its urlPrefix.
+        private static CredentialCache m_channelCredentials = new CredentialCache();
+
         static ManagementSession()
         {
             try
@@ -189,6 +193,9 @@ namespace ManagementConsole
         {
             IDictionary props = new Hashtable();
             props["name"] = string.Empty;
+            props["credentials"] = m_channelCredentials;
+            props["timeout"] = 60000;	// 1 minute.
+            props["clientConnectionLimit"] = 10000;
 
             IClientChannelSinkProvider clientProvider=null;
             IServerChannelSinkProvider serverProvider=null;
@@ -223,12 +230,14 @@ namespace ManagementConsole
             try
             {
                 IAuthorization auth = (IAuthorization)Activator.GetObject(typeof(IAuthorization), (m_urlPrefix + "DallaDexManagement/Authorization.rem"));
-                IDictionary connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(auth);
+                m_channelCredentials.Remove(new Uri(urlPrefix), "Basic");
+                m_channelCredentials.Remove(new Uri(urlPrefix), "NTLM");
 
                 if (cred != null)
                 {
                     CredentialCache cache = new CredentialCache();
                     cache.Add(new Uri(urlPrefix), "Basic", cred);
+                    m_channelCredentials.Add(new Uri(urlPrefix), "Basic", cred);
 
                     string domainUser = cred.UserName;
                     int splitPoint = domainUser.IndexOf(@"\");
@@ -238,6 +247,7 @@ namespace ManagementConsole
                         string password = cred.Password;
                         NetworkCredential altCred = new NetworkCredential(domainAndUser[1], password, domainAndUser[0]);
                         cache.Add(new Uri(urlPrefix), "NTLM", altCred);
+                        m_channelCredentials.Add(new Uri(urlPrefix), "NTLM", altCred);
                     }
 
                     m_credentials = cache;
@@ -248,9 +258,6 @@ namespace ManagementConsole
                     m_credentials = CredentialCache.DefaultCredentials;
                 }
 
-                connChnlProps["credentials"] = credentials;
-                connChnlProps["timeout"] = 60000;	// 1 minute.
-                
                 auth.Authorize();
 
                 // no exception implies authorization is good, so create proxies.
@@ -276,55 +283,29 @@ namespace ManagementConsole
 
         public void createProxies(bool useDefaultCredential)
         {
-            System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownServiceType(typeof(IApplications), "DallaDexManagement/Applications.rem", System.Runtime.Remoting.WellKnownObjectMode.SingleCall);
             m_proxyApplications = (IApplicationGroups)Activator.GetObject(typeof(IApplicationGroups), (m_urlPrefix + "DallaDexManagement/ApplicationGroups.rem"));
-            IDictionary connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyApplications);
-            connChnlProps["credentials"] = credentials;
 
-            System.Runtime.Remoting.RemotingConfiguration.RegisterWellKnownServiceType(typeof(IPackages), "DallaDexManagement/Packages.rem", System.Runtime.Remoting.WellKnownObjectMode.SingleCall);
             m_proxyPackages = (IPackages)Activator.GetObject(typeof(IPackages), (m_urlPrefix + "DallaDexManagement/Packages.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyPackages);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyLicenseGroups = (ILicenseGroups)Activator.GetObject(typeof(ILicenseGroups), (m_urlPrefix + "DallaDexManagement/LicenseGroups.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyLicenseGroups);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyServerGroups = (IServerGroups)Activator.GetObject(typeof(IServerGroups), (m_urlPrefix + "DallaDexManagement/ServerGroups.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyServerGroups);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyAccounts = (IAccounts)Activator.GetObject(typeof(IAccounts), (m_urlPrefix + "DallaDexManagement/Accounts.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyAccounts);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyReports = (IReports)Activator.GetObject(typeof(IReports), (m_urlPrefix + "DallaDexManagement/Reports.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyReports);
-            connChnlProps["credentials"] = credentials;
 
             m_proxySytemOptions = (ISystemOptions)Activator.GetObject(typeof(ISystemOptions), (m_urlPrefix + "DallaDexManagement/SystemOptions.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxySytemOptions);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyDomains = (IAccountAuthorities)Activator.GetObject(typeof(IAccountAuthorities), (m_urlPrefix + "DallaDexManagement/AccountAuthorities.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyDomains);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyProviders = (IProviders)Activator.GetObject(typeof(IProviders), (m_urlPrefix + "DallaDexManagement/Providers.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyProviders);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyServerConfigurations = (IServerConfiguration)Activator.GetObject(typeof(IServerConfiguration), (m_urlPrefix + "DallaDexManagement/ServerConfiguration.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyServerConfigurations);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyRoleAssignments = (IRoleAssignments)Activator.GetObject(typeof(IRoleAssignments), (m_urlPrefix + "DallaDexManagement/RoleAssignments.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyRoleAssignments);
-            connChnlProps["credentials"] = credentials;
 
             m_proxyFileTypes = (IFileTypes)Activator.GetObject(typeof(IFileTypes), (m_urlPrefix + "DallaDexManagement/FileTypes.rem"));
-            connChnlProps = System.Runtime.Remoting.Channels.ChannelServices.GetChannelSinkProperties(m_proxyFileTypes);
-            connChnlProps["credentials"] = credentials;
         }
 
         private void PreLoadAppsAndIcons(Object state)
