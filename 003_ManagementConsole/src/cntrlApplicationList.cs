@@ -105,7 +105,7 @@ namespace ManagementConsole
 			// 
 			// colName
 			// 
-			this.colName.Width = 140;
+			this.colName.Width = 120;
 			// 
 			// colVersion
 			// 

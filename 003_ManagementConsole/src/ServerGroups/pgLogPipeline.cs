@@ -91,13 +91,13 @@ namespace ManagementConsole.ServerGroups
 			// 
 			this.label1.Location = new System.Drawing.Point(8, 16);
 			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(352, 32);
+			this.label1.Size = new System.Drawing.Size(420, 20);
 			this.label1.TabIndex = 0;
 			this.label1.Text = "Logging modules, in the order the servers use them:";
 			// 
 			// objLogPipeline
 			// 
-			this.objLogPipeline.Location = new System.Drawing.Point(8, 48);
+			this.objLogPipeline.Location = new System.Drawing.Point(8, 40);
 			this.objLogPipeline.Name = "objLogPipeline";
 			this.objLogPipeline.TabIndex = 1;
 			// 
@@ -106,7 +106,7 @@ namespace ManagementConsole.ServerGroups
 			this.Controls.Add(this.label1);
 			this.Controls.Add(this.objLogPipeline);
 			this.Name = "pgLogPipeline";
-			this.Size = new System.Drawing.Size(384, 320);
+			this.Size = new System.Drawing.Size(440, 240);
 			this.Controls.SetChildIndex(this.lblPageShortTitle, 0);
 			this.Controls.SetChildIndex(this.lblPageLongTitle, 0);
 			this.Controls.SetChildIndex(this.lblPageDescription, 0);
