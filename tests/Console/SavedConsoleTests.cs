@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using ManagementConsole;
+using Microsoft.ManagementConsole;
+using Xunit;
+
+namespace DallaDex.Tests.Console
+{
+    // A saved console keeps its connections (without passwords) and each connection's report
+    // definitions: OnSaveCustomData writes them, OnLoadCustomData reads them back through
+    // MCDeserializationBinder.
+    public class SavedConsoleTests
+    {
+        class Console : ManagementSnapIn
+        {
+            public Console() { RootNode = new NodeRoot(); }
+            public byte[] Save() { return OnSaveCustomData(null); }
+            public void Load(byte[] data) { OnLoadCustomData(null, data); }
+        }
+
+        [Fact]
+        public void SaveThenLoad_KeepsConnectionsAndReportDefinitions()
+        {
+            ConnectionInfo cinfo = new ConnectionInfo();
+            cinfo.server = "127.0.0.1";
+            cinfo.port = 18080;
+            cinfo.useLocalAccount = false;
+            cinfo.user = @"CORP\Administrator";
+            cinfo.password = "Passw0rd!";
+            NodeConnection connection = new NodeConnection(new ManagementSession(), cinfo);
+            ReportInfo report = new ReportInfo();
+            report.name = "Weekly sessions";
+            report.type = ReportType.SystemUtilization;
+            report.period = ReportPeriod.Weekly;
+            Hashtable reports = new Hashtable();
+            reports.Add(report.name, report);
+            connection.reportsNode.Reports = reports;
+            Console saved = new Console();
+            saved.RootNode.Children.Add(connection);
+
+            Console loaded = new Console();
+            loaded.Load(saved.Save());
+
+            Assert.Single(loaded.RootNode.Children);
+            NodeConnection node = (NodeConnection)loaded.RootNode.Children[0];
+            Assert.Equal("http://127.0.0.1:18080/", node.m_cinfo.urlPrefix);
+            Assert.Equal(@"CORP\Administrator", node.m_cinfo.user);
+            Assert.True(node.m_cinfo.requirePassword);
+            ReportInfo back = (ReportInfo)node.reportsNode.Reports["Weekly sessions"];
+            Assert.Equal(ReportType.SystemUtilization, back.type);
+            Assert.Equal(ReportPeriod.Weekly, back.period);
+        }
+    }
+}
