@@ -1,0 +1,78 @@
+using System;
+using System.Net;
+using DallaDex.Management.BusinessObjects;
+using ManagementConsole;
+using Xunit;
+
+namespace DallaDex.Tests.Console
+{
+    // A connection node's session against the hosted server (scripts/server.sh), as the console
+    // opens it: ManagementSession.connect with the node's urlPrefix and credential.
+    public class ConnectTests
+    {
+        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
+        static readonly NetworkCredential Admin = new NetworkCredential(@"CORP\Administrator", "Passw0rd!");
+
+        [Fact]
+        public void TwoConnections_EachSignInAndKeepCalling()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagementSession first = new ManagementSession();
+                ManagementSession second = new ManagementSession();
+                Assert.True(first.connect(UrlPrefix, Admin));
+                Assert.True(second.connect(UrlPrefix.Replace("127.0.0.1", "localhost"), Admin));
+                for (int i = 0; i < 4; i++)
+                {
+                    Assert.NotNull(first.GetSystemOption());
+                    Assert.NotNull(second.GetSystemOption());
+                }
+            });
+        }
+
+        [Fact]
+        public void WrongPassword_IsRefusedWithTheConsoleMessage_ThenReLoginSignsIn()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagementSession session = new ManagementSession();
+                MCException mce = Assert.Throws<MCException>(() =>
+                    session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "wrong")));
+                Assert.Equal((uint)MCErrorCodes.InvalidUserOrPassword, mce.errorNumber);
+                Assert.StartsWith("The user name or password is not valid.", mce.localizedMessage);
+                Assert.False(session.authorized);
+
+                ManagementSession relogin = new ManagementSession();
+                Assert.True(relogin.connect(UrlPrefix, Admin));
+                Assert.True(relogin.authorized);
+                Assert.NotNull(relogin.GetSystemOption());
+            });
+        }
+
+        [Fact]
+        public void SystemOptions_AreSavedOnTheServer()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagementSession session = new ManagementSession();
+                session.connect(UrlPrefix, Admin);
+                SystemOption before = session.GetSystemOption();
+                SystemOption changed = (SystemOption)before.Clone();
+                changed.defaultContentPath = @"\\content\" + Guid.NewGuid().ToString("N");
+                changed.maxDbSize = before.maxDbSize + 1;
+                changed.usageHistory = (short)(before.usageHistory + 1);
+                session.UpdateSystemOption(changed);
+                try
+                {
+                    ManagementSession other = new ManagementSession();
+                    other.connect(UrlPrefix.Replace("127.0.0.1", "localhost"), Admin);
+                    Assert.Equal(changed, other.GetSystemOption());
+                }
+                finally
+                {
+                    session.UpdateSystemOption(before);
+                }
+            });
+        }
+    }
+}
