@@ -80,7 +80,6 @@ namespace ManagementConsole
             if (ce.Cancel)
                 return false;
 
-            DialogResult = DialogResult.OK;
             return true;
         }
     }

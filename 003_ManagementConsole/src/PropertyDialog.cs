@@ -230,7 +230,6 @@ namespace ManagementConsole
 		// m_btnOK
 		// 
 		this.m_btnOK.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-		this.m_btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 		this.m_btnOK.Location = new System.Drawing.Point(0, 12);
 		this.m_btnOK.Name = "m_btnOK";
 		this.m_btnOK.TabIndex = 1;
@@ -424,14 +423,11 @@ namespace ManagementConsole
     private void m_btnOK_Click(object sender, System.EventArgs e)
 
     {
-      // An enabled Apply button means there are unsaved edits; otherwise OK simply closes. Setting
-      // None cancels the close that the button's DialogResult would otherwise cause.
-      if(m_btnApply.Enabled)
-      {
-        // only submit changes when we come in here, otherwise don't.
-        if(!DoSubmit())
-          this.DialogResult = DialogResult.None;
-      }
+      // An enabled Apply button means there are unsaved edits; otherwise OK simply closes. The
+      // button carries no DialogResult (Mono raises Closing as soon as one is set), so OK is set
+      // here once the changes are in.
+      if(!m_btnApply.Enabled || DoSubmit())
+        this.DialogResult = DialogResult.OK;
     }
 
     private void m_tabControl_SelectedIndexChanged(object sender, System.EventArgs e)

@@ -321,7 +321,6 @@ namespace ManagementConsole
 			// m_btnFinish
 			// 
 			this.m_btnFinish.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.m_btnFinish.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.m_btnFinish.Enabled = false;
 			this.m_btnFinish.Location = new System.Drawing.Point(310, 16);
 			this.m_btnFinish.Name = "m_btnFinish";
@@ -405,9 +404,9 @@ namespace ManagementConsole
 		}
 
 		/// <summary>
-		/// Finish carries DialogResult OK, so the form closes unless this handler resets it to
-		/// None. The checks short-circuit, so SubmitChanges runs only after the page and the
-		/// business object pass.
+		/// Finish closes the form with OK only once the changes are submitted (the button carries no
+		/// DialogResult: Mono raises Closing as soon as one is set). The checks short-circuit, so
+		/// SubmitChanges runs only after the page and the business object pass.
 		/// </summary>
 		private void m_btnFinish_Click(object sender, System.EventArgs e)
 		{
@@ -438,8 +437,8 @@ namespace ManagementConsole
 				Cursor = Cursors.Default;
 			}
 
-			if (submitted == false)
-				DialogResult = DialogResult.None;
+			if (submitted)
+				DialogResult = DialogResult.OK;
 		}
 
 		protected virtual bool ValidatePage(PageControl page)

@@ -118,9 +118,8 @@ namespace ManagementConsole.ConnectTo
                 return false;
             }          
 
-            // Set only after validation passed or was overridden, so the caller sees OK just for
-            // accepted settings.
-            DialogResult = DialogResult.OK;                     
+            // PropertyDialog's OK sets DialogResult OK once this returns true, so the caller sees
+            // OK just for accepted settings.
             return true;
         }
 
