@@ -26,7 +26,7 @@ namespace ManagementConsole.Packages
             ParseSFTWrapper.PackageUtils pkgUtil =
                 new ParseSFTWrapper.PackageUtils();
 			//Assumption: *.osd and *.sft file are in the same directory.
-			int nDirSeparatorPos=szOSDFile.LastIndexOf("\\");
+			int nDirSeparatorPos=szOSDFile.LastIndexOfAny(new char[] { '\\', '/' });
 			string szDirName="";
 			if(nDirSeparatorPos != -1)
 			{

@@ -16,7 +16,7 @@ namespace DallaDex.Management.BusinessObjects
 	    #region Public Methods
 	    /// <summary>
 	    /// Each SHORTCUT Path is resolved against the project file's folder, cut after the last
-	    /// backslash; with no backslash the path is used as given. Returns null only if SelectNodes
+	    /// backslash or slash; with neither the path is used as given. Returns null only if SelectNodes
 	    /// does; no shortcuts gives an empty array.
 	    /// </summary>
 	    public static ManagedApp[] ParseSequencerProject(String projFilePath) {
@@ -25,7 +25,7 @@ namespace DallaDex.Management.BusinessObjects
 			xml.Load(projFilePath);
 
 			String rootPath = "";
-			int index = projFilePath.LastIndexOf("\\");
+			int index = projFilePath.LastIndexOfAny(new char[] { '\\', '/' });
 			if (index >= 0) {
 				rootPath = projFilePath.Substring(0, index+1);
 			}
