@@ -76,10 +76,6 @@ namespace DallaDex.Management
 			}
 		}
 
-		/// <summary>
-		/// The domainId argument is not used in the lookup; the first stored record is always the
-		/// one returned, and null is returned when none exist.
-		/// </summary>
 		public AccountAuthority Get(int domainId)
 		{
 			OleDbConnection trans = TransactionManager.Instance.GetConnection();
@@ -88,11 +84,7 @@ namespace DallaDex.Management
 				DataAccess.AccountAuthorities acctAuthsFacade = new DataAccess.AccountAuthorities(trans);
 				DataSources dataSourcesFacade = new DataSources( trans );
 
-				AccountAuthoritiesData[] dataAccounts = acctAuthsFacade.GetList();
-				if (dataAccounts == null || dataAccounts.Length == 0)
-					return null;
-
-				AccountAuthoritiesData dataAccount = dataAccounts[0];
+				AccountAuthoritiesData dataAccount = acctAuthsFacade.Get(domainId);
 				AccountAuthority acctAuth = AccountAuthorityHelper.CreateBusinessObject( dataAccount );
 				DataSourcesData dataSource = dataSourcesFacade.Get( acctAuth.dataSourceId );
 				acctAuth.username = dataSource.username;
