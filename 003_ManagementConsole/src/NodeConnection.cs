@@ -177,14 +177,12 @@ namespace ManagementConsole
 			PopupDialog fm = new PopupDialog(new ConnectTo.pgConnectionInfo(), m_session, m_cinfo);
 			fm.OnValidate += new System.ComponentModel.CancelEventHandler(this.Connect);
 			fm.Text = "Login";
-			// Every path returns false, so a load-time expansion through the dialog never creates
-			// the child nodes here.
 			if (SnapIn.Console.ShowDialog(fm) != DialogResult.OK)
 			{
 				fm.Dispose();
 				return false;
 			}
-			return false;
+			return true;
 		}
 		public bool CheckConnection()
 		{
@@ -215,8 +213,8 @@ namespace ManagementConsole
 				return;
 			}
 			// Shown through BeginInvoke so the dialog is not opened from within the expand
-			// callback.
-			DelegateConnect d = new DelegateConnect(ShowConnectionDialog);
+			// callback; the children are built once the login succeeds.
+			DelegateConnect d = delegate { if (ShowConnectionDialog()) CreateStaticNodes(); return true; };
 			SnapIn.BeginInvoke(d);
 		}
 		protected void SystemOptions()
