@@ -323,6 +323,9 @@ namespace ManagementConsole
 			else if (ctrl is NumericUpDown)
 			{
 				NumericUpDown up_down = ctrl as NumericUpDown;
+				// Mono can leave typed digits out of Value (its edit flag misses the first keystroke
+				// after Value was set in code), so the number shown is taken.
+				up_down.Value = decimal.Parse(up_down.Text);
 				if (prop.PropertyType.Equals(typeof(byte)))
 				{
 					// Convert rounds to the nearest even number, so 2.5 becomes 2. Values above
