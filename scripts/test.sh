@@ -12,7 +12,9 @@ trap 'bash scripts/server.sh stop; bash scripts/db.sh stop' EXIT
 
 RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
 RESULTS=tests/bin/results.xml
-mono "$RUNNER" tests/bin/Debug/DallaDex.Tests.dll -noshadow -parallel none -xml "$RESULTS"
+# The console's wizards and pages are forms: without a display the tests get one from Xvfb.
+X=(); [ -n "${DISPLAY:-}" ] || X=(xvfb-run -a -s "-screen 0 1280x800x24")
+"${X[@]}" mono "$RUNNER" tests/bin/Debug/DallaDex.Tests.dll -noshadow -parallel none -xml "$RESULTS"
 STATUS=$?
 python3 - "$RESULTS" <<'PY'
 import sys, xml.etree.ElementTree as ET
