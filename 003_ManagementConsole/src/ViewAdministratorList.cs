@@ -52,6 +52,7 @@ namespace ManagementConsole
                 if (!fMultiSelect)
                 {
                     ResultNode rn = SelectedNodes[0] as ResultNode;
+                    SelectionData.EnabledStandardVerbs |= StandardVerbs.Delete;
                 }
             }
         }
