@@ -674,7 +674,10 @@ namespace ManagementConsole.Applications
                 DoCopy(progressDialog);
                 work.Join();
 
-                NodeApplicationGroup group = m_targetConnection.TheApplicationsNode.FindNode(m_targetGroupId);
+                // A target connection never opened in the tree has no nodes yet: nothing to refresh.
+                NodeApplicationGroup group = null;
+                if(m_targetConnection.Children.Count > 0)
+                    group = m_targetConnection.TheApplicationsNode.FindNode(m_targetGroupId);
                 if(group != null)
                     group.Refresh();
             }

@@ -42,6 +42,8 @@ namespace ManagementConsole.Applications
 		{
 			try
 			{
+				// Clearing first keeps a repeated Init from showing the root twice.
+				treeView1.Nodes.Clear();
 				TreeNode n = new TreeNode("Applications", 0, 0);
 				// When the root expands, int.MinValue is passed to GetChildGroups to get the
 				// top-level groups.
