@@ -64,6 +64,16 @@ namespace DallaDex.Tests.Console
             return app;
         }
 
+        // Deletes the groups with their apps (sp_SFTdeleteappgroup), then the apps' packages.
+        static void Delete(ManagementSession session, params int[] groupIds)
+        {
+            int[] packageIds = session.GetAppSelection(groupIds, new int[0], false).Select(a => a.packageId).Distinct().ToArray();
+            foreach (int groupId in groupIds)
+                session.DeleteApplicationGroup(groupId);
+            foreach (int packageId in packageIds)
+                session.DeleteManagedPackage(packageId);
+        }
+
         [Fact]
         public void Browse_GroupsAreChildNodes_AppsListedWithTheirIcons_AnUnreadableIconFallsBack()
         {
@@ -105,7 +115,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(group.appGroupId);
+                    Delete(session, group.appGroupId);
                     System.IO.Directory.Delete(dir, true);
                 }
             });
@@ -160,7 +170,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(group.appGroupId);
+                    Delete(session, group.appGroupId);
                 }
             });
         }
@@ -221,7 +231,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(group.appGroupId);
+                    Delete(session, group.appGroupId);
                     System.IO.Directory.Delete(dir, true);
                 }
             });
@@ -263,7 +273,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(group.appGroupId);
+                    Delete(session, group.appGroupId);
                 }
             });
         }
@@ -314,8 +324,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(source.appGroupId);
-                    session.DeleteApplicationGroup(target.appGroupId);
+                    Delete(session, source.appGroupId, target.appGroupId);
                 }
             });
         }
@@ -351,9 +360,9 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    source.DeleteApplicationGroup(group.appGroupId);
                     if (copiedGroupId != int.MinValue)
                         target.DeleteApplicationGroup(copiedGroupId);
+                    Delete(source, group.appGroupId);
                 }
             });
         }
@@ -387,7 +396,7 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
-                    session.DeleteApplicationGroup(group.appGroupId);
+                    Delete(session, group.appGroupId);
                 }
             });
         }
@@ -414,6 +423,7 @@ namespace DallaDex.Tests.Console
                 Assert.DoesNotContain(session.GetAppGroupList(true), g => g.appGroupId == group.appGroupId || g.appGroupId == inner.appGroupId);
                 Hashtable list = session.GetManagedAppList(true);
                 Assert.False(list.Contains(app.appId) || list.Contains(nested.appId));
+                session.DeleteManagedPackage(packageId);
             });
         }
     }

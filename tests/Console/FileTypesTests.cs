@@ -89,7 +89,10 @@ namespace DallaDex.Tests.Console
                 }
                 finally
                 {
+                    ManagedApp[] apps = session.GetAppSelection(new[] { group.appGroupId }, new int[0], false);
                     session.DeleteApplicationGroup(group.appGroupId);
+                    foreach (ManagedApp app in apps)
+                        session.DeleteManagedPackage(app.packageId);
                 }
             });
         }
