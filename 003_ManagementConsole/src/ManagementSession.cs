@@ -227,6 +227,9 @@ namespace ManagementConsole
                 return true;
 
             m_urlPrefix = urlPrefix;
+            // the sessions signed in to this server keep their credentials if this login fails
+            NetworkCredential signedInBasic = m_channelCredentials.GetCredential(new Uri(urlPrefix), "Basic");
+            NetworkCredential signedInNTLM = m_channelCredentials.GetCredential(new Uri(urlPrefix), "NTLM");
             try
             {
                 IAuthorization auth = (IAuthorization)Activator.GetObject(typeof(IAuthorization), (m_urlPrefix + "DallaDexManagement/Authorization.rem"));
@@ -275,6 +278,12 @@ namespace ManagementConsole
             }
             catch (Exception ex)
             {
+                m_channelCredentials.Remove(new Uri(urlPrefix), "Basic");
+                m_channelCredentials.Remove(new Uri(urlPrefix), "NTLM");
+                if (signedInBasic != null)
+                    m_channelCredentials.Add(new Uri(urlPrefix), "Basic", signedInBasic);
+                if (signedInNTLM != null)
+                    m_channelCredentials.Add(new Uri(urlPrefix), "NTLM", signedInNTLM);
                 HandleException(ex);
             }
 

@@ -35,12 +35,16 @@ namespace DallaDex.Tests.Console
         {
             ConsoleProcess.Run(() =>
             {
+                ManagementSession signedIn = new ManagementSession();
+                signedIn.connect(UrlPrefix, Admin);
+
                 ManagementSession session = new ManagementSession();
                 MCException mce = Assert.Throws<MCException>(() =>
                     session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "wrong")));
                 Assert.Equal((uint)MCErrorCodes.InvalidUserOrPassword, mce.errorNumber);
                 Assert.StartsWith("The user name or password is not valid.", mce.localizedMessage);
                 Assert.False(session.authorized);
+                Assert.NotNull(signedIn.GetSystemOption());  // a failed re-login keeps the old one
 
                 ManagementSession relogin = new ManagementSession();
                 Assert.True(relogin.connect(UrlPrefix, Admin));
