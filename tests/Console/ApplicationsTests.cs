@@ -386,7 +386,7 @@ namespace DallaDex.Tests.Console
                     same.appGroupId = group.appGroupId;
                     same.packageId = packageId;
                     MCException added = Assert.Throws<MCException>(() => session.AddManagedApp(same));
-                    Assert.NotEmpty(added.localizedMessage);
+                    Assert.StartsWith("An application with this name and version already exists.", added.localizedMessage);
 
                     ManagedApp renamed = session.GetManagedApp(second.appId);
                     renamed.name = first.name;
