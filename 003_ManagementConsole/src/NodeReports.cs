@@ -34,7 +34,7 @@ namespace ManagementConsole
 			MmcListViewDescription viewListView = new MmcListViewDescription();
 			viewListView.DisplayName = DisplayName;
 			viewListView.ViewType = typeof(ViewReportList);
-			viewListView.Options = MmcListViewOptions.SingleSelect|MmcListViewOptions.ExcludeScopeNodes;
+			viewListView.Options = MmcListViewOptions.SingleSelect;
 			ViewDescriptions.Add(viewListView);
 			ViewDescriptions.DefaultIndex = 0;
 		}

@@ -95,7 +95,7 @@ namespace Microsoft.Reporting.WinForms
 
         static void FitHeight(DataGridView grid)
         {
-            int height = grid.ColumnHeadersHeight + 4;
+            int height = grid.ColumnHeadersHeight + 4 + SystemInformation.HorizontalScrollBarHeight;
             foreach (DataGridViewRow row in grid.Rows)
                 height += row.Height;
             grid.Height = Math.Min(Math.Max(height, 40), 400);

@@ -114,7 +114,7 @@ namespace ManagementConsole.Reports
             // all other report types go back to the period page
             else if (previousIndex > 1)
             {
-                // Software audit (2) and user group activity (5) both came from the period page;
+                // Application utilization (2) and user group activity (5) both came from the period page;
                 // any index above 1 steps back to 1.
                 previousIndex = 1;
             }
@@ -145,10 +145,10 @@ namespace ManagementConsole.Reports
             if (index == 0)
                 return 1;
 
-            // period and application page for software audit
-            if (rp.type == ReportType.SoftwareAudit)
+            // period and application page for application utilization
+            if (rp.type == ReportType.ApplicationUtilization)
             {
-                // Software audit shows period(1), then application(2), then finishes.
+                // Application utilization shows period(1), then application(2), then finishes.
                 if (index == 1)
                     return 2;
 
@@ -181,7 +181,7 @@ namespace ManagementConsole.Reports
             }
 
 
-            // Application utilization, system error and any other type finish after the period
+            // Software audit, system error and any other type finish after the period
             // page.
             return this.m_alPages.Count;
         }

@@ -45,7 +45,7 @@ namespace ManagementConsole.Reports
             }
             
 
-            if (type == ReportType.SoftwareAudit)
+            if (type == ReportType.ApplicationUtilization)
             {
                 pgControl = new PgApplication();
                 AddPage(pgControl);
