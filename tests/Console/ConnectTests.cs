@@ -1,5 +1,7 @@
 using System;
 using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 using Xunit;
@@ -50,6 +52,55 @@ namespace DallaDex.Tests.Console
                 Assert.True(relogin.connect(UrlPrefix, Admin));
                 Assert.True(relogin.authorized);
                 Assert.NotNull(relogin.GetSystemOption());
+            });
+        }
+
+        class SavedConsole : ManagementSnapIn
+        {
+            public SavedConsole() { RootNode = new NodeRoot(); }
+            public byte[] Save() { return OnSaveCustomData(null); }
+            public void Load(byte[] data) { OnLoadCustomData(null, data); }
+        }
+
+        [Fact]
+        public void SavedConnection_LogsInWhenExpanded_AndGetsItsNineNodes()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ConnectionInfo cinfo = new ConnectionInfo();
+                cinfo.server = new Uri(UrlPrefix).Host;
+                cinfo.port = new Uri(UrlPrefix).Port;
+                cinfo.useLocalAccount = false;
+                cinfo.user = Admin.UserName;
+                SavedConsole saved = new SavedConsole();
+                saved.RootNode.Children.Add(new NodeConnection(new ManagementSession(), cinfo));
+                SavedConsole loaded = new SavedConsole();
+                loaded.Load(saved.Save());
+                NodeConnection node = (NodeConnection)loaded.RootNode.Children[0];
+
+                // The login dialog (no password is saved) is answered with the password and OK.
+                Timer login = new Timer();
+                login.Interval = 50;
+                login.Tick += delegate
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is PopupDialog && form.Visible)
+                        {
+                            login.Stop();
+                            form.Controls.Find("textPassword", true)[0].Text = Admin.Password;
+                            ((Button)form.Controls.Find("m_btnOK", true)[0]).PerformClick();
+                            return;
+                        }
+                    }
+                };
+                login.Start();
+                MethodInfo expandFromLoad = typeof(NodeConnection).GetMethod("OnExpandFromLoad", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.True((bool)expandFromLoad.Invoke(node, new object[] { null }));
+                login.Dispose();
+
+                Assert.True(node.Session.authorized);
+                Assert.Equal(9, node.Children.Count);
             });
         }
 
