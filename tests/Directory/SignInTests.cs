@@ -16,6 +16,7 @@ namespace DallaDex.Tests.Directory
 
             IAuthorization wrong = Remote.Get<IAuthorization>("Authorization", new NetworkCredential(@"CORP\Administrator", "wrong"));
             WebException e = Assert.Throws<WebException>(() => wrong.Authorize());
+            Remote.Get<IAuthorization>("Authorization");
             Assert.Equal(HttpStatusCode.Unauthorized, ((HttpWebResponse)e.Response).StatusCode);
         }
     }

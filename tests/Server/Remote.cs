@@ -37,10 +37,15 @@ namespace DallaDex.Tests.Remoting
 
         public static T Get<T>(string name, NetworkCredential cred)
         {
+            Switch.Current = CacheFor(cred);
+            return (T)Activator.GetObject(typeof(T), UrlPrefix + "DallaDexManagement/" + name + ".rem");
+        }
+
+        static CredentialCache CacheFor(NetworkCredential cred)
+        {
             CredentialCache cache = new CredentialCache();
             cache.Add(new Uri(UrlPrefix), "Basic", cred);
-            Switch.Current = cache;
-            return (T)Activator.GetObject(typeof(T), UrlPrefix + "DallaDexManagement/" + name + ".rem");
+            return cache;
         }
 
         // A name no earlier run has used, within the given length.
@@ -52,7 +57,9 @@ namespace DallaDex.Tests.Remoting
 
         class Switch : ICredentials
         {
-            public static CredentialCache Current;
+            // Every proxy of this domain goes through this channel, a connected console session's
+            // too: until a test asks for another account, it signs in as the administrator.
+            public static CredentialCache Current = CacheFor(Admin);
 
             public NetworkCredential GetCredential(Uri uri, string authType)
             {
