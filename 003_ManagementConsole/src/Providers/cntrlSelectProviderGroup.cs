@@ -99,6 +99,17 @@ namespace ManagementConsole.Providers
 
 		public void Validate()
 		{
+			try
+			{
+				// Handing the groups back through allowedGroups runs its constraints (at least
+				// one group), which adding and removing rows bypass.
+				m_provider.allowedGroups = m_provider.allowedGroups;
+			}
+			catch (Exception ex)
+			{
+				MessageManager.DisplayError(new MCException(ex));
+				throw;
+			}
 		}
 
 		public bool IsNull()
