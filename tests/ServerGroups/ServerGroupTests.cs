@@ -322,8 +322,18 @@ namespace DallaDex.Tests.ServerGroupJobs
             }
         }
 
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        static object Field(object target, string field)
+        {
+            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
         [Fact]
-        public void DataSources_AddChangeDelete_CodeListsFillTheChoices()
+        public void DataSources_AddedChangedDeletedByTheLogPipelinePage_CodeListsFillTheChoices()
         {
             ConsoleProcess.Run(() =>
             {
@@ -340,8 +350,18 @@ namespace DallaDex.Tests.ServerGroupJobs
                     Assert.Equal("Errors", ((ByteCode)session.GetCodeList("log_level", true)[(byte)1]).shortDesc);
                     Assert.True(session.GetCodeList("odbc_driver").ContainsKey("SQL Server"));
 
-                    // cntrlLogPipeline.createDataSources: a new SQL module's data source is added
-                    // before the group is saved with the module.
+                    // NodeServerGroup.OnAddPropertyPages: the group's data manager with the log
+                    // pipeline page; a SQL module added through pgEditLogModule, then OK.
+                    object manager = Activator.CreateInstance(typeof(ManagementSession).Assembly.GetType("ManagementConsole.ServerGroupPropertyDataMgr"),
+                        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { session, group.serverGroupId }, null);
+                    // The pages take their header images from the snap-in's image list.
+                    ManagementSnapIn.TheSnapIn = new ManagementSnapIn();
+                    for (int i = 0; i < 35; i++)
+                        ManagementSnapIn.TheSnapIn.m_Images.Add(new System.Drawing.Bitmap(16, 16));
+                    ManagementConsole.ServerGroups.pgLogPipeline page = new ManagementConsole.ServerGroups.pgLogPipeline();
+                    Call(manager, "AddPage", page);
+                    Call(manager, "InitPage", page);
+                    object pipeline = Field(page, "objLogPipeline");
                     ManagementConsole.ServerGroups.LogModuleFull module = new ManagementConsole.ServerGroups.LogModuleFull();
                     module.logMethod = "SQL";
                     module.logLevel = 1;
@@ -349,38 +369,38 @@ namespace DallaDex.Tests.ServerGroupJobs
                     module.serviceName = "logs";
                     module.username = "logger";
                     module.password = "secret";
-                    int dataSourceId = session.AddDataSource(module.dataSource);
-                    Assert.True(dataSourceId > 0);
-                    module.loggingModule.dataSourceId = dataSourceId;
-                    module.loggingModule.sortOrder = 1;
-                    ServerGroup withLog = session.GetServerGroup(group.serverGroupId);
-                    ServerPipeline pipeline = new ServerPipeline();
-                    pipeline.pipelineType = "LOG";
-                    pipeline.AddServerModule(module.loggingModule);
-                    withLog.AddServerPipeline(pipeline);
-                    Assert.True(session.ModifyServerGroup(withLog));
-                    LoggingModule saved = (LoggingModule)session.GetServerGroup(group.serverGroupId).pipelines.Single().modules.Single();
-                    Assert.Equal(dataSourceId, saved.dataSourceId);
+                    Call(pipeline, "ValidateAddModule", module, new System.ComponentModel.CancelEventArgs());
+                    Assert.True((bool)Call(manager, "ValidatePage", page));
+                    Call(manager, "DoSubmit");
+
+                    int dataSourceId = ((LoggingModule)session.GetServerGroup(group.serverGroupId).pipelines.Single().modules.Single()).dataSourceId;
                     DataSource source = session.GetDataSource(dataSourceId);
-                    Assert.Equal(new object[] { "SQL Server", "logger", "secret", int.MinValue, "logs" },
-                        new object[] { source.odbcDriver, source.username, source.password, source.port, source.serviceName });
+                    Assert.Equal(new object[] { "SQL", "SQL Server", "logger", "secret", int.MinValue, "logs" },
+                        new object[] { source.dataSourceType, source.odbcDriver, source.username, source.password, source.port, source.serviceName });
 
-                    // Edit: the module's data source saved.
-                    source.username = "writer";
-                    source.port = 1433;
-                    Assert.True(session.ModifyDataSource(source));
+                    // Edit (pgEditLogModule on the reloaded module): the data source is saved.
+                    Call(manager, "DoReload");
+                    System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)Field(pipeline, "lstLogPipeline");
+                    Assert.NotEqual(IntPtr.Zero, list.Handle);  // a selection needs the list's window
+                    ManagementConsole.ServerGroups.LogModuleFull loaded = (ManagementConsole.ServerGroups.LogModuleFull)list.Items[0].Tag;
+                    loaded.username = "writer";
+                    loaded.logLevel = 2;
+                    list.Items[0].Selected = true;
+                    Call(pipeline, "ValidateEditModule", loaded, new System.ComponentModel.CancelEventArgs());
+                    Call(manager, "ValidatePage", page);
+                    Call(manager, "DoSubmit");
                     Assert.Equal("writer", session.GetDataSource(dataSourceId).username);
-                    Assert.Equal(1433, session.GetDataSource(dataSourceId).port);
 
-                    // Remove: the source can go only once the group is saved without its module
-                    // (cleanupDataSources runs after the save).
+                    // A source still used by a module cannot go; Remove deletes it once the group
+                    // is saved without the module.
                     MCException inUse = Refused(() => session.DeleteDataSource(dataSourceId));
                     Assert.StartsWith("The data source cannot be deleted while log modules use it.", inUse.localizedMessage);
-                    ServerGroup without = session.GetServerGroup(group.serverGroupId);
-                    without.pipelines.Single().modules.Single().Delete();
-                    Assert.True(session.ModifyServerGroup(without));
-                    Assert.True(session.DeleteDataSource(dataSourceId));
-                    Assert.Empty(session.GetServerGroup(group.serverGroupId).pipelines ?? new ServerPipeline[0]);
+                    Call(manager, "DoReload");
+                    list.Items[0].Selected = true;
+                    Call(pipeline, "cmdRemove_Click", null, EventArgs.Empty);
+                    Call(manager, "ValidatePage", page);
+                    Call(manager, "DoSubmit");
+                    Assert.Null(session.GetServerGroup(group.serverGroupId).pipelines);
                     Refused(() => session.GetDataSource(dataSourceId));
                 }
                 finally
