@@ -410,14 +410,16 @@ namespace DallaDex.Management
 		}
 		
 		/// <summary>
-		/// Every key in the list is inserted with the new license id, with no check of its deleted
-		/// or unmodified state. A null list inserts nothing.
+		/// Every key in the list but those marked deleted is inserted with the new license id. A
+		/// null list inserts nothing.
 		/// </summary>
 		void AddUserLicenses( int licenseId, UserLicenseKey[] userLicList, OleDbTransaction trans ) 
 		{
 			if ( userLicList != null ) {
 				DataAccess.UserLicenseKeys userLicKeysDB = new DataAccess.UserLicenseKeys( trans );
 				foreach ( UserLicenseKey userLic in userLicList ) {
+					if ( userLic.isDeleted() )
+						continue;
 					userLic.licId = licenseId;
 					UserLicenseKeysData ds = UserLicenseKeyHelper.CreateDataStruct( userLic );
 					userLicKeysDB.Add( ds );

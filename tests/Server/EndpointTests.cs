@@ -98,6 +98,33 @@ namespace DallaDex.Tests.Remoting
         }
 
         [Fact]
+        public void LicenseGroups_NamedLicense_GetsNoKeyForAUserRemovedBeforeItWasAdded()
+        {
+            ILicenseGroups licensing = Remote.Get<ILicenseGroups>("LicenseGroups");
+            LicenseGroup group = new LicenseGroup();
+            group.name = Remote.Unique("named");
+            License license = new License();
+            license.licGroupId = licensing.Add(group);
+            license.description = "named seats";
+            license.licType = "NAMED";
+            AccountContainer domain = new AccountContainer();
+            domain.domainId = 1;
+            foreach (string sam in new[] { "Administrator", "svc-dalladex" })
+            {
+                UserAccount user = Remote.Get<IAccounts>("Accounts").SearchForUser(domain, sam);
+                UserLicenseKey key = new UserLicenseKey();
+                key.userRef = user.location;
+                key.domainId = user.domainId;
+                license.AddUserLicenseKey(key);
+            }
+            license.users[1].Delete();
+            licensing.AddLicense(license);
+
+            int licId = licensing.Get(license.licGroupId).licenses.Single().licId;
+            Assert.Equal("Administrator", licensing.GetLicense(licId).users.Single().samName);
+        }
+
+        [Fact]
         public void ApplicationGroups_AppInAGroup_AndAccountsFindItThroughMembership()
         {
             IApplicationGroups apps = Remote.Get<IApplicationGroups>("ApplicationGroups");
