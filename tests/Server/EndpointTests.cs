@@ -197,10 +197,13 @@ namespace DallaDex.Tests.Remoting
         {
             ISystemOptions options = Remote.Get<ISystemOptions>("SystemOptions");
             SystemOption option = options.Get();
+            string before = option.defaultContentPath;
             string path = @"\\content\" + Guid.NewGuid().ToString("N");
             option.defaultContentPath = path;
             options.Update(option);
             Assert.Equal(path, options.Get().defaultContentPath);
+            option.defaultContentPath = before;
+            options.Update(option);
         }
 
         [Fact]
