@@ -13,14 +13,12 @@ namespace DallaDex.Management
 		void Authorize();
 	}
 
+	/// <summary>
+	/// The type of the Applications.rem endpoint; the console reaches the applications through
+	/// IApplicationGroups.
+	/// </summary>
 	public interface IApplications
 	{
-		ManagedAppSummary[] GetList();
-		ManagedAppSummary[] GetAppSummaryList(int packageId);
-		ManagedApp Get(int appId);
-		int Add(ManagedApp app);
-		void Update(ManagedApp app);
-		void Delete(int appId);
 	}
 
 	public interface IApplicationGroups
