@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using System.Text;
 
 [assembly: InternalsVisibleTo("DallaDex.SignIn")]
@@ -64,7 +63,7 @@ namespace System.DirectoryServices
 	internal class Directory
 	{
 		internal static readonly HashSet<string> IntegerAttributes = new HashSet<string>(
-			new string[] { "groupType", "nTMixedDomain", "userAccountControl", "trustDirection", "trustType", "trustAttributes" },
+			new string[] { "groupType", "nTMixedDomain" },
 			StringComparer.OrdinalIgnoreCase);
 
 		public List<DirEntry> Entries = new List<DirEntry>();
@@ -147,9 +146,7 @@ namespace System.DirectoryServices
 			foreach (DirEntry e in Entries)
 			{
 				byDn[NormalizeDn(e.Dn)] = e;
-				string guid = e.Get("objectGUID");
-				e.Guid = guid != null ? new Guid(guid).ToByteArray()
-					: MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(NormalizeDn(e.Dn).ToLowerInvariant()));
+				e.Guid = new Guid(e.Get("objectGUID")).ToByteArray();
 				if (e.NetbiosName != null)
 					Domains.Add(e);
 			}
@@ -227,7 +224,7 @@ namespace System.DirectoryServices
 		}
 
 		/// <summary>
-		/// Checks a logon name (DOMAIN\user, user@dns.domain, a DN, or a bare name of this machine's
+		/// Checks a logon name (DOMAIN\user, user@dns.domain, or a bare name of this machine's
 		/// domain) and its password; returns the user, or fails as Windows does on a bad logon.
 		/// </summary>
 		public DirEntry Authenticate(string user, string password)
@@ -247,8 +244,6 @@ namespace System.DirectoryServices
 				if (domain != null)
 					account = FindAccount(domain, user.Substring(0, at));
 			}
-			else if (user.IndexOf('=') > 0)
-				account = FindByDn(user);
 			else if (Primary != null)
 				account = FindAccount(Primary, user);
 

@@ -9,16 +9,12 @@ using System.Runtime.InteropServices;
 
 namespace System.DirectoryServices
 {
-	public class DirectoryEntry : IDisposable
+	public class DirectoryEntry
 	{
 		string path;
 		string username;
 		string password;
 		AdsObject bound;
-
-		public DirectoryEntry()
-		{
-		}
 
 		public DirectoryEntry(string path)
 		{
@@ -30,12 +26,6 @@ namespace System.DirectoryServices
 			this.path = path;
 			this.username = username;
 			this.password = password;
-		}
-
-		public string Path
-		{
-			get { return path; }
-			set { path = value; bound = null; }
 		}
 
 		/// <summary>The ADSI object (Interop.ActiveDs.IADs and friends) behind the entry.</summary>
@@ -66,11 +56,6 @@ namespace System.DirectoryServices
 		public void Close()
 		{
 			bound = null;
-		}
-
-		public void Dispose()
-		{
-			Close();
 		}
 
 		internal DirectoryEntry Child(AdsObject child)
@@ -209,7 +194,7 @@ namespace System.DirectoryServices
 	}
 
 	/// <summary>The values of one attribute of an entry (empty when the entry lacks it).</summary>
-	public class PropertyValueCollection : IEnumerable
+	public class PropertyValueCollection
 	{
 		List<object> values;
 
@@ -226,16 +211,6 @@ namespace System.DirectoryServices
 		public object this[int index]
 		{
 			get { return values[index]; }
-		}
-
-		public object Value
-		{
-			get { return values.Count == 0 ? null : values.Count == 1 ? values[0] : values.ToArray(); }
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return values.GetEnumerator();
 		}
 	}
 }

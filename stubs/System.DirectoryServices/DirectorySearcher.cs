@@ -1,6 +1,6 @@
 // Stand-in for System.DirectoryServices.DirectorySearcher and its results (the framework's LDAP
 // search over ADSI). It evaluates the LDAP filter (RFC 4515, with Active Directory's bitwise
-// matching rules 1.2.840.113556.1.4.803/804) over the directory data below the search root.
+// matching rule 1.2.840.113556.1.4.803) over the directory data below the search root.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -25,16 +25,9 @@ namespace System.DirectoryServices
 		All = 96
 	}
 
-	public class DirectorySearcher : IDisposable
+	public class DirectorySearcher
 	{
 		StringCollection propertiesToLoad = new StringCollection();
-
-		public DirectorySearcher()
-		{
-			Filter = "(objectClass=*)";
-			SearchScope = SearchScope.Subtree;
-			ReferralChasing = ReferralChasingOption.External;
-		}
 
 		public DirectoryEntry SearchRoot { get; set; }
 		public string Filter { get; set; }
@@ -50,7 +43,7 @@ namespace System.DirectoryServices
 
 		public SearchResultCollection FindAll()
 		{
-			AdsObject root = (SearchRoot ?? new DirectoryEntry("LDAP://" + Directory.Current.Primary.Dn)).Bind();
+			AdsObject root = SearchRoot.Bind();
 			if (root.WinNT)
 				throw new NotSupportedException("The provider does not support searching and cannot search " + root.ADsPath + ".");
 			Predicate<DirEntry> match = new FilterParser(Filter).Parse();
@@ -67,16 +60,6 @@ namespace System.DirectoryServices
 				if (match(e))
 					results.Add(new SearchResult(root.Other(e), propertiesToLoad));
 			return new SearchResultCollection(results);
-		}
-
-		public SearchResult FindOne()
-		{
-			SearchResultCollection all = FindAll();
-			return all.Count > 0 ? all[0] : null;
-		}
-
-		public void Dispose()
-		{
 		}
 
 		static void AddSubtree(DirEntry entry, List<DirEntry> list)
@@ -167,8 +150,6 @@ namespace System.DirectoryServices
 					ulong mask = ulong.Parse(value);
 					if (parts[1] == "1.2.840.113556.1.4.803")
 						return e => e.GetAll(name).Exists(v => (ToBits(v) & mask) == mask);
-					if (parts[1] == "1.2.840.113556.1.4.804")
-						return e => e.GetAll(name).Exists(v => (ToBits(v) & mask) != 0);
 					throw Invalid();
 				}
 				if (attr.EndsWith(">") || attr.EndsWith("<") || attr.EndsWith("~"))
@@ -219,7 +200,7 @@ namespace System.DirectoryServices
 		}
 	}
 
-	public class SearchResultCollection : IEnumerable, IDisposable
+	public class SearchResultCollection : IEnumerable
 	{
 		List<SearchResult> results;
 
@@ -233,29 +214,18 @@ namespace System.DirectoryServices
 			get { return results.Count; }
 		}
 
-		public SearchResult this[int index]
-		{
-			get { return results[index]; }
-		}
-
 		public IEnumerator GetEnumerator()
 		{
 			return results.GetEnumerator();
-		}
-
-		public void Dispose()
-		{
 		}
 	}
 
 	public class SearchResult
 	{
 		ResultPropertyCollection properties = new ResultPropertyCollection();
-		string path;
 
 		internal SearchResult(AdsObject found, StringCollection toLoad)
 		{
-			path = found.ADsPath;
 			foreach (KeyValuePair<string, List<string>> attr in found.Entry.Attributes)
 			{
 				if (toLoad.Count > 0 && !Contains(toLoad, attr.Key))
@@ -267,9 +237,6 @@ namespace System.DirectoryServices
 					values.Add(found.Entry.Value(attr.Key, v));
 				properties.Add(attr.Key, new ResultPropertyValueCollection(values));
 			}
-			if (!found.Entry.Attributes.ContainsKey("objectGUID") && (toLoad.Count == 0 || Contains(toLoad, "objectGUID")))
-				properties.Add("objectGUID", new ResultPropertyValueCollection(new List<object> { found.Entry.Guid.Clone() }));
-			properties.Add("adspath", new ResultPropertyValueCollection(new List<object> { path }));
 		}
 
 		static bool Contains(StringCollection names, string name)
@@ -278,11 +245,6 @@ namespace System.DirectoryServices
 				if (string.Equals(n, name, StringComparison.OrdinalIgnoreCase))
 					return true;
 			return false;
-		}
-
-		public string Path
-		{
-			get { return path; }
 		}
 
 		public ResultPropertyCollection Properties
@@ -312,7 +274,7 @@ namespace System.DirectoryServices
 		}
 	}
 
-	public class ResultPropertyValueCollection : IEnumerable
+	public class ResultPropertyValueCollection
 	{
 		List<object> values;
 
@@ -329,11 +291,6 @@ namespace System.DirectoryServices
 		public object this[int index]
 		{
 			get { return values[index]; }
-		}
-
-		public IEnumerator GetEnumerator()
-		{
-			return values.GetEnumerator();
 		}
 	}
 }
