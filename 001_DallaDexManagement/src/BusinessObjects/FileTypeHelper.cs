@@ -4,7 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
-	using FileTypes = DallaDex.Management.DataAccess.FileTypes;
+    using FileTypes = DallaDex.Management.DataAccess.FileTypes;
     /// <summary>
     /// Maps file type records to business objects and back. This helper has no Add and no
     /// HandleUpdate, so new file types cannot be inserted through it.

@@ -4,7 +4,7 @@ using DallaDex.Management.DataAccess;
 
 namespace DallaDex.Management.BusinessObjects
 {
-	using LicenseGroups = DallaDex.Management.DataAccess.LicenseGroups;
+    using LicenseGroups = DallaDex.Management.DataAccess.LicenseGroups;
     /// <summary>
     /// Converts license group rows to LicenseGroup objects; the mapping matches
     /// LicenseGroupSummaryHelper field for field.
