@@ -409,8 +409,6 @@ namespace DallaDex.Management.DataAccess
 		// we are CERTAIN that the domain is the current domain of the machine
 		public static bool isCurrentDomain(string dom)
 		{
-			if (s_domains.Count == 0)
-				return false;
 			string domain = ((string)s_domains[0]).ToUpper();
 			if ( (domain.StartsWith(dom.ToUpper() + "(")) ||
 				(domain.EndsWith("(" + dom.ToUpper() + ")"))  )
