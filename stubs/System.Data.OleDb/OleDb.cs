@@ -31,8 +31,6 @@ namespace System.Data
 	{
 		Input = 1,
 		Output = 2,
-		InputOutput = 3,
-		ReturnValue = 6,
 	}
 }
 
@@ -120,19 +118,15 @@ namespace System.Data.OleDb
 
 	public sealed class OleDbParameter
 	{
-		public OleDbParameter( string name, OleDbType oleDbType, int size, string sourceColumn )
+		internal OleDbParameter( string name, OleDbType oleDbType )
 		{
 			ParameterName = name;
 			OleDbType = oleDbType;
-			Size = size;
-			SourceColumn = sourceColumn;
 			Direction = ParameterDirection.Input;
 		}
 
 		public string ParameterName { get; set; }
 		public OleDbType OleDbType { get; set; }
-		public int Size { get; set; }
-		public string SourceColumn { get; set; }
 		public ParameterDirection Direction { get; set; }
 		public object Value { get; set; }
 	}
@@ -143,19 +137,22 @@ namespace System.Data.OleDb
 
 		public OleDbParameter Add( string name, OleDbType oleDbType )
 		{
-			return Add( name, oleDbType, 0, null );
+			OleDbParameter parameter = new OleDbParameter( name, oleDbType );
+			m_items.Add( parameter );
+			return parameter;
 		}
 
+		/// <summary>
+		/// The size and source column matter to OLE DB only; MariaDB takes the value as it is.
+		/// </summary>
 		public OleDbParameter Add( string name, OleDbType oleDbType, int size )
 		{
-			return Add( name, oleDbType, size, null );
+			return Add( name, oleDbType );
 		}
 
 		public OleDbParameter Add( string name, OleDbType oleDbType, int size, string sourceColumn )
 		{
-			OleDbParameter parameter = new OleDbParameter( name, oleDbType, size, sourceColumn );
-			m_items.Add( parameter );
-			return parameter;
+			return Add( name, oleDbType );
 		}
 
 		public void Clear()
@@ -390,7 +387,6 @@ namespace System.Data.OleDb
 
 		public string Message { get { return m_message; } }
 		public int NativeError { get { return m_nativeError; } }
-		public override string ToString() { return m_message; }
 	}
 
 	[Serializable]
@@ -403,8 +399,6 @@ namespace System.Data.OleDb
 			m_errors = errors;
 		}
 
-		public int Count { get { return m_errors.Length; } }
-		public OleDbError this[int index] { get { return m_errors[index]; } }
 		public IEnumerator GetEnumerator() { return m_errors.GetEnumerator(); }
 	}
 
