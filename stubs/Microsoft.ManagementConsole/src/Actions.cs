@@ -46,12 +46,6 @@ namespace Microsoft.ManagementConsole
 
     public class ActionsPaneItemCollection : Collection<ActionsPaneItem>
     {
-        public void AddRange(ActionsPaneItem[] items)
-        {
-            foreach (ActionsPaneItem i in items) Items.Add(i);
-            Changed();
-        }
-
         protected override void InsertItem(int index, ActionsPaneItem item) { base.InsertItem(index, item); Changed(); }
         protected override void SetItem(int index, ActionsPaneItem item) { base.SetItem(index, item); Changed(); }
         protected override void RemoveItem(int index) { base.RemoveItem(index); Changed(); }
@@ -67,13 +61,9 @@ namespace Microsoft.ManagementConsole
     public enum StandardVerbs
     {
         None = 0,
-        Copy = 0x1,
-        Paste = 0x2,
         Delete = 0x4,
         Properties = 0x8,
         Rename = 0x10,
         Refresh = 0x20,
-        Print = 0x40,
-        Cut = 0x80,
     }
 }

@@ -35,8 +35,8 @@ namespace Microsoft.ManagementConsole.Advanced
         internal static DialogResult ShowMessageBox(IWin32Window owner, MessageBoxParameters p)
         {
             if (owner != null)
-                return MessageBox.Show(owner, p.Text, p.Caption, p.Buttons, p.Icon, p.DefaultButton, p.Options);
-            return MessageBox.Show(p.Text, p.Caption, p.Buttons, p.Icon, p.DefaultButton, p.Options);
+                return MessageBox.Show(owner, p.Text, p.Caption, p.Buttons, p.Icon);
+            return MessageBox.Show(p.Text, p.Caption, p.Buttons, p.Icon);
         }
     }
 
@@ -48,15 +48,12 @@ namespace Microsoft.ManagementConsole.Advanced
             Text = "";
             Buttons = MessageBoxButtons.OK;
             Icon = MessageBoxIcon.None;
-            DefaultButton = MessageBoxDefaultButton.Button1;
         }
 
         public string Caption { get; set; }
         public string Text { get; set; }
         public MessageBoxButtons Buttons { get; set; }
         public MessageBoxIcon Icon { get; set; }
-        public MessageBoxDefaultButton DefaultButton { get; set; }
-        public MessageBoxOptions Options { get; set; }
     }
 
     /// <summary>Data shared with extension snap-ins; none are loaded here, so it carries nothing.</summary>

@@ -54,8 +54,6 @@ namespace Microsoft.ManagementConsole
 
         public NodeSubItemDisplayNameCollection SubItemDisplayNames { get { return m_subItems; } }
 
-        public object Tag { get; set; }
-
         internal abstract void NotifyChanged();
 
         protected virtual void OnSyncAction(SyncAction action, SyncStatus status) { }
@@ -152,11 +150,6 @@ namespace Microsoft.ManagementConsole
         public ScopeNodeCollection() { }
 
         internal ScopeNodeCollection(ScopeNode owner) { m_owner = owner; }
-
-        public void AddRange(ScopeNode[] nodes)
-        {
-            foreach (ScopeNode n in nodes) Add(n);
-        }
 
         protected override void InsertItem(int index, ScopeNode item)
         {

@@ -47,8 +47,6 @@ namespace Microsoft.ManagementConsole
 
         internal PropertySheet() { }
 
-        public string Title { get { return m_form != null ? m_form.Text : null; } }
-
         public DialogResult ShowDialog(Advanced.MessageBoxParameters parameters)
         {
             return Advanced.Console.ShowMessageBox(m_form, parameters);

@@ -62,15 +62,6 @@ namespace Microsoft.ManagementConsole
             return new DoneResult(method.DynamicInvoke(args));
         }
 
-        public bool InvokeRequired
-        {
-            get
-            {
-                Control ui = Host != null ? Host.UI : null;
-                return ui != null && ui.IsHandleCreated && ui.InvokeRequired;
-            }
-        }
-
         protected virtual void OnInitialize() { }
         protected virtual void OnLoadCustomData(AsyncStatus status, byte[] persistenceData) { }
         protected virtual byte[] OnSaveCustomData(SyncStatus status) { return null; }
@@ -93,8 +84,8 @@ namespace Microsoft.ManagementConsole
     public abstract class NamespaceSnapInBase : SnapInBase
     {
         private ScopeNode m_root;
-        private readonly SnapInImageList m_small = new SnapInImageList(16);
-        private readonly SnapInImageList m_large = new SnapInImageList(32);
+        private readonly SnapInImageList m_small = new SnapInImageList();
+        private readonly SnapInImageList m_large = new SnapInImageList();
 
         public ScopeNode RootNode
         {
@@ -122,9 +113,8 @@ namespace Microsoft.ManagementConsole
     public sealed class SnapInImageList
     {
         private readonly List<Image> m_images = new List<Image>();
-        private readonly int m_size;
 
-        internal SnapInImageList(int size) { m_size = size; }
+        internal SnapInImageList() { }
 
         public int Count { get { lock (m_images) return m_images.Count; } }
 
@@ -149,8 +139,6 @@ namespace Microsoft.ManagementConsole
             }
             if (SnapInBase.Host != null) SnapInBase.Host.ImagesChanged();
         }
-
-        internal int Size { get { return m_size; } }
 
         internal Image[] ToArrayFrom(int start)
         {

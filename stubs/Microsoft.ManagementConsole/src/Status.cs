@@ -28,11 +28,8 @@ namespace Microsoft.ManagementConsole
     {
         internal AsyncStatus() { }
 
-        public bool IsCompleted { get; private set; }
-
         public void Complete(string statusText, bool succeeded)
         {
-            IsCompleted = true;
             Show(statusText);
         }
     }

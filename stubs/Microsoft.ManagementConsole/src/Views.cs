@@ -30,7 +30,6 @@ namespace Microsoft.ManagementConsole
         protected virtual void OnInitialize(AsyncStatus status) { }
         protected virtual void OnShutdown(SyncStatus status) { }
         protected virtual void OnShow() { }
-        protected virtual void OnHide() { }
         protected virtual void OnSelectionChanged(SyncStatus status) { }
         protected virtual void OnDelete(SyncStatus status) { }
         protected virtual void OnRename(string newText, SyncStatus status) { }
@@ -47,7 +46,6 @@ namespace Microsoft.ManagementConsole
         internal void DoInitialize(AsyncStatus status) { OnInitialize(status); }
         internal void DoShutdown(SyncStatus status) { OnShutdown(status); }
         internal void DoShow() { OnShow(); }
-        internal void DoHide() { OnHide(); }
         internal void DoSelectionChanged(SyncStatus status) { OnSelectionChanged(status); }
         internal void DoDelete(SyncStatus status) { OnDelete(status); }
         internal void DoRename(string newText, SyncStatus status) { OnRename(newText, status); }
@@ -89,7 +87,6 @@ namespace Microsoft.ManagementConsole
     public abstract class ViewDescription
     {
         public string DisplayName { get; set; }
-        public object Tag { get; set; }
     }
 
     public class MmcListViewDescription : ViewDescription
@@ -119,18 +116,13 @@ namespace Microsoft.ManagementConsole
     {
         None = 0,
         SingleSelect = 0x1,
-        ShowSortIcon = 0x2,
-        UseFontLinking = 0x4,
         ExcludeScopeNodes = 0x8,
-        HideSelection = 0x10,
-        AllowUserInitiatedModeChanges = 0x20,
     }
 
     public class MmcListViewColumn
     {
         private int m_width;
 
-        public MmcListViewColumn() : this("", 100) { }
         public MmcListViewColumn(string title, int width) { Title = title; m_width = width; }
 
         public string Title { get; set; }
@@ -183,21 +175,14 @@ namespace Microsoft.ManagementConsole
             set { m_verbs = value; if (SnapInBase.Host != null) SnapInBase.Host.ActionsChanged(); }
         }
 
-        public object SelectionObject { get; private set; }
-        public bool MultiSelection { get; private set; }
-
         public void Update(object selectionObject, bool multiSelection, Guid[] nodeTypes, Advanced.WritableSharedData sharedData)
         {
-            SelectionObject = selectionObject;
-            MultiSelection = multiSelection;
             if (SnapInBase.Host != null) SnapInBase.Host.ActionsChanged();
         }
 
         /// <summary>Nothing is selected: no selection object and no selection actions.</summary>
         public void Clear()
         {
-            SelectionObject = null;
-            MultiSelection = false;
             m_actions.Clear();
             if (SnapInBase.Host != null) SnapInBase.Host.ActionsChanged();
         }

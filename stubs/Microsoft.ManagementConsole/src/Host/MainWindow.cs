@@ -400,7 +400,6 @@ namespace Microsoft.ManagementConsole.Host
         /// <summary>Shows the node's default view; anew (after OnShutdown) when asked to renew it.</summary>
         private void ShowScopeNode(ScopeNode node, bool renew)
         {
-            if (m_view != null && m_view.ScopeNode != node) Run(m_view.DoHide);
             m_current = node;
             m_view = null;
             m_list = null;
