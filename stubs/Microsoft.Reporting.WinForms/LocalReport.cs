@@ -9,10 +9,6 @@ namespace Microsoft.Reporting.WinForms
 {
     public class ReportDataSource
     {
-        public ReportDataSource()
-        {
-        }
-
         public string Name { get; set; }
 
         /// <summary>The rows: a BindingSource, a DataTable or any list.</summary>
@@ -48,15 +44,6 @@ namespace Microsoft.Reporting.WinForms
 
     public class SubreportProcessingEventArgs : EventArgs
     {
-        public SubreportProcessingEventArgs(string reportPath)
-        {
-            ReportPath = reportPath;
-            DataSources = new ReportDataSourceCollection();
-        }
-
-        public string ReportPath { get; private set; }
-
-        public ReportDataSourceCollection DataSources { get; private set; }
     }
 
     public delegate void SubreportProcessingEventHandler(object sender, SubreportProcessingEventArgs e);
