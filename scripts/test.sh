@@ -5,12 +5,11 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build DallaDex.slnx -nologo -v q || exit 1
-bash scripts/db.sh start || exit 1
-trap 'bash scripts/db.sh stop' EXIT
+# The server's script starts and stops the database with it.
+trap 'bash scripts/server.sh stop' EXIT
 bash scripts/server.sh start || exit 1
-trap 'bash scripts/server.sh stop; bash scripts/db.sh stop' EXIT
 
-RUNNER=$(ls ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)
+RUNNER=~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe
 RESULTS=tests/bin/results.xml
 # The console's wizards and pages are forms: without a display the tests get one from Xvfb.
 X=(); [ -n "${DISPLAY:-}" ] || X=(xvfb-run -a -s "-screen 0 1280x800x24")
