@@ -7,13 +7,16 @@ using System.Reflection;
 using System.Windows.Forms;
 using ManagementConsole;
 
-namespace DallaDex.Tests.Administrators
+namespace DallaDex.Tests
 {
-    // What the account and administrator tests share: one console session connected to the hosted
-    // server (scripts/server.sh) as a connection node opens it, the snap-in the pages take their
-    // images from, reflection on the forms' members, and a closer for the boxes and dialogs shown.
+    // What the console tests share: the hosted server (scripts/server.sh) and the account a
+    // connection node signs in with, one console session connected to it as the node opens it,
+    // the snap-in the pages take their images from, reflection on the forms' members, and a closer
+    // for the boxes and dialogs shown.
     static class Mmc
     {
+        public static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
+        public static readonly NetworkCredential Admin = new NetworkCredential(@"CORP\Administrator", "Passw0rd!");
         static ManagementSession s_session;
 
         public static ManagementSession Session
@@ -22,9 +25,8 @@ namespace DallaDex.Tests.Administrators
             {
                 if (s_session == null)
                 {
-                    string port = Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080";
                     ManagementSession session = new ManagementSession();
-                    session.connect("http://127.0.0.1:" + port + "/", new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
+                    session.connect(UrlPrefix, Admin);
                     s_session = session;
                 }
                 if (ManagementSnapIn.TheSnapIn == null)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Net;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 using Xunit;
@@ -14,12 +13,10 @@ namespace DallaDex.Tests.Console
     // makes. Names are unique per run; what a test adds it deletes.
     public class ApplicationsTests
     {
-        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
-
         static ManagementSession Connect(string host = "127.0.0.1")
         {
             ManagementSession session = new ManagementSession();
-            session.connect(UrlPrefix.Replace("127.0.0.1", host), new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
+            session.connect(Mmc.UrlPrefix.Replace("127.0.0.1", host), Mmc.Admin);
             return session;
         }
 
@@ -38,7 +35,8 @@ namespace DallaDex.Tests.Console
             return group;
         }
 
-        static ManagedPackage NewPackage(ManagementSession session)
+        // A package with one version, as fmPackWizard adds it.
+        internal static ManagedPackage NewPackage(ManagementSession session)
         {
             ManagedPackage package = new ManagedPackage();
             package.name1 = Unique("package");

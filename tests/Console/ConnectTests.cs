@@ -12,9 +12,6 @@ namespace DallaDex.Tests.Console
     // opens it: ManagementSession.connect with the node's urlPrefix and credential.
     public class ConnectTests
     {
-        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
-        static readonly NetworkCredential Admin = new NetworkCredential(@"CORP\Administrator", "Passw0rd!");
-
         [Fact]
         public void TwoConnections_EachSignInAndKeepCalling()
         {
@@ -22,8 +19,8 @@ namespace DallaDex.Tests.Console
             {
                 ManagementSession first = new ManagementSession();
                 ManagementSession second = new ManagementSession();
-                Assert.True(first.connect(UrlPrefix, Admin));
-                Assert.True(second.connect(UrlPrefix.Replace("127.0.0.1", "localhost"), Admin));
+                Assert.True(first.connect(Mmc.UrlPrefix, Mmc.Admin));
+                Assert.True(second.connect(Mmc.UrlPrefix.Replace("127.0.0.1", "localhost"), Mmc.Admin));
                 for (int i = 0; i < 4; i++)
                 {
                     Assert.NotNull(first.GetSystemOption());
@@ -38,18 +35,18 @@ namespace DallaDex.Tests.Console
             ConsoleProcess.Run(() =>
             {
                 ManagementSession signedIn = new ManagementSession();
-                signedIn.connect(UrlPrefix, Admin);
+                signedIn.connect(Mmc.UrlPrefix, Mmc.Admin);
 
                 ManagementSession session = new ManagementSession();
                 MCException mce = Assert.Throws<MCException>(() =>
-                    session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "wrong")));
+                    session.connect(Mmc.UrlPrefix, new NetworkCredential(@"CORP\Administrator", "wrong")));
                 Assert.Equal((uint)MCErrorCodes.InvalidUserOrPassword, mce.errorNumber);
                 Assert.StartsWith("The user name or password is not valid.", mce.localizedMessage);
                 Assert.False(session.authorized);
                 Assert.NotNull(signedIn.GetSystemOption());  // a failed re-login keeps the old one
 
                 ManagementSession relogin = new ManagementSession();
-                Assert.True(relogin.connect(UrlPrefix, Admin));
+                Assert.True(relogin.connect(Mmc.UrlPrefix, Mmc.Admin));
                 Assert.True(relogin.authorized);
                 Assert.NotNull(relogin.GetSystemOption());
             });
@@ -68,10 +65,10 @@ namespace DallaDex.Tests.Console
             ConsoleProcess.Run(() =>
             {
                 ConnectionInfo cinfo = new ConnectionInfo();
-                cinfo.server = new Uri(UrlPrefix).Host;
-                cinfo.port = new Uri(UrlPrefix).Port;
+                cinfo.server = new Uri(Mmc.UrlPrefix).Host;
+                cinfo.port = new Uri(Mmc.UrlPrefix).Port;
                 cinfo.useLocalAccount = false;
-                cinfo.user = Admin.UserName;
+                cinfo.user = Mmc.Admin.UserName;
                 SavedConsole saved = new SavedConsole();
                 saved.RootNode.Children.Add(new NodeConnection(new ManagementSession(), cinfo));
                 SavedConsole loaded = new SavedConsole();
@@ -88,7 +85,7 @@ namespace DallaDex.Tests.Console
                         if (form is PopupDialog && form.Visible)
                         {
                             login.Stop();
-                            form.Controls.Find("textPassword", true)[0].Text = Admin.Password;
+                            form.Controls.Find("textPassword", true)[0].Text = Mmc.Admin.Password;
                             ((Button)form.Controls.Find("m_btnOK", true)[0]).PerformClick();
                             return;
                         }
@@ -110,7 +107,7 @@ namespace DallaDex.Tests.Console
             ConsoleProcess.Run(() =>
             {
                 ManagementSession session = new ManagementSession();
-                session.connect(UrlPrefix, Admin);
+                session.connect(Mmc.UrlPrefix, Mmc.Admin);
                 SystemOption before = session.GetSystemOption();
                 SystemOption changed = (SystemOption)before.Clone();
                 changed.defaultContentPath = @"\\content\" + Guid.NewGuid().ToString("N");
@@ -120,7 +117,7 @@ namespace DallaDex.Tests.Console
                 try
                 {
                     ManagementSession other = new ManagementSession();
-                    other.connect(UrlPrefix.Replace("127.0.0.1", "localhost"), Admin);
+                    other.connect(Mmc.UrlPrefix.Replace("127.0.0.1", "localhost"), Mmc.Admin);
                     Assert.Equal(changed, other.GetSystemOption());
                 }
                 finally

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 using Xunit;
@@ -12,15 +11,12 @@ namespace DallaDex.Tests.Console
     // (FAPropteryDataMgr) and NodeFileType.OnDelete.
     public class FileTypesTests
     {
-        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
-
         [Fact]
         public void NewAssociation_ListedWithItsActions_ExtensionThenTypeDeleted()
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = new ManagementSession();
-                session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
+                ManagementSession session = Mmc.Session;
                 ApplicationGroup group = new ApplicationGroup();
                 group.name = ("types " + Guid.NewGuid().ToString("N")).Substring(0, 30);
                 group.parentId = int.MinValue;

@@ -1,7 +1,6 @@
 using System;
 using System.Data.OleDb;
 using System.Linq;
-using System.Net;
 using DallaDex.Management.BusinessObjects;
 using DallaDex.Management.DataAccess;
 using ManagementConsole;
@@ -16,18 +15,9 @@ namespace DallaDex.Tests.Console
     // 09:30-11:00 on the first day and 14:00-14:30 on the second.
     public class ReportTests
     {
-        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
-
         static string tag;
         static DateTime day;
         static int serverId, groupId, appId;
-
-        static ManagementSession Connect()
-        {
-            ManagementSession session = new ManagementSession();
-            session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
-            return session;
-        }
 
         static string U1 { get { return "u1-" + tag; } }
         static string U2 { get { return "u2-" + tag; } }
@@ -85,7 +75,7 @@ namespace DallaDex.Tests.Console
                 {
                     RptAppDailySessions[] daily;
                     RptAppUsageDetails[] details;
-                    Connect().GetApplicationUtilizationData(appId, day, day.AddDays(2), out daily, out details);
+                    Mmc.Session.GetApplicationUtilizationData(appId, day, day.AddDays(2), out daily, out details);
 
                     Assert.Equal(new[] { day, day.AddDays(1) }, daily.Select(d => d.date));
                     Assert.Equal(new[] { 2, 1 }, daily.Select(d => d.totalDailySessions));
@@ -108,7 +98,7 @@ namespace DallaDex.Tests.Console
                 Insert();
                 try
                 {
-                    RptAppUsageDetails u2 = Connect().GetSoftwareAuditData(day, day.AddDays(2)).Single(d => d.username == U2);
+                    RptAppUsageDetails u2 = Mmc.Session.GetSoftwareAuditData(day, day.AddDays(2)).Single(d => d.username == U2);
                     Assert.Equal(appId, u2.appId);
                     Assert.Equal(0, u2.sessionsStartedBeforePeriod);
                     Assert.Equal(2, u2.sessions);
@@ -131,7 +121,7 @@ namespace DallaDex.Tests.Console
                     RptSystemHourOfDaySessions[] hourOfDay;
                     RptSystemSessionUsageSummary summary;
                     // a report on one server: its group id reads as int.MinValue (ReportInfo)
-                    Connect().GetSystemUtilizationBySessionData(day, day.AddDays(2), int.MinValue, serverId,
+                    Mmc.Session.GetSystemUtilizationBySessionData(day, day.AddDays(2), int.MinValue, serverId,
                         out daily, out dayOfWeek, out hourOfDay, out summary);
 
                     Assert.Equal(new[] { 2, 1 }, daily.Select(d => d.totalDailySessions));
@@ -159,7 +149,7 @@ namespace DallaDex.Tests.Console
                     RptSystemDayOfWeekUsers[] dayOfWeek;
                     RptSystemHourOfDayUsers[] hourOfDay;
                     RptSystemUserUsageSummary summary;
-                    Connect().GetSystemUtilizationByUserData(day, day.AddDays(2), groupId, int.MinValue,
+                    Mmc.Session.GetSystemUtilizationByUserData(day, day.AddDays(2), groupId, int.MinValue,
                         out daily, out dayOfWeek, out hourOfDay, out summary);
 
                     Assert.Equal(new[] { 2, 1 }, daily.Select(d => d.totalDailyUsers));
@@ -184,7 +174,7 @@ namespace DallaDex.Tests.Console
                     Execute("INSERT INTO MESSAGE_LOG(msg_time,msg_id,msg_text,severity,severity_desc,fn_module,server_hostname) VALUES (?,?,?,?,?,?,?)",
                         day.AddHours(8), 4001, tag, (byte)2, "Warning", "Streaming", "east-1.corp.dalladex.test");
 
-                    RptSystemError error = Connect().GetSystemErrorsData(day, day.AddDays(2)).Single(e => e.messageText == tag);
+                    RptSystemError error = Mmc.Session.GetSystemErrorsData(day, day.AddDays(2)).Single(e => e.messageText == tag);
                     Assert.Equal(2, error.severityId);
                     Assert.Equal("Streaming", error.dalladexModule);
                     Assert.Equal(day, error.messageDate);
@@ -210,7 +200,7 @@ namespace DallaDex.Tests.Console
 
                     RptUserGroupDailySessions[] daily;
                     RptUserGroupUsageDetails[] details;
-                    Connect().GetUserGroupActivityData(staff, day, day.AddDays(2), out daily, out details);
+                    Mmc.Session.GetUserGroupActivityData(staff, day, day.AddDays(2), out daily, out details);
 
                     RptUserGroupDailySessions carol = Assert.Single(daily);
                     Assert.Equal("carol", carol.userName);

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Drawing;
 using System.Linq;
-using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
 using DallaDex.Tests.Console;
@@ -22,80 +19,38 @@ namespace DallaDex.Tests.LicenseJobs
     // (scripts/test.sh runs them under Xvfb). Names are unique per run; what a test adds it deletes.
     public class LicenseJobTests
     {
-        static ManagementSession s_session;
-
         // The connection's session in the console's own domain (ConsoleProcess).
-        static ManagementSession session
-        {
-            get
-            {
-                if (s_session == null)
-                {
-                    string port = Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080";
-                    ManagementSession connecting = new ManagementSession();
-                    connecting.connect("http://127.0.0.1:" + port + "/", new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
-                    s_session = connecting;
-                    // The pages take their header images from the snap-in's image list.
-                    ManagementSnapIn.TheSnapIn = new ManagementSnapIn();
-                    for (int i = 0; i < 35; i++)
-                        ManagementSnapIn.TheSnapIn.m_Images.Add(new Bitmap(16, 16));
-                }
-                return s_session;
-            }
-        }
+        static ManagementSession session { get { return Mmc.Session; } }
 
         static string Unique(string prefix)
         {
             return prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 12);
         }
 
-        static T Field<T>(object target, string field)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null)
-                    return (T)fi.GetValue(target);
-            }
-            throw new MissingFieldException(field);
-        }
-
-        static object Call(object target, Type declaring, string method, params object[] args)
-        {
-            try
-            {
-                return declaring.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         // The wizard as the user goes through it: each page initialised when shown, filled in,
         // validated on Next, then Finish. False when a page refuses its values.
         static bool Finish(ManagementConsole.Wizard wizard, params Action<PageControl>[] fill)
         {
-            PageControlList pages = Field<PageControlList>(wizard, "m_alPages");
+            PageControlList pages = Mmc.Field<PageControlList>(wizard, "m_alPages");
             for (int i = 0; i < pages.Count; i++)
             {
-                Call(wizard, wizard.GetType(), "InitPage", pages[i]);
+                Mmc.Call(wizard, "InitPage", pages[i]);
                 if (i < fill.Length) fill[i](pages[i]);
-                if (!(bool)Call(wizard, wizard.GetType(), "ValidatePage", pages[i]))
+                if (!(bool)Mmc.Call(wizard, "ValidatePage", pages[i]))
                     return false;
             }
-            Call(wizard, typeof(ManagementConsole.Wizard), "ValidateBusObj");
-            return (bool)Call(wizard, wizard.GetType(), "SubmitChanges");
+            Mmc.Call(wizard, "ValidateBusObj");
+            return (bool)Mmc.Call(wizard, "SubmitChanges");
         }
 
         static void Type(PageControl page, string control, string text)
         {
-            Field<Control>(page, control).Text = text;
+            Mmc.Field<Control>(page, control).Text = text;
         }
 
         static void Expires(PageControl page, DateTime date)
         {
-            DateTimePicker picker = Field<DateTimePicker>(page, "dtExpirationDate");
+            DateTimePicker picker = Mmc.Field<DateTimePicker>(page, "dtExpirationDate");
             picker.Checked = true;
             picker.Value = date;
         }
@@ -151,7 +106,7 @@ namespace DallaDex.Tests.LicenseJobs
             NodeConnection connection = new NodeConnection(session, new ConnectionInfo());
             NodeLicenseGroups groups = new NodeLicenseGroups();
             connection.Children.Add(groups);
-            Call(groups, typeof(NodeLicenseGroups), "OnExpand", new object[] { null });
+            Mmc.Call(groups, "OnExpand", new object[] { null });
             return groups.Children.Cast<NodeLicenseGroup>().Single(n => n.DisplayName == session.GetLicenseGroupSummary(groupId).name);
         }
 
@@ -286,15 +241,7 @@ namespace DallaDex.Tests.LicenseJobs
                 appGroup.name = Unique("apps");
                 appGroup.parentId = int.MinValue;
                 appGroup.appGroupId = session.AddApplicationGroup(appGroup);
-                package = new ManagedPackage();
-                package.name1 = Unique("package");
-                package.packageGUID = Guid.NewGuid();
-                PackageVersions version = new PackageVersions();
-                version.versionNumber = 1;
-                version.versionGUID = Guid.NewGuid();
-                version.belvofenFile = Guid.NewGuid().ToString("N") + ".sft";
-                package.AddPackageVersions(version);
-                session.AddManagedPackage(package);
+                package = ApplicationsTests.NewPackage(session);
                 ManagedApp app = new ManagedApp();
                 app.name = Unique("app");
                 app.version = "1.0";
@@ -305,20 +252,20 @@ namespace DallaDex.Tests.LicenseJobs
 
                 // Properties: the warning time saved, the application shown.
                 PropertyPageCollection sheet = (PropertyPageCollection)Activator.CreateInstance(typeof(PropertyPageCollection), true);
-                Call(node, typeof(NodeLicenseGroup), "OnAddPropertyPages", sheet);
+                Mmc.Call(node, "OnAddPropertyPages", sheet);
                 pgPropLicenseGroup general = (pgPropLicenseGroup)sheet[0].Control;
-                Call(sheet[0], sheet[0].GetType(), "OnSetActive");
-                Call(sheet[1], sheet[1].GetType(), "OnSetActive");
-                ListView apps = Field<ListView>(Field<cntrlApplicationList>(sheet[1].Control, "objApplicationList"), "lstApplications");
+                Mmc.Call(sheet[0], "OnSetActive");
+                Mmc.Call(sheet[1], "OnSetActive");
+                ListView apps = Mmc.Field<ListView>(Mmc.Field<cntrlApplicationList>(sheet[1].Control, "objApplicationList"), "lstApplications");
                 Assert.Equal(app.name, apps.Items.Cast<ListViewItem>().Single().Text);
                 Type(general, "spnExpirationWarning", "45");
-                Assert.True((bool)Call(sheet[0], sheet[0].GetType(), "OnKillActive"));
-                Assert.True((bool)Call(sheet[0], sheet[0].GetType(), "OnOK"));
+                Assert.True((bool)Mmc.Call(sheet[0], "OnKillActive"));
+                Assert.True((bool)Mmc.Call(sheet[0], "OnOK"));
                 Assert.Equal((short)45, session.GetLicenseGroup(groupId).clientWarnTime);
 
                 // Rename.
                 string renamed = Unique("renamed");
-                Call(node, typeof(NodeLicenseGroup), "OnRename", renamed, null);
+                Mmc.Call(node, "OnRename", renamed, null);
                 Assert.Equal(renamed, node.DisplayName);
                 Assert.Equal(renamed, session.GetLicenseGroup(groupId).name);
 
@@ -330,7 +277,7 @@ namespace DallaDex.Tests.LicenseJobs
                 Assert.Equal((uint)MCErrorCodes.CantDeleteAssociatedLicenseGroup, used.errorNumber);
                 session.DeleteApplicationGroup(appGroup.appGroupId);
                 appGroup = null;
-                Call(node, typeof(NodeLicenseGroup), "OnDelete", new object[] { null });
+                Mmc.Call(node, "OnDelete", new object[] { null });
                 Assert.Null(node.Parent);
                 Assert.Null(GroupNamed(renamed));
             }
@@ -364,11 +311,11 @@ namespace DallaDex.Tests.LicenseJobs
                 NodeLicense concurrentNode = nodes.OfType<NodeConcurrentLicense>().Single();
                 PropertyPageCollection sheet = (PropertyPageCollection)Activator.CreateInstance(typeof(PropertyPageCollection), true);
                 concurrentNode.OnAddPropertyPages(sheet);
-                Call(sheet[0], sheet[0].GetType(), "OnSetActive");
+                Mmc.Call(sheet[0], "OnSetActive");
                 Type((PageControl)sheet[0].Control, "spnQuantity", "9");
-                Field<CheckBox>(sheet[0].Control, "chkEnabled").Checked = false;
-                Assert.True((bool)Call(sheet[0], sheet[0].GetType(), "OnKillActive"));
-                Assert.True((bool)Call(sheet[0], sheet[0].GetType(), "OnOK"));
+                Mmc.Field<CheckBox>(sheet[0].Control, "chkEnabled").Checked = false;
+                Assert.True((bool)Mmc.Call(sheet[0], "OnKillActive"));
+                Assert.True((bool)Mmc.Call(sheet[0], "OnOK"));
                 License saved = session.GetLicense(concurrent.licId);
                 Assert.Equal(9, saved.totalQty);
                 Assert.False(saved.enabled);
@@ -377,15 +324,15 @@ namespace DallaDex.Tests.LicenseJobs
                 NodeLicense namedNode = nodes.OfType<NodeNamedLicense>().Single();
                 sheet = (PropertyPageCollection)Activator.CreateInstance(typeof(PropertyPageCollection), true);
                 namedNode.OnAddPropertyPages(sheet);
-                Call(sheet[1], sheet[1].GetType(), "OnSetActive");
-                cntrlNamedLicenseUsers users = Field<cntrlNamedLicenseUsers>(sheet[1].Control, "cntrlNamedLicenseUsers");
-                ListView list = Field<ListView>(users, "lstNamedUsers");
+                Mmc.Call(sheet[1], "OnSetActive");
+                cntrlNamedLicenseUsers users = Mmc.Field<cntrlNamedLicenseUsers>(sheet[1].Control, "cntrlNamedLicenseUsers");
+                ListView list = Mmc.Field<ListView>(users, "lstNamedUsers");
                 Assert.NotEqual(IntPtr.Zero, list.Handle);  // a list selects once it is on screen
                 list.Items[0].Selected = true;
-                Call(users, typeof(cntrlNamedLicenseUsers), "cmdRemove_Click", users, EventArgs.Empty);
-                Call(users, typeof(cntrlNamedLicenseUsers), "ValidateAdd", NamedUser("svc-dalladex"), new System.ComponentModel.CancelEventArgs());
-                Assert.True((bool)Call(sheet[1], sheet[1].GetType(), "OnKillActive"));
-                Assert.True((bool)Call(sheet[1], sheet[1].GetType(), "OnOK"));
+                Mmc.Call(users, "cmdRemove_Click", users, EventArgs.Empty);
+                Mmc.Call(users, "ValidateAdd", NamedUser("svc-dalladex"), new System.ComponentModel.CancelEventArgs());
+                Assert.True((bool)Mmc.Call(sheet[1], "OnKillActive"));
+                Assert.True((bool)Mmc.Call(sheet[1], "OnOK"));
                 Assert.Equal("svc-dalladex", session.GetLicense(named.licId).users.Single().samName);
 
                 // Rename.
@@ -424,7 +371,7 @@ namespace DallaDex.Tests.LicenseJobs
                     Assert.StartsWith("A license group with this name already exists.", duplicate.localizedMessage);
 
                     // An empty group name keeps Next disabled.
-                    PageControl groupPage = Field<PageControlList>(wizard, "m_alPages")[0];
+                    PageControl groupPage = Mmc.Field<PageControlList>(wizard, "m_alPages")[0];
                     Type(groupPage, "txtLicenseGroupName", "");
                     Assert.False(groupPage.IsReady);
                 }
@@ -449,8 +396,8 @@ namespace DallaDex.Tests.LicenseJobs
                 using (fmLicenseWizard wizard = new fmLicenseWizard(session, none, null))
                 {
                     Assert.False(Finish(wizard, page => { Type(page, "txtDescription", "seats"); Type(page, "spnQuantity", "0"); }));
-                    ErrorProvider errors = Field<ErrorProvider>(wizard, "m_errorProvider");
-                    Assert.Equal("Value must be between 1 and 32767", errors.GetError(Field<Control>(Field<PageControlList>(wizard, "m_alPages")[0], "spnQuantity")));
+                    ErrorProvider errors = Mmc.Field<ErrorProvider>(wizard, "m_errorProvider");
+                    Assert.Equal("Value must be between 1 and 32767", errors.GetError(Mmc.Field<Control>(Mmc.Field<PageControlList>(wizard, "m_alPages")[0], "spnQuantity")));
                 }
             }
             finally

@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Reflection;
 using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
@@ -23,28 +19,13 @@ namespace DallaDex.Tests.PackageJobs
     {
         const string ViewerGuid = "059db8cc-8b00-4776-b208-2ed32375d8f0", EditorGuid = "c4bdbdbf-6479-4742-9ef5-d44a315a6d6f";
         static readonly string Data = Path.Combine(Path.GetDirectoryName(typeof(PackageJobTests).Assembly.Location), "..", "..", "Packages", "data");
-        static ManagementSession s_session;
 
         readonly ManagementSession session;
         readonly string name = "Viewer " + Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public PackageJobTests()
         {
-            if (s_session == null)
-            {
-                string port = Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080";
-                ManagementSession connecting = new ManagementSession();
-                connecting.connect("http://127.0.0.1:" + port + "/", new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
-                s_session = connecting;
-            }
-            session = s_session;
-            // The pages take their header images from the snap-in's image list.
-            if (ManagementSnapIn.TheSnapIn == null)
-            {
-                ManagementSnapIn.TheSnapIn = new ManagementSnapIn();
-                for (int i = 0; i < 35; i++)
-                    ManagementSnapIn.TheSnapIn.m_Images.Add(new Bitmap(16, 16));
-            }
+            session = Mmc.Session;
             RemoveTestPackages();
         }
 
@@ -64,39 +45,16 @@ namespace DallaDex.Tests.PackageJobs
             }
         }
 
-        static T Field<T>(object target, string field)
-        {
-            for (Type t = target.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (fi != null)
-                    return (T)fi.GetValue(target);
-            }
-            throw new MissingFieldException(field);
-        }
-
-        static object Call(object target, Type declaring, string method, params object[] args)
-        {
-            try
-            {
-                return declaring.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-            }
-            catch (TargetInvocationException e)
-            {
-                throw e.InnerException;
-            }
-        }
-
         // The import wizard after its pages were filled in: file box, name box, relative-path box.
         bool Import(string file, string packageName, string relativePath)
         {
             ManagedPackage package = new ManagedPackage();
             using (fmPackWizard wizard = new fmPackWizard(session, package))
             {
-                Field<pgPackWizard>(wizard, "page").txtSFTFilePath.Text = Path.Combine(Data, file);
+                Mmc.Field<pgPackWizard>(wizard, "page").txtSFTFilePath.Text = Path.Combine(Data, file);
                 package.name1 = packageName;
                 package.versions[0].belvofenFile = relativePath;
-                return (bool)Call(wizard, typeof(ManagementConsole.Wizard), "SubmitChanges");
+                return (bool)Mmc.Call(wizard, "SubmitChanges");
             }
         }
 
@@ -105,38 +63,15 @@ namespace DallaDex.Tests.PackageJobs
         {
             using (fmAddVersion wizard = new fmAddVersion(session, session.GetManagedPackage(packageId)))
             {
-                Field<pgAddVersion>(wizard, "startPage").txtSFTFilePath.Text = Path.Combine(Data, file);
-                Field<ManagedPackage>(wizard, "m_busobj").versions[0].belvofenFile = relativePath;
-                return (bool)Call(wizard, typeof(ManagementConsole.Wizard), "SubmitChanges");
+                Mmc.Field<pgAddVersion>(wizard, "startPage").txtSFTFilePath.Text = Path.Combine(Data, file);
+                Mmc.Field<ManagedPackage>(wizard, "m_busobj").versions[0].belvofenFile = relativePath;
+                return (bool)Mmc.Call(wizard, "SubmitChanges");
             }
         }
 
         ManagedPackage Viewer()
         {
             return session.GetManagedPackageFromGUID(new Guid(ViewerGuid));
-        }
-
-        // Closes the message boxes shown while it is in use with the given answer, keeping their texts.
-        sealed class MessageBoxes : IDisposable
-        {
-            public readonly List<string> Texts = new List<string>();
-            readonly Timer timer = new Timer();
-
-            public MessageBoxes(DialogResult answer)
-            {
-                timer.Interval = 50;
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
-                    {
-                        Texts.Add(Field<string>(box, "msgbox_text"));
-                        box.DialogResult = answer;
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() { timer.Dispose(); }
         }
 
         [Fact]
@@ -150,7 +85,7 @@ namespace DallaDex.Tests.PackageJobs
             NodeConnection connection = new NodeConnection(session, new ConnectionInfo());
             NodePackages packages = new NodePackages();
             connection.Children.Add(packages);
-            Call(packages, typeof(NodePackages), "OnExpand", new object[] { null });
+            Mmc.Call(packages, "OnExpand", new object[] { null });
             NodePackage node = packages.Children.OfType<NodePackage>().Single(n => n.DisplayName == name);
 
             NodePackageVersion version = (NodePackageVersion)node.GetChildResultNodes().Single();
@@ -178,7 +113,7 @@ namespace DallaDex.Tests.PackageJobs
         [Fact]
         public void ImportWizard_MissingOrUnreadableFile_IsRefused()
         {
-            using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+            using (Dialogs boxes = new Dialogs(DialogResult.OK))
             {
                 Assert.False(Import("missing.sft", name, name + @"\missing.sft"));
                 Assert.StartsWith(Path.Combine(Data, "missing.sft") + " could not be opened.", boxes.Texts.Single());
@@ -210,13 +145,13 @@ namespace DallaDex.Tests.PackageJobs
             Assert.True(Import("viewer_2.sft", name, name + @"\viewer_2.sft"));
             int packageId = Viewer().package_id;
 
-            using (MessageBoxes no = new MessageBoxes(DialogResult.No))
+            using (Dialogs no = new Dialogs(DialogResult.No))
             {
                 Assert.False(AddVersion(packageId, "viewer_1.sft", name + @"\viewer_1.sft"));
                 Assert.Equal(MCResourceManager.TheManager.GetString("confirm_early_version"), no.Texts.Single());
             }
             Assert.Single(session.GetManagedPackage(packageId).versions);
-            using (MessageBoxes yes = new MessageBoxes(DialogResult.Yes))
+            using (Dialogs yes = new Dialogs(DialogResult.Yes))
                 Assert.True(AddVersion(packageId, "viewer_1.sft", name + @"\viewer_1.sft"));
 
             PackageVersions added = session.GetPackageVersion(packageId, 1);
@@ -231,7 +166,7 @@ namespace DallaDex.Tests.PackageJobs
             Assert.True(Import("viewer_2.sft", name, name + @"\viewer_2.sft"));
             int packageId = Viewer().package_id;
 
-            using (MessageBoxes boxes = new MessageBoxes(DialogResult.OK))
+            using (Dialogs boxes = new Dialogs(DialogResult.OK))
             {
                 Assert.False(AddVersion(packageId, "editor_3.sft", name + @"\editor_3.sft"));
                 MCException mismatch = new MCException(MCErrorCodes.PackageGUIDMismatch);
@@ -254,14 +189,14 @@ namespace DallaDex.Tests.PackageJobs
 
             NodePackages packages = new NodePackages();
             new NodeConnection(session, new ConnectionInfo()).Children.Add(packages);
-            Call(packages, typeof(NodePackages), "OnExpand", new object[] { null });
+            Mmc.Call(packages, "OnExpand", new object[] { null });
             NodePackage node = packages.Children.OfType<NodePackage>().Single(n => n.packageID == package.package_id);
-            Call(node, typeof(NodePackage), "OnRename", name + " renamed", null);
+            Mmc.Call(node, "OnRename", name + " renamed", null);
             Assert.Equal(name + " renamed", node.DisplayName);
             Assert.Equal(name + " renamed", ((ManagedPackageSummary)session.GetPackageSummaryList(true)[package.package_id]).name);
 
-            using (new MessageBoxes(DialogResult.Yes))
-                Call(node, typeof(NodePackage), "OnDelete", new object[] { null });
+            using (new Dialogs(DialogResult.Yes))
+                Mmc.Call(node, "OnDelete", new object[] { null });
             Assert.DoesNotContain(node, packages.Children);
             Assert.Null(Viewer());
         }
@@ -271,7 +206,7 @@ namespace DallaDex.Tests.PackageJobs
         {
             Assert.True(Import("viewer_2.sft", name, name + @"\viewer_2.sft"));
             int packageId = Viewer().package_id;
-            using (MessageBoxes yes = new MessageBoxes(DialogResult.Yes))
+            using (Dialogs yes = new Dialogs(DialogResult.Yes))
                 Assert.True(AddVersion(packageId, "viewer_1.sft", name + @"\viewer_1.sft"));
 
             // the version properties page's data manager: the version by package and number

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using DallaDex.Management;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
@@ -14,14 +13,12 @@ namespace DallaDex.Tests.ProviderPolicies
     // a class; the policies it added are deleted at the end.
     public class ProviderSession : IDisposable
     {
-        static readonly string Port = Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080";
-        public readonly ManagementSession Session = new ManagementSession();
+        public readonly ManagementSession Session = Mmc.Session;
         public readonly AccountGroup Admins;
         public readonly List<int> Added = new List<int>();
 
         public ProviderSession()
         {
-            Session.connect("http://127.0.0.1:" + Port + "/", new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
             AccountContainer domain = new AccountContainer();
             domain.domainId = 1;
             Admins = Session.SearchGroup(domain, "DallaDex Admins");

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Linq;
-using System.Net;
-using System.Reflection;
 using DallaDex.Management.BusinessObjects;
 using DallaDex.Tests.Console;
 using ManagementConsole;
@@ -15,15 +13,6 @@ namespace DallaDex.Tests.ServerGroupJobs
     // makes. Names are unique per run; what a test adds it deletes.
     public class ServerGroupTests
     {
-        static readonly string UrlPrefix = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("DALLADEX_HTTP_PORT") ?? "18080") + "/";
-
-        static ManagementSession Connect()
-        {
-            ManagementSession session = new ManagementSession();
-            session.connect(UrlPrefix, new NetworkCredential(@"CORP\Administrator", "Passw0rd!"));
-            return session;
-        }
-
         static string Unique(string prefix)
         {
             return prefix + " " + Guid.NewGuid().ToString("N").Substring(0, 12);
@@ -101,7 +90,7 @@ namespace DallaDex.Tests.ServerGroupJobs
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = Connect();
+                ManagementSession session = Mmc.Session;
                 int providerId = NewProvider(session);
                 ServerGroup group = NewGroup(session, providerId);
                 try
@@ -111,7 +100,7 @@ namespace DallaDex.Tests.ServerGroupJobs
                     NodeConnection connection = new NodeConnection(session, new ConnectionInfo());
                     NodeServerGroups groups = new NodeServerGroups();
                     connection.Children.Add(groups);
-                    typeof(NodeServerGroups).GetMethod("OnExpand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(groups, new object[] { null });
+                    Mmc.Call(groups, "OnExpand", new object[] { null });
                     NodeServerGroup groupNode = groups.Children.Cast<NodeServerGroup>().Single(n => n.DisplayName == group.name);
 
                     NodeServer serverNode = (NodeServer)groupNode.GetChildResultNodes().Single();
@@ -131,7 +120,7 @@ namespace DallaDex.Tests.ServerGroupJobs
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = Connect();
+                ManagementSession session = Mmc.Session;
                 int providerId = NewProvider(session);
                 ServerGroup created = NewGroup(session, providerId);
                 try
@@ -174,15 +163,7 @@ namespace DallaDex.Tests.ServerGroupJobs
                     appGroup.appGroupId = session.AddApplicationGroup(appGroup);
                     try
                     {
-                        ManagedPackage package = new ManagedPackage();
-                        package.name1 = Unique("package");
-                        package.packageGUID = Guid.NewGuid();
-                        PackageVersions version = new PackageVersions();
-                        version.versionNumber = 1;
-                        version.versionGUID = Guid.NewGuid();
-                        version.belvofenFile = Guid.NewGuid().ToString("N") + ".sft";
-                        package.AddPackageVersions(version);
-                        session.AddManagedPackage(package);
+                        ManagedPackage package = ApplicationsTests.NewPackage(session);
                         ManagedApp app = new ManagedApp();
                         app.name = Unique("app");
                         app.version = "1.0";
@@ -217,7 +198,7 @@ namespace DallaDex.Tests.ServerGroupJobs
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = Connect();
+                ManagementSession session = Mmc.Session;
                 int providerId = NewProvider(session);
                 ServerGroup group = NewGroup(session, providerId);
                 try
@@ -277,7 +258,7 @@ namespace DallaDex.Tests.ServerGroupJobs
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = Connect();
+                ManagementSession session = Mmc.Session;
                 int providerId = NewProvider(session);
                 ServerGroup group = NewGroup(session, providerId);
                 try
@@ -317,19 +298,9 @@ namespace DallaDex.Tests.ServerGroupJobs
             {
                 page.Init(null, server, errors);
                 Assert.False(page.Validate(server));
-                object ports = typeof(ManagementConsole.Servers.pgPorts).GetField("objProtocolPorts", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                object ports = Mmc.Field<object>(page, "objProtocolPorts");
                 Assert.Equal(MCResourceManager.TheManager.GetString("err_msg_missing_protocol_ports"), errors.GetError((System.Windows.Forms.Control)ports));
             }
-        }
-
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target, args);
-        }
-
-        static object Field(object target, string field)
-        {
-            return target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
         }
 
         [Fact]
@@ -337,7 +308,7 @@ namespace DallaDex.Tests.ServerGroupJobs
         {
             ConsoleProcess.Run(() =>
             {
-                ManagementSession session = Connect();
+                ManagementSession session = Mmc.Session;
                 int providerId = NewProvider(session);
                 ServerGroup group = NewGroup(session, providerId);
                 try
@@ -352,16 +323,11 @@ namespace DallaDex.Tests.ServerGroupJobs
 
                     // NodeServerGroup.OnAddPropertyPages: the group's data manager with the log
                     // pipeline page; a SQL module added through pgEditLogModule, then OK.
-                    object manager = Activator.CreateInstance(typeof(ManagementSession).Assembly.GetType("ManagementConsole.ServerGroupPropertyDataMgr"),
-                        BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { session, group.serverGroupId }, null);
-                    // The pages take their header images from the snap-in's image list.
-                    ManagementSnapIn.TheSnapIn = new ManagementSnapIn();
-                    for (int i = 0; i < 35; i++)
-                        ManagementSnapIn.TheSnapIn.m_Images.Add(new System.Drawing.Bitmap(16, 16));
+                    object manager = Mmc.New(typeof(ManagementSession).Assembly.GetType("ManagementConsole.ServerGroupPropertyDataMgr"), session, group.serverGroupId);
                     ManagementConsole.ServerGroups.pgLogPipeline page = new ManagementConsole.ServerGroups.pgLogPipeline();
-                    Call(manager, "AddPage", page);
-                    Call(manager, "InitPage", page);
-                    object pipeline = Field(page, "objLogPipeline");
+                    Mmc.Call(manager, "AddPage", page);
+                    Mmc.Call(manager, "InitPage", page);
+                    object pipeline = Mmc.Field<object>(page, "objLogPipeline");
                     ManagementConsole.ServerGroups.LogModuleFull module = new ManagementConsole.ServerGroups.LogModuleFull();
                     module.logMethod = "SQL";
                     module.logLevel = 1;
@@ -369,9 +335,9 @@ namespace DallaDex.Tests.ServerGroupJobs
                     module.serviceName = "logs";
                     module.username = "logger";
                     module.password = "secret";
-                    Call(pipeline, "ValidateAddModule", module, new System.ComponentModel.CancelEventArgs());
-                    Assert.True((bool)Call(manager, "ValidatePage", page));
-                    Call(manager, "DoSubmit");
+                    Mmc.Call(pipeline, "ValidateAddModule", module, new System.ComponentModel.CancelEventArgs());
+                    Assert.True((bool)Mmc.Call(manager, "ValidatePage", page));
+                    Mmc.Call(manager, "DoSubmit");
 
                     int dataSourceId = ((LoggingModule)session.GetServerGroup(group.serverGroupId).pipelines.Single().modules.Single()).dataSourceId;
                     DataSource source = session.GetDataSource(dataSourceId);
@@ -379,27 +345,27 @@ namespace DallaDex.Tests.ServerGroupJobs
                         new object[] { source.dataSourceType, source.odbcDriver, source.username, source.password, source.port, source.serviceName });
 
                     // Edit (pgEditLogModule on the reloaded module): the data source is saved.
-                    Call(manager, "DoReload");
-                    System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)Field(pipeline, "lstLogPipeline");
+                    Mmc.Call(manager, "DoReload");
+                    System.Windows.Forms.ListView list = Mmc.Field<System.Windows.Forms.ListView>(pipeline, "lstLogPipeline");
                     Assert.NotEqual(IntPtr.Zero, list.Handle);  // a selection needs the list's window
                     ManagementConsole.ServerGroups.LogModuleFull loaded = (ManagementConsole.ServerGroups.LogModuleFull)list.Items[0].Tag;
                     loaded.username = "writer";
                     loaded.logLevel = 2;
                     list.Items[0].Selected = true;
-                    Call(pipeline, "ValidateEditModule", loaded, new System.ComponentModel.CancelEventArgs());
-                    Call(manager, "ValidatePage", page);
-                    Call(manager, "DoSubmit");
+                    Mmc.Call(pipeline, "ValidateEditModule", loaded, new System.ComponentModel.CancelEventArgs());
+                    Mmc.Call(manager, "ValidatePage", page);
+                    Mmc.Call(manager, "DoSubmit");
                     Assert.Equal("writer", session.GetDataSource(dataSourceId).username);
 
                     // A source still used by a module cannot go; Remove deletes it once the group
                     // is saved without the module.
                     MCException inUse = Refused(() => session.DeleteDataSource(dataSourceId));
                     Assert.StartsWith("The data source cannot be deleted while log modules use it.", inUse.localizedMessage);
-                    Call(manager, "DoReload");
+                    Mmc.Call(manager, "DoReload");
                     list.Items[0].Selected = true;
-                    Call(pipeline, "cmdRemove_Click", null, EventArgs.Empty);
-                    Call(manager, "ValidatePage", page);
-                    Call(manager, "DoSubmit");
+                    Mmc.Call(pipeline, "cmdRemove_Click", null, EventArgs.Empty);
+                    Mmc.Call(manager, "ValidatePage", page);
+                    Mmc.Call(manager, "DoSubmit");
                     Assert.Null(session.GetServerGroup(group.serverGroupId).pipelines);
                     Refused(() => session.GetDataSource(dataSourceId));
                 }
