@@ -8,9 +8,7 @@ namespace Microsoft.ManagementConsole.Advanced
 {
     public sealed class Console
     {
-        private readonly SnapInBase m_snapIn;
-
-        internal Console(SnapInBase snapIn) { m_snapIn = snapIn; }
+        internal Console() { }
 
         private static IWin32Window Owner
         {

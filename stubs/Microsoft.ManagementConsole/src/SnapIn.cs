@@ -34,7 +34,7 @@ namespace Microsoft.ManagementConsole
         protected SnapInBase()
         {
             Current = this;
-            m_console = new Advanced.Console(this);
+            m_console = new Advanced.Console();
         }
 
         public Advanced.Console Console { get { return m_console; } }

@@ -57,7 +57,7 @@ namespace Microsoft.ManagementConsole.Host
 
             Button ok = new Button();
             ok.Text = "OK";
-            ok.Click += delegate { Finish(true); };
+            ok.Click += delegate { Finish(); };
             Button cancel = new Button();
             cancel.Text = "Cancel";
             cancel.Click += delegate { Cancel(); };
@@ -121,7 +121,7 @@ namespace Microsoft.ManagementConsole.Host
             return true;
         }
 
-        private void Finish(bool ok)
+        private void Finish()
         {
             if (m_active != null && !Call(m_active.DoKillActive)) return;
             foreach (PropertyPage p in m_shown)
