@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Windows.Forms;
 
 namespace ManagementConsole.AutoComplete
@@ -17,41 +16,19 @@ namespace ManagementConsole.AutoComplete
         public enum AutoCompleteOptions
         {
             None = 0x0,
-            AutoSuggest = 0x1,
-            AutoAppend = 0x2
+            AutoSuggest = 0x1
         }
 
         private ShellAutoComplete() { }
 
         /// <summary>
-        /// A null source completes from the combo box's own items; otherwise the strings of the
-        /// given list are offered.
+        /// The combo box completes from its own items; no other source list is read.
         /// </summary>
         public static void EnableAutoComplete(ComboBox combo, object source, AutoCompleteOptions options)
         {
-            if (source == null)
-            {
-                combo.AutoCompleteSource = AutoCompleteSource.ListItems;
-            }
-            else
-            {
-                AutoCompleteStringCollection strings = new AutoCompleteStringCollection();
-                foreach (object item in (IEnumerable)source)
-                {
-                    strings.Add(item.ToString());
-                }
-                combo.AutoCompleteCustomSource = strings;
-                combo.AutoCompleteSource = AutoCompleteSource.CustomSource;
-            }
-
-            bool suggest = (options & AutoCompleteOptions.AutoSuggest) != 0;
-            bool append = (options & AutoCompleteOptions.AutoAppend) != 0;
-            if (suggest && append)
-                combo.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            else if (suggest)
+            combo.AutoCompleteSource = AutoCompleteSource.ListItems;
+            if ((options & AutoCompleteOptions.AutoSuggest) != 0)
                 combo.AutoCompleteMode = AutoCompleteMode.Suggest;
-            else if (append)
-                combo.AutoCompleteMode = AutoCompleteMode.Append;
             else
                 combo.AutoCompleteMode = AutoCompleteMode.None;
         }
