@@ -30,6 +30,9 @@ namespace ManagementConsole
 			colVersion.Text = headers[1];
 			colPackage.Text = headers[2];
 			colEnabled.Text = headers[5];
+
+			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.Application));
+			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.ApplicationDisabled));
 		}
 
 		protected override void Dispose( bool disposing )
@@ -47,12 +50,6 @@ namespace ManagementConsole
 		/// </summary>
 		public void LoadApplicationList(ManagementSession session, ManagedAppSummary[] applications)
 		{
-			if (m_imageList.Images.Count == 0 && ManagementSnapIn.TheSnapIn != null)
-			{
-				m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.Application));
-				m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.ApplicationDisabled));
-			}
-
 			lstApplications.BeginUpdate();
 			lstApplications.Items.Clear();
 			if (applications != null)
@@ -63,8 +60,7 @@ namespace ManagementConsole
 					item.SubItems.Add(app.version);
 					item.SubItems.Add(app.package);
 					item.SubItems.Add(app.enabled.ToString());
-					item.ImageIndex = (m_imageList.Images.Count == 0) ? -1 : (app.enabled ? 0 : 1);
-					item.Tag = app;
+					item.ImageIndex = app.enabled ? 0 : 1;
 					lstApplications.Items.Add(item);
 				}
 			}
