@@ -1,4 +1,5 @@
 using System;
+using System.Security;
 using System.Web;
 using System.Data.OleDb;
 using DallaDex.Management.DataAccess;
@@ -10,11 +11,10 @@ namespace DallaDex.Management
 	{
 		public Authorization() {}
 
-		/// <summary>
-		/// Body is empty, so calling this never throws and grants nothing.
-		/// </summary>
 		public void Authorize()
 		{
+			if (!HttpContext.Current.User.IsInRole("ADMIN"))
+				throw new SecurityException("The user is not an administrator of this management server.");
 		}
 	}
 }

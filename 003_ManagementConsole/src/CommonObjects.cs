@@ -616,6 +616,11 @@ namespace ManagementConsole
                 else
                 {
                     if( !MessageManager.ConfirmDelete( SnapIn.Console, "confirm_del_fileextension" ) ) return;
+                    // An association added in this session has no id yet; it is found by name.
+                    foreach( FileExtension fe in ft.fileExtensions )
+                    {
+                        if( m_association.fileExtId < 1 && m_association.fileExtName == fe.name ) m_association.fileExtId = fe.id;
+                    }
                     Session.DeleteFileExtension( m_association.fileExtId );
                 }
                 ParentNode.RaiseOnChange( "Remove", this );

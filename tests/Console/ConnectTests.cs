@@ -52,6 +52,24 @@ namespace DallaDex.Tests.Console
             });
         }
 
+        [Fact]
+        public void OnlyAdministratorsAreAuthorized()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                // CORP\carol is in DallaDex Operators, a member of the ADMIN role's DallaDex Admins.
+                ManagementSession admin = new ManagementSession();
+                Assert.True(admin.connect(Mmc.UrlPrefix, new NetworkCredential(@"CORP\carol", "Carol#2024")));
+
+                ManagementSession session = new ManagementSession();
+                MCException mce = Assert.Throws<MCException>(() =>
+                    session.connect(Mmc.UrlPrefix, new NetworkCredential(@"CORP\bob", "Bob#2024")));
+                Assert.Equal((uint)MCErrorCodes.Unauthorized, mce.errorNumber);
+                Assert.StartsWith("You are not authorized to administer this management server.", mce.localizedMessage);
+                Assert.False(session.authorized);
+            });
+        }
+
         class SavedConsole : ManagementSnapIn
         {
             public SavedConsole() { RootNode = new NodeRoot(); }

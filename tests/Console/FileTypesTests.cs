@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 using Xunit;
@@ -11,6 +12,19 @@ namespace DallaDex.Tests.Console
     // (FAPropteryDataMgr) and NodeFileType.OnDelete.
     public class FileTypesTests
     {
+        // A new type with one extension, as NewAssociationWizard.SubmitChanges sends it.
+        static FileType NewType(string extName)
+        {
+            FileType type = new FileType();
+            type.name = extName + " Files";
+            type.progId = "DallaDex." + extName + ".File";
+            type.iconPath = "";
+            FileExtension ext = new FileExtension();
+            ext.name = extName;
+            type.AddFileExtension(ext);
+            return type;
+        }
+
         [Fact]
         public void NewAssociation_ListedWithItsActions_ExtensionThenTypeDeleted()
         {
@@ -41,13 +55,7 @@ namespace DallaDex.Tests.Console
                     // NewAssociationWizard.SubmitChanges: a new type with the extension and an
                     // "open" action for the chosen application.
                     string extName = Guid.NewGuid().ToString("N").Substring(0, 12);
-                    FileType type = new FileType();
-                    type.name = extName + " Files";
-                    type.progId = "DallaDex." + extName + ".File";
-                    type.iconPath = "";
-                    FileExtension ext = new FileExtension();
-                    ext.name = extName;
-                    type.AddFileExtension(ext);
+                    FileType type = NewType(extName);
                     FileTypeAction open = new FileTypeAction();
                     open.appId = app.appId;
                     open.displayName = "&Open";
@@ -89,6 +97,43 @@ namespace DallaDex.Tests.Console
                     session.DeleteApplicationGroup(group.appGroupId);
                     foreach (ManagedApp app in apps)
                         session.DeleteManagedPackage(app.packageId);
+                }
+            });
+        }
+
+        [Fact]
+        public void NewExtension_ForATypeWithOne_DeletedThroughItsNode()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagementSession session = Mmc.Session;
+                string extName = Guid.NewGuid().ToString("N").Substring(0, 12);
+                int typeId = session.AddFileType(NewType(extName));
+                try
+                {
+                    NodeFileTypes node = new NodeFileTypes();
+                    new NodeConnection(session, new ConnectionInfo()).Children.Add(node);
+                    NodeFileType added = null;
+                    node.Changed += (sender, e) => { if (e.Type == "Add") added = (NodeFileType)e.Data; };
+
+                    // NodeFileTypes.NewFileType: NewAssociationWizard links a second extension to the type.
+                    using (new Dialogs(DialogResult.Yes, wizard =>
+                    {
+                        object wrap = Mmc.Field<object>(wizard, "m_busobj");
+                        wrap.GetType().GetProperty("name").SetValue(wrap, extName + "b");
+                        wrap.GetType().GetProperty("fileType").SetValue(wrap, session.GetFileType(typeId));
+                        wizard.DialogResult = (bool)Mmc.Call(wizard, "SubmitChanges") ? DialogResult.OK : DialogResult.Cancel;
+                    }))
+                    {
+                        Mmc.Call(node, "NewFileType");
+                        Assert.Equal(2, session.GetFileType(typeId).fileExtensions.Length);
+                        added.OnDelete();
+                    }
+                    Assert.Equal(extName, session.GetFileType(typeId).fileExtensions.Single().name);
+                }
+                finally
+                {
+                    session.DeleteFileType(typeId);
                 }
             });
         }
