@@ -562,7 +562,7 @@ namespace DallaDex.Management
 		}
 
 		/// <summary>
-		/// An item marked added or with an id of zero or less is inserted and gets its new id; a
+		/// An item not deleted and marked added or with an id of zero or less is inserted and gets its new id; a
 		/// deleted item with a positive id is removed; any other positive id is updated. Actions
 		/// with no app id (below 1) are assigned this app first.
 		/// </summary>
@@ -576,9 +576,8 @@ namespace DallaDex.Management
 						if (fa.appId < 1)
 							fa.appId = appId;
 				
-				// Added is checked before deleted, so an item marked both added and deleted is
-				// still inserted.
-				if (f.isAdded() || f.id <= 0)
+				// Deleted items are never inserted; one that has no id yet is skipped.
+				if (!f.isDeleted() && (f.isAdded() || f.id <= 0))
 					f.id = DallaDex.Management.FileTypes.s_AddFileType(f, trans);
 				else if (f.isDeleted() && f.id > 0)
 					FileTypeHelper.Delete(f, trans);
