@@ -89,25 +89,23 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// The data struct is built but not passed on, so this call removes rows through the
-        /// table's parameterless Delete rather than by this item's ids.
+        /// An association is one extension row of a file type, and the view that joins the two
+        /// tables cannot be deleted from, so this call removes that extension row by this item's id.
         /// </summary>
         public static void Delete(FileAssociation item, OleDbConnection conn)
         {
-            VWFILETYPEASSOCIATIONS table = new VWFILETYPEASSOCIATIONS(conn);
-            VWFILETYPEASSOCIATIONSData data = CreateDataStruct(item);
-            table.Delete();
+            FileExtensions table = new FileExtensions(conn);
+            table.Delete(item.fileExtId);
         }
 
         public static void Delete(FileAssociation item, OleDbTransaction trans)
         {
-            VWFILETYPEASSOCIATIONS table = new VWFILETYPEASSOCIATIONS(trans);
-            VWFILETYPEASSOCIATIONSData data = CreateDataStruct(item);
-            table.Delete();
+            FileExtensions table = new FileExtensions(trans);
+            table.Delete(item.fileExtId);
         }
 
         /// <summary>
-        /// Deletes through the table with no key argument, the same call the item overloads make.
+        /// Deletes through the table with no key argument.
         /// </summary>
         public static void Delete(OleDbConnection conn)
         {
