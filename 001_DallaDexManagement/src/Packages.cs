@@ -415,7 +415,7 @@ namespace DallaDex.Management
 
 		public void DeleteVersion(PackageVersions versionIn)
 		{
-			// The transaction is not rolled back on failure here; only the connection is closed.
+			// The transaction is rolled back on failure and the connection is always closed.
 			OleDbTransaction trans = TransactionManager.Instance.BeginTransaction();
 			OleDbConnection conn = trans.Connection;
 
@@ -428,6 +428,7 @@ namespace DallaDex.Management
 				}
 			catch (Exception ex)
 				{
+				trans.Rollback();
 				DatabaseExceptionHandler.HandleDatabaseException( ex );
 				throw new DeleteApplicationFailedException(ex);
 				}
@@ -439,25 +440,31 @@ namespace DallaDex.Management
 
 		public PackageVersions UpdateVersion(PackageVersions updateVersion)
 		{
-			// Unlike the other writers, this method never closes the transaction's connection and
-			// does not roll back on failure.
+			// Like the other writers, this method closes the transaction's connection and
+			// rolls back on failure.
 			OleDbTransaction trans = TransactionManager.Instance.BeginTransaction();
+			OleDbConnection conn = trans.Connection;
 			try
 				{
 					DataAccess.PackageVersions VersionsTransaction = new DataAccess.PackageVersions(trans);
 					DataAccess.PackageVersionsData versionData = PackageVersionsHelper.CreateDataStruct(updateVersion);
 					VersionsTransaction.Update(versionData);
 					trans.Commit();
-
-					// Called after commit so the separate read connection sees the update.
-					return GetVersion(updateVersion.packageID, updateVersion.versionNumber);
 				}
 			catch (Exception ex)
 				{
+				trans.Rollback();
 				// Trap Business exceptions and rethrow
 				DatabaseExceptionHandler.HandleDatabaseException( ex );
 				throw new UpdateApplicationFailedException ( ex );
 				}
+			finally
+				{
+				conn.Close();
+				}
+
+			// Called after commit so the separate read connection sees the update.
+			return GetVersion(updateVersion.packageID, updateVersion.versionNumber);
 		}
 
 
