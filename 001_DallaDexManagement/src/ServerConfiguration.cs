@@ -111,6 +111,7 @@ namespace DallaDex.Management {
             dataSource.Validate();
 
             OleDbConnection conn = TransactionManager.Instance.GetConnection();
+            string plainPassword = dataSource.password;
             try {
                 //encrypt password
                 dataSource.password = AccountQueries.EncryptPassword(dataSource.password);
@@ -123,6 +124,7 @@ namespace DallaDex.Management {
                 //if no error found throw generic exception
                 throw new UpdateDataSourceFailedException(cause);
             } finally {
+                dataSource.password = plainPassword;
                 conn.Close();
             }
         }
