@@ -80,11 +80,18 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// Inherited hash that ignores the compared fields.
+        /// Hash built from the fields compared in Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_domainName == null ? 0 : m_domainName.GetHashCode());
+                hash = hash * 31 + m_dataSourceId.GetHashCode();
+                hash = hash * 31 + (m_dataSourceType == null ? 0 : m_dataSourceType.GetHashCode());
+                return hash;
+            }
         }
 
         public int domainId
@@ -234,11 +241,21 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// Not consistent with the field-based Equals.
+        /// Consistent with the field-based Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_domainName == null ? 0 : m_domainName.GetHashCode());
+                hash = hash * 31 + m_dataSourceId.GetHashCode();
+                hash = hash * 31 + (m_dataSourceType == null ? 0 : m_dataSourceType.GetHashCode());
+                hash = hash * 31 + (m_username == null ? 0 : m_username.GetHashCode());
+                hash = hash * 31 + (m_password == null ? 0 : m_password.GetHashCode());
+                hash = hash * 31 + m_port.GetHashCode();
+                return hash;
+            }
         }
 
         public int domainId
