@@ -74,18 +74,26 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// Only the two descriptions are compared. object.Equals treats two nulls as equal and a
-        /// null against a value as different. The language, code type and code are left out, so
-        /// entries with different codes but identical descriptions compare equal.
+        /// The language, code type, code and the two descriptions are compared. object.Equals treats
+        /// two nulls as equal and a null against a value as different.
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(Code)) 
+			if (other == null || other.GetType() != typeof(Code)) 
 			{
 				return false;
 			}
 
 			Code impl = (Code) other;
+
+			if (m_langId != impl.m_langId)
+			   return false;
+
+			if (!object.Equals(m_codeType, impl.m_codeType))
+			   return false;
+
+			if (!object.Equals(m_code, impl.m_code))
+			   return false;
 
 			if (!object.Equals(m_shortDesc, impl.m_shortDesc))
 			   return false;
@@ -97,11 +105,20 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and none of the fields compared in Equals.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_langId.GetHashCode();
+                hash = hash * 31 + (m_codeType == null ? 0 : m_codeType.GetHashCode());
+                hash = hash * 31 + (m_code == null ? 0 : m_code.GetHashCode());
+                hash = hash * 31 + (m_shortDesc == null ? 0 : m_shortDesc.GetHashCode());
+                hash = hash * 31 + (m_description == null ? 0 : m_description.GetHashCode());
+                return hash;
+            }
         }
 
 
