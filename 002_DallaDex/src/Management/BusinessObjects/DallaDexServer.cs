@@ -138,7 +138,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(DallaDexServer)) 
+			if (other == null || other.GetType() != typeof(DallaDexServer)) 
 			{
 				return false;
 			}
@@ -179,11 +179,25 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and none of the fields compared in Equals.
+        /// The hash comes from the fields compared in Equals.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_coreProcs.GetHashCode();
+                hash = hash * 31 + m_coreTimeout.GetHashCode();
+                hash = hash * 31 + m_rtpMinPort.GetHashCode();
+                hash = hash * 31 + m_rtpMaxPort.GetHashCode();
+                hash = hash * 31 + m_rtspMaxHeaderSize.GetHashCode();
+                hash = hash * 31 + m_rtspMaxBodySize.GetHashCode();
+                hash = hash * 31 + m_fcMaxChunkSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxBlockSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxMemAlloc.GetHashCode();
+                hash = hash * 31 + m_fcWarnMemAlloc.GetHashCode();
+                return hash;
+            }
         }
 
 
