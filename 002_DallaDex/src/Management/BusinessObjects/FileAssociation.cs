@@ -76,11 +76,11 @@ namespace DallaDex.Management.BusinessObjects
 	
 		/// <summary>
 		/// Every field is compared, ids included, and the type must match exactly; a null argument
-		/// throws.
+		/// returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(FileAssociation))
+			if (other == null || other.GetType()!= typeof(FileAssociation))
 				return false;
 			FileAssociation castedObj = (FileAssociation)other;
 			if (!Object.Equals(this.m_appId, castedObj.m_appId))
@@ -106,11 +106,20 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so equal instances may hash differently.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = m_appId;
+				hash = hash * 31 + m_fileTypeId;
+				hash = hash * 31 + (m_fileTypeName == null ? 0 : m_fileTypeName.GetHashCode());
+				hash = hash * 31 + (m_iconPath == null ? 0 : m_iconPath.GetHashCode());
+				hash = hash * 31 + m_fileExtId;
+				hash = hash * 31 + (m_fileExtName == null ? 0 : m_fileExtName.GetHashCode());
+				return hash;
+			}
 		}
 		
 		
