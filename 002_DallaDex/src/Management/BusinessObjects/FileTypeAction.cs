@@ -110,11 +110,11 @@ namespace DallaDex.Management.BusinessObjects
 	
 		/// <summary>
 		/// Fields are compared in declaration order, stopping at the first difference. The type
-		/// must match exactly, and a null argument throws.
+		/// must match exactly, and a null argument returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(FileTypeAction))
+			if (other == null || other.GetType()!= typeof(FileTypeAction))
 				return false;
 			FileTypeAction castedObj = (FileTypeAction)other;
 			if (!Object.Equals(this.m_displayName, castedObj.m_displayName))
@@ -149,11 +149,24 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so hash-keyed lookups do not follow this Equals.
+		/// The hash is built from the same fields that Equals compares, so hash-keyed lookups follow this Equals.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_displayName == null ? 0 : m_displayName.GetHashCode());
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + (m_parameters == null ? 0 : m_parameters.GetHashCode());
+				hash = hash * 31 + m_isDefault.GetHashCode();
+				hash = hash * 31 + m_useDDE.GetHashCode();
+				hash = hash * 31 + (m_ddeApplication == null ? 0 : m_ddeApplication.GetHashCode());
+				hash = hash * 31 + (m_ddeTopic == null ? 0 : m_ddeTopic.GetHashCode());
+				hash = hash * 31 + (m_ddeCommand == null ? 0 : m_ddeCommand.GetHashCode());
+				hash = hash * 31 + (m_ddeIfexecCommand == null ? 0 : m_ddeIfexecCommand.GetHashCode());
+				return hash;
+			}
 		}
 		
 		
