@@ -105,7 +105,7 @@ namespace DallaDex.Management.BusinessObjects
         public override bool Equals(object other) 
         {
             // equality based on properties, not identity
-            if ( other.GetType() != typeof( GenericServer ) ) 
+            if ( other == null || other.GetType() != typeof( GenericServer ) ) 
             {
                 return false;
             }
@@ -171,12 +171,17 @@ namespace DallaDex.Management.BusinessObjects
         }
         
         /// <summary>
-        /// Hash code is not derived from the compared fields, so equal servers may give different
+        /// Hash code is derived from some of the compared fields, so equal servers give equal
         /// hashes.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = ( m_name == null ) ? 0 : m_name.GetHashCode();
+                hash = hash * 31 + ( ( m_hostname == null ) ? 0 : m_hostname.GetHashCode() );
+                return hash * 31 + m_subagentPort;
+            }
         }
         
         // define the properties
