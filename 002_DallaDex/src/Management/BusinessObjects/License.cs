@@ -120,7 +120,7 @@ namespace DallaDex.Management.BusinessObjects
 		public override bool Equals(object other)
 		{
 		    // Only an exact License matches.
-		    if (other.GetType() != typeof(License))
+		    if (other == null || other.GetType() != typeof(License))
 		    {
 		        return false;
 		    }
@@ -168,7 +168,7 @@ namespace DallaDex.Management.BusinessObjects
 		        return false;
 		    }
 		    // A null user list matches only another null list. Otherwise the lengths must match
-		    // and each key needs some equal key in the other list, in any order.
+		    // and each key needs its own equal key in the other list, in any order.
 		    if ((this.m_users != null) || (otherData.m_users != null))
 		    {
 		        if (this.m_users == null)
@@ -183,13 +183,15 @@ namespace DallaDex.Management.BusinessObjects
 		        {
 		            return false;
 		        }
+		        bool[] matchedUsers = new bool[otherData.m_users.Length];
 		        foreach (UserLicenseKey item in this.m_users)
 		        {
 		            bool foundMatch = false;
-		            foreach (UserLicenseKey otherItem in otherData.m_users)
+		            for (int j = 0; j < otherData.m_users.Length; j++)
 		            {
-		                if (item.Equals(otherItem))
+		                if (!matchedUsers[j] && item.Equals(otherData.m_users[j]))
 		                {
+		                    matchedUsers[j] = true;
 		                    foundMatch = true;
 		                    break;
 		                }
@@ -209,7 +211,21 @@ namespace DallaDex.Management.BusinessObjects
 		
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int hash = 17;
+		        hash = hash * 31 + (m_description == null ? 0 : m_description.GetHashCode());
+		        hash = hash * 31 + (m_licType == null ? 0 : m_licType.GetHashCode());
+		        hash = hash * 31 + (m_licKey == null ? 0 : m_licKey.GetHashCode());
+		        hash = hash * 31 + m_enabled.GetHashCode();
+		        hash = hash * 31 + m_expiryDate.GetHashCode();
+		        hash = hash * 31 + m_daysValid.GetHashCode();
+		        hash = hash * 31 + m_totalQty.GetHashCode();
+		        hash = hash * 31 + m_availQty.GetHashCode();
+		        hash = hash * 31 + m_minTime.GetHashCode();
+		        hash = hash * 31 + m_maxTime.GetHashCode();
+		        return hash;
+		    }
 		}
 
 		//
@@ -267,6 +283,7 @@ namespace DallaDex.Management.BusinessObjects
 		    {
 		        this.m_users = new UserLicenseKey[1];
 		        this.m_users[0] = newItem;
+		        Modify();
 		        return;
 		    }
 		    UserLicenseKey[] oldArray = this.m_users;
@@ -279,6 +296,7 @@ namespace DallaDex.Management.BusinessObjects
 		        ndx += 1;
 		    }
 		    this.m_users[this.m_users.Length - 1] = newItem;
+		    Modify();
 		    return;
 		}
 
