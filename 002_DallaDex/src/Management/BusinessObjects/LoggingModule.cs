@@ -66,11 +66,14 @@ namespace DallaDex.Management.BusinessObjects {
         public override bool Equals(Object other) {
             // The check does not defer to the base Equals, so the base module type, sortOrder and
             // library file are not compared here.
-            if (other.GetType() != typeof(LoggingModule)) {
+            if (other == null || other.GetType() != typeof(LoggingModule)) {
                 return false;
             }
             LoggingModule cObj = (LoggingModule) other;
             // Handle Basic Properties
+            if (!m_moduleId.Equals(cObj.m_moduleId)) {
+                return false;
+            }
             if (!Object.Equals(m_logMethod, cObj.m_logMethod)) {
                 return false;
             }
@@ -93,7 +96,16 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + m_moduleId.GetHashCode();
+                hash = hash * 31 + (m_logMethod == null ? 0 : m_logMethod.GetHashCode());
+                hash = hash * 31 + m_logLevel.GetHashCode();
+                hash = hash * 31 + m_consume.GetHashCode();
+                hash = hash * 31 + (m_logFile == null ? 0 : m_logFile.GetHashCode());
+                hash = hash * 31 + m_dataSourceId.GetHashCode();
+                return hash;
+            }
         }
         #endregion
         
