@@ -170,7 +170,7 @@ namespace DallaDex.Management.BusinessObjects
 		/// </summary>
 		public override bool Equals(object other)
 		{
-		    if(other.GetType() != typeof(ManagedApp))
+		    if(other == null || other.GetType() != typeof(ManagedApp))
 			{
 				return false;
 			}
@@ -213,21 +213,23 @@ namespace DallaDex.Management.BusinessObjects
 				{
 					return false;
 				}
-				// After the lengths match, each element of this array must have an equal element
-				// somewhere in the other array, so order does not matter. For example, [x, y]
+				// After the lengths match, each element of this array must be paired with its own
+				// equal element in the other array, so order does not matter. For example, [x, y]
 				// equals [y, x].
 				if (this.m_assignments.Length != b.m_assignments.Length)
 				{
 					return false;
 				}
 
+				bool[] matchedAssignments = new bool[b.m_assignments.Length];
 				foreach (ApplicationAssignment anObject in this.m_assignments)
 				{
 					bool temp = false;
-					foreach (ApplicationAssignment bObject in b.m_assignments)
+					for (int j = 0; j < b.m_assignments.Length; j++)
 					{
-						if (anObject.Equals(bObject))
+						if (!matchedAssignments[j] && anObject.Equals(b.m_assignments[j]))
 						{
+							matchedAssignments[j] = true;
 							temp = true;
 							break;
 						}
@@ -255,13 +257,15 @@ namespace DallaDex.Management.BusinessObjects
 					return false;
 				}
 
+				bool[] matchedFileAssociations = new bool[b.m_fileAssociations.Length];
 				foreach (FileAssociation anObject in this.m_fileAssociations)
 				{
 					bool temp = false;
-					foreach (FileAssociation bObject in b.m_fileAssociations)
+					for (int j = 0; j < b.m_fileAssociations.Length; j++)
 					{
-						if (anObject.Equals(bObject))
+						if (!matchedFileAssociations[j] && anObject.Equals(b.m_fileAssociations[j]))
 						{
+							matchedFileAssociations[j] = true;
 							temp = true;
 							break;
 						}
@@ -289,13 +293,15 @@ namespace DallaDex.Management.BusinessObjects
 					return false;
 				}
 
+				bool[] matchedFileTypes = new bool[b.m_fileTypes.Length];
 				foreach (FileType anObject in this.m_fileTypes)
 				{
 					bool temp = false;
-					foreach (FileType bObject in b.m_fileTypes)
+					for (int j = 0; j < b.m_fileTypes.Length; j++)
 					{
-						if (anObject.Equals(bObject))
+						if (!matchedFileTypes[j] && anObject.Equals(b.m_fileTypes[j]))
 						{
+							matchedFileTypes[j] = true;
 							temp = true;
 							break;
 						}
@@ -323,13 +329,15 @@ namespace DallaDex.Management.BusinessObjects
 					return false;
 				}
 
+				bool[] matchedPublishTos = new bool[b.m_publishTos.Length];
 				foreach (PublishTo anObject in this.m_publishTos)
 				{
 					bool temp = false;
-					foreach (PublishTo bObject in b.m_publishTos)
+					for (int j = 0; j < b.m_publishTos.Length; j++)
 					{
-						if (anObject.Equals(bObject))
+						if (!matchedPublishTos[j] && anObject.Equals(b.m_publishTos[j]))
 						{
+							matchedPublishTos[j] = true;
 							temp = true;
 							break;
 						}
@@ -354,11 +362,23 @@ namespace DallaDex.Management.BusinessObjects
 		}
 
 		/// <summary>
-		/// The hash comes from the base class and does not follow the content comparison in Equals.
+		/// The hash is built from the same fields that Equals compares, leaving out the arrays.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + m_enabled.GetHashCode();
+				hash = hash * 31 + (m_osdFile == null ? 0 : m_osdFile.GetHashCode());
+				hash = hash * 31 + (m_version == null ? 0 : m_version.GetHashCode());
+				hash = hash * 31 + (m_description == null ? 0 : m_description.GetHashCode());
+				hash = hash * 31 + (m_iconPath == null ? 0 : m_iconPath.GetHashCode());
+				hash = hash * 31 + m_packageGuid.GetHashCode();
+				hash = hash * 31 + (m_belvofenFile == null ? 0 : m_belvofenFile.GetHashCode());
+				return hash;
+			}
 		}
 
 		
