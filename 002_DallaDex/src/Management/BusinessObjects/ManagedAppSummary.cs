@@ -67,7 +67,7 @@ namespace DallaDex.Management.BusinessObjects
 			copy.m_enabled = (Boolean)SmartClone(this.m_enabled);
 			copy.m_osdFile = (String)SmartClone(this.m_osdFile);
 			copy.m_version = (String)SmartClone(this.m_version);
-			// Copied even though Equals does not compare it.
+			// Copied and compared by Equals.
 			copy.m_appGroupId = (Int32)SmartClone(this.m_appGroupId);
 			copy.m_package = (String)SmartClone(this.m_package);
 			copy.m_licensePool = (String)SmartClone(this.m_licensePool);
@@ -101,6 +101,9 @@ namespace DallaDex.Management.BusinessObjects
 			if ( this.m_version != otherRef.m_version ) {
 				return false;
 			}
+			if ( this.m_appGroupId != otherRef.m_appGroupId ) {
+				return false;
+			}
 			if ( this.m_package != otherRef.m_package ) {
 				return false;
 			}
@@ -121,9 +124,15 @@ namespace DallaDex.Management.BusinessObjects
 		}
 
 		public override int GetHashCode() {
-			// Identity hash with value Equals: two equal summaries may hash apart in a dictionary
-			// or set.
-			return base.GetHashCode();
+			// Hash built from fields that Equals compares, so equal summaries hash alike.
+			int hash = m_enabled.GetHashCode() ^ m_appGroupId.GetHashCode();
+			if ( m_name != null ) {
+				hash ^= m_name.GetHashCode();
+			}
+			if ( m_version != null ) {
+				hash ^= m_version.GetHashCode();
+			}
+			return hash;
 		}
 
 		#endregion
