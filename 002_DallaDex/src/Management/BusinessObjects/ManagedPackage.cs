@@ -95,7 +95,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(ManagedPackage)) {
+            if ((other == null) || (other.GetType() != typeof(ManagedPackage))) {
                 return false;
             }
 
@@ -137,11 +137,13 @@ namespace DallaDex.Management.BusinessObjects {
                 }
 
                 // need to compare each element
+                bool[] matchedVersions = new bool[typedOther.m_versions.Length];
                 foreach (PackageVersions compVal1 in m_versions) {
                     bool foundSameElement = false;
-                    foreach (PackageVersions compVal2 in typedOther.m_versions) {
+                    for (int j = 0; j < typedOther.m_versions.Length; j++) {
                         // comparison on the type
-                        if (compVal1.Equals(compVal2)) {
+                        if (!matchedVersions[j] && compVal1.Equals(typedOther.m_versions[j])) {
+                            matchedVersions[j] = true;
                             foundSameElement = true;
                             break;
                         }
@@ -165,11 +167,13 @@ namespace DallaDex.Management.BusinessObjects {
                 }
 
                 // need to compare each element
+                bool[] matchedApplications = new bool[typedOther.m_applications.Length];
                 foreach (ManagedAppSummary compVal1 in m_applications) {
                     bool foundSameElement = false;
-                    foreach (ManagedAppSummary compVal2 in typedOther.m_applications) {
+                    for (int j = 0; j < typedOther.m_applications.Length; j++) {
                         // comparison on the type
-                        if (compVal1.Equals(compVal2)) {
+                        if (!matchedApplications[j] && compVal1.Equals(typedOther.m_applications[j])) {
+                            matchedApplications[j] = true;
                             foundSameElement = true;
                             break;
                         }
@@ -193,11 +197,13 @@ namespace DallaDex.Management.BusinessObjects {
                 }
 
                 // need to compare each element
+                bool[] matchedLineage = new bool[typedOther.m_versionLineage.Length];
                 foreach (PackageLineage compVal1 in m_versionLineage) {
                     bool foundSameElement = false;
-                    foreach (PackageLineage compVal2 in typedOther.m_versionLineage) {
+                    for (int j = 0; j < typedOther.m_versionLineage.Length; j++) {
                         // comparison on the type
-                        if (compVal1.Equals(compVal2)) {
+                        if (!matchedLineage[j] && compVal1.Equals(typedOther.m_versionLineage[j])) {
+                            matchedLineage[j] = true;
                             foundSameElement = true;
                             break;
                         }
@@ -212,7 +218,12 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + m_packageGUID.GetHashCode();
+                hash = hash * 31 + (m_name1 == null ? 0 : m_name1.GetHashCode());
+                return hash;
+            }
         }
         
         /// <summary>
