@@ -62,7 +62,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(ManagedPackageSummary)) {
+            if (other == null || other.GetType() != typeof(ManagedPackageSummary)) {
                 return false;
             }
 
@@ -93,11 +93,11 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         /// <summary>
-        /// Equals compares field values, but the hash comes from the base class; records that
-        /// compare equal may therefore hash differently in a dictionary or set.
+        /// Equals compares field values, and the hash is built from the same fields, so records
+        /// that compare equal hash alike in a dictionary or set.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return m_packageGUID.GetHashCode() ^ (m_name == null ? 0 : m_name.GetHashCode());
         }
         
         // Access methods for fields and properties
