@@ -48,7 +48,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(PackageLineage)) {
+            if (other == null || other.GetType() != typeof(PackageLineage)) {
                 return false;
             }
 
@@ -67,7 +67,7 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return m_versionGUID.GetHashCode();
         }
         
         // Access methods for fields and properties
