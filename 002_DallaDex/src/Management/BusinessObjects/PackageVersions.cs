@@ -71,7 +71,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(PackageVersions)) {
+            if ((other == null) || (other.GetType() != typeof(PackageVersions))) {
                 return false;
             }
 
@@ -124,7 +124,14 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = m_versionGUID.GetHashCode();
+                hash = (hash * 31) + ((m_belvofenFile == null) ? 0 : m_belvofenFile.GetHashCode());
+                hash = (hash * 31) + m_date_added.GetHashCode();
+                hash = (hash * 31) + ((m_versionHistory == null) ? 0 : m_versionHistory.GetHashCode());
+                hash = (hash * 31) + ((m_versionNumberHistory == null) ? 0 : m_versionNumberHistory.GetHashCode());
+                return hash;
+            }
         }
         
         // Access methods for fields and properties
