@@ -61,7 +61,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(Protocol)) 
+			if (other == null || other.GetType() != typeof(Protocol)) 
 			{
 				return false;
 			}
@@ -75,11 +75,11 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and not from the port.
+        /// The hash comes from the port, matching Equals.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            return m_port.GetHashCode();
         }
 
 
