@@ -142,16 +142,18 @@ namespace DallaDex.Management.BusinessObjects
                     return false;
                 if (m_allowedGroups.Length != comparand.m_allowedGroups.Length)
                     return false;
-                // The arrays are compared as bags, not lists: each element must find an equal
-                // somewhere in the other array, in any order. Duplicates are not counted, so with
-                // equal lengths { a, a, b } still equals { a, b, b }.
+                // The arrays are compared as bags, not lists: each element must find its own
+                // equal in the other array, in any order. Duplicates are counted, so
+                // { a, a, b } does not equal { a, b, b }.
+                bool[] matchedAllowedGroups = new bool[comparand.m_allowedGroups.Length];
                 foreach (GroupPermission val in m_allowedGroups)
                 {
                     bool elementMatch = false;
-                    foreach (GroupPermission item in comparand.m_allowedGroups)
+                    for (int j = 0; j < comparand.m_allowedGroups.Length; j++)
                     {
-                        if (((GroupPermission)val).Equals(item))
+                        if (!matchedAllowedGroups[j] && ((GroupPermission)val).Equals(comparand.m_allowedGroups[j]))
                         {
+                            matchedAllowedGroups[j] = true;
                             elementMatch = true;
                             break;
                         }
@@ -168,13 +170,15 @@ namespace DallaDex.Management.BusinessObjects
                     return false;
                 if (m_transports.Length != comparand.m_transports.Length)
                     return false;
+                bool[] matchedTransports = new bool[comparand.m_transports.Length];
                 foreach (NetTransport val in m_transports)
                 {
                     bool elementMatch = false;
-                    foreach (NetTransport item in comparand.m_transports)
+                    for (int j = 0; j < comparand.m_transports.Length; j++)
                     {
-                        if (((NetTransport)val).Equals(item))
+                        if (!matchedTransports[j] && ((NetTransport)val).Equals(comparand.m_transports[j]))
                         {
+                            matchedTransports[j] = true;
                             elementMatch = true;
                             break;
                         }
@@ -191,13 +195,15 @@ namespace DallaDex.Management.BusinessObjects
                     return false;
                 if (m_pipelines.Length != comparand.m_pipelines.Length)
                     return false;
+                bool[] matchedPipelines = new bool[comparand.m_pipelines.Length];
                 foreach (ProviderPipeline val in m_pipelines)
                 {
                     bool elementMatch = false;
-                    foreach (ProviderPipeline item in comparand.m_pipelines)
+                    for (int j = 0; j < comparand.m_pipelines.Length; j++)
                     {
-                        if (((ProviderPipeline)val).Equals(item))
+                        if (!matchedPipelines[j] && ((ProviderPipeline)val).Equals(comparand.m_pipelines[j]))
                         {
+                            matchedPipelines[j] = true;
                             elementMatch = true;
                             break;
                         }
@@ -210,12 +216,26 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// The hash comes from the base class and ignores the fields Equals compares, so two equal
-        /// providers may hash differently; keep that in mind before using them as dictionary keys.
+        /// The hash is built from the same fields that Equals compares, leaving out the arrays.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+                hash = hash * 31 + m_clientLogLevel.GetHashCode();
+                hash = hash * 31 + m_expiration.GetHashCode();
+                hash = hash * 31 + m_renewInterval.GetHashCode();
+                hash = hash * 31 + m_firstWarning.GetHashCode();
+                hash = hash * 31 + m_finalWarning.GetHashCode();
+                hash = hash * 31 + m_removeExpiredApps.GetHashCode();
+                hash = hash * 31 + m_delayRemove.GetHashCode();
+                hash = hash * 31 + m_manageShortcuts.GetHashCode();
+                hash = hash * 31 + m_dcRefresh.GetHashCode();
+                hash = hash * 31 + m_dcRefreshInterval.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -693,7 +713,14 @@ namespace DallaDex.Management.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_groupRef == null ? 0 : m_groupRef.GetHashCode());
+                hash = hash * 31 + m_domainId.GetHashCode();
+                hash = hash * 31 + (m_displayName == null ? 0 : m_displayName.GetHashCode());
+                return hash;
+            }
         }
 
         private int m_groupPermissionId;
@@ -803,8 +830,7 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// Every NetTransport equals every other NetTransport, because no fields are compared. In
-        /// Provider.Equals this means only the number of transports matters.
+        /// Only the transport string is compared; the provider id is left out.
         /// </summary>
         public override bool Equals(object other)
         {
@@ -814,12 +840,14 @@ namespace DallaDex.Management.BusinessObjects
                 return false;
 
             NetTransport comparand = (NetTransport)other;
+            if (!object.Equals(m_netTransport, comparand.m_netTransport))
+                return false;
             return true;
         }
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (m_netTransport == null) ? 0 : m_netTransport.GetHashCode();
         }
 
         /// <summary>
@@ -928,13 +956,15 @@ namespace DallaDex.Management.BusinessObjects
                     return false;
                 if (m_modules.Length != comparand.m_modules.Length)
                     return false;
+                bool[] matchedModules = new bool[comparand.m_modules.Length];
                 foreach (ProviderModule val in m_modules)
                 {
                     bool elementMatch = false;
-                    foreach (ProviderModule item in comparand.m_modules)
+                    for (int j = 0; j < comparand.m_modules.Length; j++)
                     {
-                        if (((ProviderModule)val).Equals(item))
+                        if (!matchedModules[j] && ((ProviderModule)val).Equals(comparand.m_modules[j]))
                         {
+                            matchedModules[j] = true;
                             elementMatch = true;
                             break;
                         }
@@ -948,7 +978,7 @@ namespace DallaDex.Management.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (m_pipelineType == null) ? 0 : m_pipelineType.GetHashCode();
         }
 
         /// <summary>
@@ -1151,7 +1181,14 @@ namespace DallaDex.Management.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_moduleType == null ? 0 : m_moduleType.GetHashCode());
+                hash = hash * 31 + m_sortOrder.GetHashCode();
+                hash = hash * 31 + (m_libraryFile == null ? 0 : m_libraryFile.GetHashCode());
+                return hash;
+            }
         }
 
         private int m_moduleId;
@@ -1298,7 +1335,13 @@ namespace DallaDex.Management.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_meterMethod == null ? 0 : m_meterMethod.GetHashCode());
+                hash = hash * 31 + m_dataSourceId.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -1408,7 +1451,7 @@ namespace DallaDex.Management.BusinessObjects
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (m_licMethod == null) ? 0 : m_licMethod.GetHashCode();
         }
 
         [StringMaxLengthConstraint(10)]
