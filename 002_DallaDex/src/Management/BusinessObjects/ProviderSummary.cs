@@ -124,11 +124,22 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// Inherited hash, not derived from the compared fields.
+        /// Hash derived from the fields compared in Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = (m_name == null) ? 0 : m_name.GetHashCode();
+                hash = hash * 31 + m_clientLogLevel;
+                hash = hash * 31 + m_expiration;
+                hash = hash * 31 + m_renewInterval;
+                hash = hash * 31 + m_firstWarning;
+                hash = hash * 31 + m_finalWarning;
+                hash = hash * 31 + (m_removeExpiredApps ? 1 : 0);
+                hash = hash * 31 + m_delayRemove;
+                return hash;
+            }
         }
 
         public int providerId
