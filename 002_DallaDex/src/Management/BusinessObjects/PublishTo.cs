@@ -74,11 +74,11 @@ namespace DallaDex.Management.BusinessObjects
 	
 		/// <summary>
 		/// Equality is exact-type and compares only the target, name, icon and parameters; a null
-		/// argument throws.
+		/// argument returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(PublishTo))
+			if (other == null || other.GetType()!= typeof(PublishTo))
 				return false;
 			PublishTo castedObj = (PublishTo)other;
 			if (!Object.Equals(this.m_publishTo, castedObj.m_publishTo))
@@ -98,11 +98,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so this Equals is not matched in hash-keyed collections.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_publishTo == null ? 0 : m_publishTo.GetHashCode());
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + (m_iconPath == null ? 0 : m_iconPath.GetHashCode());
+				hash = hash * 31 + (m_parameters == null ? 0 : m_parameters.GetHashCode());
+				return hash;
+			}
 		}
 		
 		
