@@ -65,7 +65,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(RoleAssignment)) 
+			if (other == null || other.GetType() != typeof(RoleAssignment)) 
 			{
 				return false;
 			}
@@ -85,11 +85,18 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and none of the fields compared in Equals.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_role == null ? 0 : m_role.GetHashCode());
+                hash = hash * 31 + (m_groupRef == null ? 0 : m_groupRef.GetHashCode());
+                hash = hash * 31 + m_domainId.GetHashCode();
+                return hash;
+            }
         }
 
 
