@@ -54,7 +54,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(RptAppDailySessions)) {
+            if (other == null || other.GetType() != typeof(RptAppDailySessions)) {
                 return false;
             }
 
@@ -100,11 +100,17 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         /// <summary>
-        /// The hash comes from the base class, which does not match the value equality above.
+        /// The hash is computed from the same fields that the value equality above compares.
         /// Grouping rows by key in a hash table needs its own key.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = m_appId;
+                hash = (hash * 31) + m_date.GetHashCode();
+                hash = (hash * 31) + m_totalDailySessions;
+                hash = (hash * 31) + m_concurrentSessions;
+                return hash;
+            }
         }
 
         public int appId {
