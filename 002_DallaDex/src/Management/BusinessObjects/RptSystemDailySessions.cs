@@ -55,7 +55,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(RptSystemDailySessions)) {
+            if ((other == null) || (other.GetType() != typeof(RptSystemDailySessions))) {
                 return false;
             }
 
@@ -109,7 +109,7 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return unchecked((((m_serverId * 31 + m_serverGroupId) * 31 + m_date.GetHashCode()) * 31 + m_totalDailySessions) * 31 + m_concurrentSessions);
         }
         
         // Access methods for fields and properties
