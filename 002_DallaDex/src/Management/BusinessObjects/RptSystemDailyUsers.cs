@@ -54,7 +54,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(RptSystemDailyUsers)) {
+            if (other == null || other.GetType() != typeof(RptSystemDailyUsers)) {
                 return false;
             }
 
@@ -107,10 +107,18 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         /// <summary>
-        /// The hash comes from the base class and does not follow the value equality in Equals.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + m_serverId.GetHashCode();
+                hash = hash * 31 + m_serverGroupId.GetHashCode();
+                hash = hash * 31 + m_date.GetHashCode();
+                hash = hash * 31 + m_totalDailyUsers.GetHashCode();
+                hash = hash * 31 + m_concurrentUsers.GetHashCode();
+                return hash;
+            }
         }
         
         // Access methods for fields and properties
