@@ -162,7 +162,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(Server)) 
+			if (other == null || other.GetType() != typeof(Server)) 
 			{
 				return false;
 			}
@@ -210,13 +210,15 @@ namespace DallaDex.Management.BusinessObjects {
 			      return false;
 			   if(this.m_protocols.Length != impl.m_protocols.Length)
 			      return false; 
+			   bool[] matchedProtocols = new bool[impl.m_protocols.Length];
 			   foreach(var arrayItem in m_protocols) 
 			   {
 			      bool foundItem = false;
-			      foreach(var otherArrayItem in impl.m_protocols)
+			      for(int j = 0; j < impl.m_protocols.Length; j++)
 			      {
-			         if(arrayItem.Equals(otherArrayItem))
+			         if(!matchedProtocols[j] && arrayItem.Equals(impl.m_protocols[j]))
 			         {
+			            matchedProtocols[j] = true;
 			            foundItem = true;
 			            break;
 			         }
@@ -230,11 +232,25 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and none of the fields compared in Equals.
+        /// The hash is built from the same fields that Equals compares, leaving out the arrays.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_coreProcs.GetHashCode();
+                hash = hash * 31 + m_coreTimeout.GetHashCode();
+                hash = hash * 31 + m_rtpMinPort.GetHashCode();
+                hash = hash * 31 + m_rtpMaxPort.GetHashCode();
+                hash = hash * 31 + m_rtspMaxHeaderSize.GetHashCode();
+                hash = hash * 31 + m_rtspMaxBodySize.GetHashCode();
+                hash = hash * 31 + m_fcMaxChunkSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxBlockSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxMemAlloc.GetHashCode();
+                hash = hash * 31 + m_fcWarnMemAlloc.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
