@@ -65,7 +65,7 @@ namespace DallaDex.Management.BusinessObjects {
         
         #region Equals
         public override bool Equals(Object other) {
-            if (other.GetType() != typeof(ServerPipeline)) {
+            if (other == null || other.GetType() != typeof(ServerPipeline)) {
                 return false;
             }
             ServerPipeline cObj = (ServerPipeline) other;
@@ -84,10 +84,12 @@ namespace DallaDex.Management.BusinessObjects {
                 if (m_modules.Length != cObj.m_modules.Length) {
                     return false;
                 }
+                bool[] matchedModules = new bool[cObj.m_modules.Length];
                 foreach (ServerModule subObject in m_modules) {
                     bool foundMatch = false;
-                    foreach (ServerModule otherSubObject in cObj.m_modules) {
-                        if (subObject.Equals(otherSubObject)) {
+                    for (int j = 0; j < cObj.m_modules.Length; j++) {
+                        if (!matchedModules[j] && subObject.Equals(cObj.m_modules[j])) {
+                            matchedModules[j] = true;
                             foundMatch = true;
                             break;
                         }
@@ -104,7 +106,7 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return (m_pipelineType == null) ? 0 : m_pipelineType.GetHashCode();
         }
         #endregion
         
