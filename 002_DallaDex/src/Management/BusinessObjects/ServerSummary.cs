@@ -91,7 +91,7 @@ namespace DallaDex.Management.BusinessObjects
         public override bool Equals(object other) 
         {
             // equality based on properties, not identity
-            if ( other.GetType() != typeof( ServerSummary ) ) 
+            if ( other == null || other.GetType() != typeof( ServerSummary ) ) 
             {
                 return false;
             }
@@ -142,7 +142,21 @@ namespace DallaDex.Management.BusinessObjects
         
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_coreProcs.GetHashCode();
+                hash = hash * 31 + m_coreTimeout.GetHashCode();
+                hash = hash * 31 + m_rtpMinPort.GetHashCode();
+                hash = hash * 31 + m_rtpMaxPort.GetHashCode();
+                hash = hash * 31 + m_rtspMaxHeaderSize.GetHashCode();
+                hash = hash * 31 + m_rtspMaxBodySize.GetHashCode();
+                hash = hash * 31 + m_fcMaxChunkSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxBlockSize.GetHashCode();
+                hash = hash * 31 + m_fcMaxMemAlloc.GetHashCode();
+                hash = hash * 31 + m_fcWarnMemAlloc.GetHashCode();
+                return hash;
+            }
         }
         
         // define the properties
