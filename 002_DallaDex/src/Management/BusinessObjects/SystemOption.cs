@@ -62,7 +62,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// </summary>
         public override bool Equals(object other) 
         {
-			if (other.GetType() != typeof(SystemOption)) 
+			if (other == null || other.GetType() != typeof(SystemOption)) 
 			{
 				return false;
 			}
@@ -82,11 +82,18 @@ namespace DallaDex.Management.BusinessObjects {
         }
 
         /// <summary>
-        /// The hash comes from the base class and none of the fields compared in Equals.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_maxDbSize.GetHashCode();
+                hash = hash * 31 + m_usageHistory.GetHashCode();
+                hash = hash * 31 + (m_defaultContentPath == null ? 0 : m_defaultContentPath.GetHashCode());
+                return hash;
+            }
         }
 
 
