@@ -68,8 +68,8 @@ namespace DallaDex.Management
 	{
 		public DatabaseException () : this((Exception) null) {}
 		/// <summary>
-		/// Chains only to ManagementException, so m_errNum holds 8589979648 and this class's 3328
-		/// is not ORed in.
+		/// Chains only to ManagementException. This class's 3328 is already in m_errNum, because
+		/// DallaDexException's constructor ORs in the ErrorNumber of the runtime type.
 		/// </summary>
 		public DatabaseException (Exception innerException) : base (innerException) {}
 		/// <summary>
@@ -105,8 +105,8 @@ namespace DallaDex.Management
 	{
 		/// <summary>
 		/// Every failure class below follows this pattern. The parameterless constructor forwards a
-		/// null inner exception, and the base chain sets m_errNum to 8589979648 without this
-		/// class's ErrorNumber value.
+		/// null inner exception, and the base chain sets m_errNum to 8589979648 with this
+		/// class's ErrorNumber value ORed in.
 		/// </summary>
 		public GetApplicationListFailedException () : this((Exception) null) {}
 		public GetApplicationListFailedException (Exception innerException) : base (innerException) {}
@@ -222,8 +222,8 @@ namespace DallaDex.Management
 	public class AddServerGroupFailedException : ManagementException
 	{
 		/// <summary>
-		/// This is the last failure class here, with value 8. Construction gives the same m_errNum
-		/// as every other failure class, so m_errNum alone does not tell them apart.
+		/// This is the last failure class here, with value 8. Construction ORs that value into
+		/// m_errNum, as for every other failure class, so m_errNum tells them apart.
 		/// </summary>
 		public AddServerGroupFailedException () : this((Exception) null) {}
 		public AddServerGroupFailedException (Exception innerException) : base (innerException) {}
