@@ -159,7 +159,6 @@ namespace System.Data.OleDb
 		{
 			m_items.Clear();
 		}
-
 		public int Count { get { return m_items.Count; } }
 
 		public OleDbParameter this[int index] { get { return (OleDbParameter)m_items[index]; } }
@@ -318,7 +317,7 @@ namespace System.Data.OleDb
 		}
 	}
 
-	public sealed class OleDbDataReader
+	public sealed class OleDbDataReader : IDisposable
 	{
 		readonly MySqlDataReader m_reader;
 		bool m_onRow;
@@ -356,6 +355,11 @@ namespace System.Data.OleDb
 		public void Close()
 		{
 			m_reader.Close();
+		}
+
+		public void Dispose()
+		{
+			Close();
 		}
 
 		/// <summary>

@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 
 namespace System.DirectoryServices
 {
-	public class DirectoryEntry
+	public class DirectoryEntry : IDisposable
 	{
 		string path;
 		string username;
@@ -26,6 +26,11 @@ namespace System.DirectoryServices
 			this.path = path;
 			this.username = username;
 			this.password = password;
+		}
+
+		/// <summary>The directory is in memory: there is no connection to release.</summary>
+		public void Dispose()
+		{
 		}
 
 		/// <summary>The ADSI object (Interop.ActiveDs.IADs and friends) behind the entry.</summary>

@@ -142,7 +142,8 @@ namespace ManagementConsole.Administrators
                 else
                     wlpath = "WinNT://" + parent.displayName + "/" + userName + ",User";
 
-                DirectoryEntry child = new DirectoryEntry(wlpath);
+                using (DirectoryEntry child = new DirectoryEntry(wlpath))
+                {
                 // Reading NativeObject binds to the directory. Any failure to bind or read ends in
                 // ADObjectNotFound.
                 Interop.ActiveDs.IADs iads = child.NativeObject as Interop.ActiveDs.IADs;
@@ -156,6 +157,7 @@ namespace ManagementConsole.Administrators
                 objUser.location = iads.ADsPath;
 
                 return objUser;
+                }
 
             }
             catch (Exception e)
@@ -176,7 +178,8 @@ namespace ManagementConsole.Administrators
                 else
                     wlpath = "WinNT://" + parent.displayName + "/" + groupName + ",Group";
 
-                DirectoryEntry child = new DirectoryEntry(wlpath);
+                using (DirectoryEntry child = new DirectoryEntry(wlpath))
+                {
                 Interop.ActiveDs.IADs iads = child.NativeObject as Interop.ActiveDs.IADs;
                 if (iads == null)
                     return null;
@@ -188,6 +191,7 @@ namespace ManagementConsole.Administrators
                 objGroup.location = iads.ADsPath;
 
                 return objGroup;
+                }
             }
             catch (Exception e)
             {
@@ -245,11 +249,10 @@ namespace ManagementConsole.Administrators
 
         public Hashtable GetAdministratorList(bool bRefresh)
         {
+            // Creating Commands
+            OleDbCommand command = new OleDbCommand();
             try
             {
-                // Creating Commands
-                OleDbCommand command = new OleDbCommand();
-
                 // Reopening resets the connection before the new transaction starts.
                 m_connection.Close();
                 m_connection.Open();
@@ -258,9 +261,8 @@ namespace ManagementConsole.Administrators
                 command.Transaction = m_connection.BeginTransaction();
 
                 command.CommandText = "SELECT id, role, group_ref, domain_id FROM Role_Assignments WHERE role='ADMIN'";
-                OleDbDataReader dr = (command.ExecuteReader());
-
                 Hashtable hash = new Hashtable();
+                using (OleDbDataReader dr = (command.ExecuteReader()))
                 while ((dr.Read()))
                 {
                     RoleAssignment roleAssignment = new RoleAssignment();
@@ -277,12 +279,15 @@ namespace ManagementConsole.Administrators
                     // GetRoleAssignmentListFailed.
                     hash.Add(roleAssignment.groupRef, roleAssignment);
                 }
+                command.Transaction.Commit();
 
                 return hash;
 
             }
             catch (Exception e)
             {
+                if (command.Transaction != null && command.Transaction.Connection != null)
+                    command.Transaction.Rollback();
                 throw new GetRoleAssignmentListFailed(e);
             }
         }
@@ -300,7 +305,8 @@ namespace ManagementConsole.Administrators
         //   Utility functions
         private ArrayList SearchDirectory(String domainName, String filter)
         {
-            DirectoryEntry entry = new DirectoryEntry("WinNT://" + domainName);
+            using (DirectoryEntry entry = new DirectoryEntry("WinNT://" + domainName))
+            {
 
             Interop.ActiveDs.IADsContainer container = entry.NativeObject as Interop.ActiveDs.IADsContainer;
             if (container == null)
@@ -340,6 +346,7 @@ namespace ManagementConsole.Administrators
             }
 
             return accountObjects;
+            }
         }
 
         public void ResetAdministrators(ArrayList newAdmins)
@@ -348,11 +355,10 @@ namespace ManagementConsole.Administrators
             // table empty.
             if(newAdmins==null || newAdmins.Count==0)
                 return;
+            // Creating Commands
+            OleDbCommand command = new OleDbCommand();
             try
             {
-                // Creating Commands
-                OleDbCommand command = new OleDbCommand();
-
                 m_connection.Close();
                 m_connection.Open();
 
@@ -391,6 +397,8 @@ namespace ManagementConsole.Administrators
             }
             catch (Exception e)
             {
+                if (command.Transaction != null && command.Transaction.Connection != null)
+                    command.Transaction.Rollback();
                 throw e;
             }
         }
