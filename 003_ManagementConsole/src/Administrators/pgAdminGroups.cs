@@ -256,6 +256,7 @@ namespace ManagementConsole.Administrators
 			f_admin.Init(m_sess, new_admin);
 			f_admin.OnValidate += new System.ComponentModel.CancelEventHandler(ValidateAddGroup);
 			f_admin.ShowDialog();
+			f_admin.Dispose();
 		}
 
 		void ValidateAddGroup(object sender, CancelEventArgs e)
