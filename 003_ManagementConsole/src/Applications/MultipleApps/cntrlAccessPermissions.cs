@@ -123,14 +123,25 @@ namespace ManagementConsole.Applications.MultipleApps
 			if (newAccess.groupRef.Equals(oldAccess.groupRef))
 				return;
 
+			// A live entry for the new group refuses the edit before anything changes; a deleted
+			// one is dropped, as AddNewValue does.
+			MultSelSubObject existing = (MultSelSubObject)m_appSelection.assignments[newAccess.groupRef];
+			if (existing != null && !existing.isDeleted)
+				throw new DuplicateValueException();
 			// The key for the MultSelSubObject is changing, since the group has changed
 			oldSub.ModifyValue(newAccess);
 			// The table is keyed by groupRef, so the same sub-object is re-filed under the new
 			// group after the old key is removed.
+			if (existing != null)
+				m_appSelection.assignments.Remove(newAccess.groupRef);
 			m_appSelection.assignments.Remove(oldAccess.groupRef);
 			m_appSelection.assignments.Add(newAccess.groupRef, oldSub);
 
 			ListViewItem item = lstAccessPermissions.SelectedItems[0];
+			while(item.SubItems.Count > 1)
+			{
+				item.SubItems.RemoveAt(1);
+			}
 			setListViewItem(item,oldSub);
 
 			if (ValueChanged != null) 
