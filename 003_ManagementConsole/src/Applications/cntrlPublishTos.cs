@@ -405,6 +405,7 @@ namespace ManagementConsole.Applications
 			PopupDialog popup = new PopupDialog(new pgShortcutList(), m_sess, app);
 			popup.OnValidate += new System.ComponentModel.CancelEventHandler(popup_OnValidate);
 			popup.ShowDialog();
+			popup.Dispose();
 
 			// Reloads the checkboxes from m_app so they match any shortcuts added or deleted in
 			// the Advanced list.

@@ -272,7 +272,7 @@ namespace ManagementConsole.Applications.MultipleApps
                     }
                 }
             }
-            else // CheckState.Indeterminate
+            else if (v != null) // CheckState.Indeterminate
             {
                 v.setUnmodified();
             }
@@ -309,11 +309,18 @@ namespace ManagementConsole.Applications.MultipleApps
 
         /// <summary>
         /// Validate runs first so the checkbox and folder state is in the table before
-        /// UpdateShortcuts. If Validate throws, the dialog is never opened.
+        /// UpdateShortcuts. If Validate fails, the dialog is never opened.
         /// </summary>
         protected override void OnAdvanced()
         {
-            Validate();
+            try
+            {
+                Validate();
+            }
+            catch (Exception)
+            {
+                return;
+            }
 
             // Update XMLs.
             m_appSelection.UpdateShortcuts();
@@ -323,6 +330,7 @@ namespace ManagementConsole.Applications.MultipleApps
             PopupDialog dlg = new PopupDialog(new pgShortcutList(), m_sess, m_appSelection);
             dlg.OnValidate += new CancelEventHandler(popup_OnValidate);
             dlg.ShowDialog();
+            dlg.Dispose();
 
             // Restore data from the snapshot.
             m_appSelection.InitShortcuts();
