@@ -322,6 +322,10 @@ namespace ManagementConsole.Applications
 			// Edit is reached only with a row selected, and the list allows a single selection, so
 			// index 0 is that row.
 			ListViewItem item = lstAccessPermissions.SelectedItems[0];
+			while(item.SubItems.Count > 1)
+			{
+				item.SubItems.RemoveAt(1);
+			}
 			setListViewItem(item,assn);
 			if(ValueChanged != null)
 			{
