@@ -251,8 +251,8 @@ namespace ManagementConsole.Applications
 			{
 				if ((m_app.fileTypes == null) || (m_app.fileTypes.Length == 0))
 				{
-					// Returns before m_fileTypes is rebuilt, so the map keeps whatever it held
-					// before.
+					// Returns with an empty map, since there are no types to hold.
+					m_fileTypes.Clear();
 					return;
 				}
 
@@ -360,8 +360,8 @@ namespace ManagementConsole.Applications
 
 		public void Validate()
 		{
-			// With an empty map, the app's file types are left as they were.
-			if (m_fileTypes.Count > 0)
+			// With an empty map, the app's file types are left as they were only when it has none.
+			if ((m_fileTypes.Count > 0) || ((m_app.fileTypes != null) && (m_app.fileTypes.Length > 0)))
 			{
 				FileType[] ftypes = new FileType[m_fileTypes.Count];
 
@@ -648,7 +648,8 @@ namespace ManagementConsole.Applications
 			}
 
 
-			ValueChanged(this, EventArgs.Empty);
+			if (ValueChanged != null)
+				ValueChanged(this, EventArgs.Empty);
 		}
 	}
 }
