@@ -185,7 +185,7 @@ namespace ManagementConsole.Applications
 			else if (!checkQuickLaunch.Checked && m_publishToQuickLaunch != null)
 			{
 				foreach (DallaDex.Management.BusinessObjects.PublishTo pub in m_app.publishTos)
-					if (pub.publishTo.StartsWith(CSIDL_QUICKLAUNCH))
+					if (pub.publishTo.ToUpper().StartsWith(CSIDL_QUICKLAUNCH.ToUpper()))
 						pub.Delete();	// Mark the PubTo as deleted.
 			}
 
@@ -293,6 +293,7 @@ namespace ManagementConsole.Applications
 			}
 
 			ArrayList list = new ArrayList();
+			if (m_allPublishTos != null)
 			foreach(DallaDex.Management.BusinessObjects.PublishTo pub in m_allPublishTos)
 				if (list.Contains(pub.appId))
 				{
@@ -395,7 +396,14 @@ namespace ManagementConsole.Applications
 		protected virtual void OnAdvanced()
 		{
 			// Need to validate so new shortcuts can be added before invoking pgShortcutList page.
-			Validate();
+			try
+			{
+				Validate();
+			}
+			catch (Exception)
+			{
+				return;
+			}
 
 			// Clone it instead of referencing it for cancel support.
 			DallaDex.Management.BusinessObjects.ManagedApp app = this.m_app.Clone() as DallaDex.Management.BusinessObjects.ManagedApp;
