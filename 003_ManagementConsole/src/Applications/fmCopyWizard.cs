@@ -358,7 +358,7 @@ namespace ManagementConsole.Applications
             if(m_targetContentPath != null)
             {
                 m_targetContentPath = m_targetContentPath.Trim();
-                targetIsHttp = m_targetContentPath.ToUpper().StartsWith("HTTP:");
+                targetIsHttp = m_targetContentPath.ToUpper().StartsWith("HTTP:") || m_targetContentPath.ToUpper().StartsWith("HTTPS:");
 
                 if(m_targetContentPath.Length > 0)
                 {
@@ -375,7 +375,7 @@ namespace ManagementConsole.Applications
             if(m_sourceContentPath != null)
             {
                 m_sourceContentPath = m_sourceContentPath.Trim();
-                srcIsHttp = m_sourceContentPath.ToUpper().StartsWith("HTTP:");
+                srcIsHttp = m_sourceContentPath.ToUpper().StartsWith("HTTP:") || m_sourceContentPath.ToUpper().StartsWith("HTTPS:");
 
                 if(m_sourceContentPath.Length > 0)
                 {
@@ -671,7 +671,15 @@ namespace ManagementConsole.Applications
                 // return after a failed group.
                 Thread work = new Thread(new ThreadStart(monitor.Monitor));
                 work.Start();
-                DoCopy(progressDialog);
+                try
+                {
+                    DoCopy(progressDialog);
+                }
+                catch
+                {
+                    progressDialog.CloseProgress();
+                    throw;
+                }
                 work.Join();
 
                 // A target connection never opened in the tree has no nodes yet: nothing to refresh.
