@@ -201,10 +201,9 @@ namespace ManagementConsole
             m_user = info.GetString("user");
             try
             {
-                // Set through the property after m_port is loaded, so a stored port equal to the
-                // plain default moves to 443 when the stored flag is true. Streams without this
-                // entry throw here and keep the plain link.
-                useSecureConnection = info.GetBoolean("useSecureConnection"); // for backwards compatibility
+                // Set on the field directly, so the stored port is kept as saved. Streams without
+                // this entry throw here and keep the plain link.
+                m_useSecureConnection = info.GetBoolean("useSecureConnection"); // for backwards compatibility
             }
             catch (Exception)
             {                
