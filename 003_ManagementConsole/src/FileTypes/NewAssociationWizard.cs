@@ -70,7 +70,7 @@ namespace ManagementConsole.FileTypes
 				{
 					// Asks only when app or icon actually differ, because both belong to the type
 					// and change every listed extension.
-					if ( busobj.iconPath.CompareTo( ft.iconPath ) != 0 || busobj.appId != FileAssociationNewWrap.GetOpeningApp(ft) )
+					if ( string.Compare( busobj.iconPath, ft.iconPath ) != 0 || busobj.appId != FileAssociationNewWrap.GetOpeningApp(ft) )
 					{
 						string msg = "Changing the Application and/or Icon Path will affect the following extension(s) that are also of file type \"";
 						msg += ft.name;
