@@ -221,6 +221,7 @@ namespace ManagementConsole.FileTypes
 			this.comboApp.Name = "comboApp";
 			this.comboApp.Size = new System.Drawing.Size(336, 22);
 			this.comboApp.TabIndex = 2;
+			this.comboApp.SelectionChangeCommitted += new System.EventHandler(this.comboApp_SelectionChangeCommitted);
 			// 
 			// pgGeneral
 			// 
