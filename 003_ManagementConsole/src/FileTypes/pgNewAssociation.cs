@@ -273,13 +273,14 @@ namespace ManagementConsole.FileTypes
 				{
 					PopulateFileTypes();	//Populate the object array with file extension information.
 
-					// Picks the first entry so the ready check sees a choice. An empty list throws
-					// here, the catch swallows it, and SelectedIndex stays -1, so the page stays
-					// not ready.
-					this.comboFileType.SelectedIndex = 0;
+					// Picks the first entry so the ready check sees a choice. With an empty list
+					// SelectedIndex stays -1, so the page stays not ready.
+					if (this.comboFileType.Items.Count > 0)
+						this.comboFileType.SelectedIndex = 0;
 				}
-				catch(Exception)
+				catch(Exception ex)
 				{
+					ManagementConsole.MessageManager.DisplayError(@"Unable to retrieve the list of file types: " + ex.Message);
 				}	
 			}
 
