@@ -48,7 +48,7 @@ namespace ManagementConsole
 
                 // Resource text holds a literal backslash-n pair; it is turned into real blank
                 // lines.
-                if (message.IndexOf("\\n\\n") > 0)
+                if (message.IndexOf("\\n\\n") >= 0)
                     message = message.Replace("\\n\\n", "\n\n");
 
                 // Placeholders are filled only when format objects exist; otherwise braces stay
