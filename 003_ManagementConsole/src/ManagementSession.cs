@@ -51,6 +51,7 @@ namespace ManagementConsole
 
         private DateTime m_lastFetchApplicationGroups = DateTime.Now - m_cacheTimeout;
         private ApplicationGroup[] m_applicationGroups = new ApplicationGroup[0];
+        private object m_applicationGroupsLock = new object();
 
         private DateTime m_lastFetchLicenseGroups = DateTime.Now - m_cacheTimeout;
         private Hashtable m_licenseGroups = new Hashtable(64);
@@ -138,6 +139,7 @@ namespace ManagementConsole
                 m_logLevel = (int)mmcKey.GetValue("LogLevel", 1);
                 m_useSoapFormatter = ((int)mmcKey.GetValue("UseSoapFormatter", 0)) != 0;
                 m_showTrustedDomains = ((int)mmcKey.GetValue("ShowTrustedDomains", 0)) != 0;
+                mmcKey.Close();
             }
             catch(Exception){}
         }
@@ -403,7 +405,8 @@ namespace ManagementConsole
             try
             {
                 m_proxyApplications.DeleteApp(appId);
-                m_applications.Remove(appId);
+                lock (m_applications)
+                    m_applications.Remove(appId);
                 MarkFACacheExpired(); // delete of application causes trigger to delete filetypes.
                 success = true;
             }
@@ -647,7 +650,7 @@ namespace ManagementConsole
                     summary.name = package.name1;
                     summary.package_id = package.package_id;
                     summary.packageGUID = package.packageGUID;
-                    if (!m_pckSummaries.Contains(summary.name))
+                    if (!m_pckSummaries.Contains(summary.package_id))
                     {
                         m_pckSummaries.Add(summary.package_id, summary);
 
@@ -679,6 +682,8 @@ namespace ManagementConsole
                 for(int i=0;i < fullPackageList.Length;i++)
                 {
                     PackageVersions[] allVersions = fullPackageList[i].versions;
+                    if (allVersions == null)
+                        continue;
                     for(int j=0;j < allVersions.Length;j++)
                     {
                         if(allVersions[j].belvofenFile == syrevanFileName)
@@ -1035,7 +1040,7 @@ namespace ManagementConsole
         {
             ApplicationGroup[] appGroups = null;
 
-            lock (m_applicationGroups)
+            lock (m_applicationGroupsLock)
             {
                 if (!bRefresh && DateTime.Now - m_lastFetchApplicationGroups < m_cacheTimeout)
                 {
@@ -2294,6 +2299,7 @@ namespace ManagementConsole
 
                 ArrayList queue = new ArrayList();
                 // check application icons.
+                lock (m_applications)
                 foreach (DictionaryEntry app in m_applications)
                 {
                     ManagedAppSummary appSummary = (ManagedAppSummary)app.Value;
@@ -2306,6 +2312,7 @@ namespace ManagementConsole
 
                 // check file type icons.
                 GetFileAssociationList(false);
+                lock (m_fileAssociations)
                 foreach (FileAssociation fa in m_fileAssociations)
                 {
                     string path = fa.iconPath;
@@ -2370,6 +2377,7 @@ namespace ManagementConsole
 
             string lc = path.ToLower();
             Object appIcon = null;
+            WebResponse response = null;
 
             try
             {
@@ -2382,7 +2390,7 @@ namespace ManagementConsole
                 WebRequest request = WebRequest.Create(path);
                 request.Credentials = m_credentials;
                 request.Timeout = 30000;
-                WebResponse response = request.GetResponse();
+                response = request.GetResponse();
                 Stream responseStream = response.GetResponseStream();
 
                 if (responseStream.CanSeek)
@@ -2390,7 +2398,7 @@ namespace ManagementConsole
                     if (isIcon)
                         appIcon = new System.Drawing.Icon(responseStream);
                     else
-                        appIcon = new System.Drawing.Bitmap(responseStream);
+                        appIcon = new System.Drawing.Bitmap(new MemoryStream(ReadAllBytes(responseStream)));
                 }
                 else
                 {
@@ -2398,6 +2406,11 @@ namespace ManagementConsole
                     // Get the image/icon from the web into a seek-able stream.
 
                     long responseLength = response.ContentLength;
+                    if (responseLength < 0)
+                    {
+                        responseStream = new MemoryStream(ReadAllBytes(responseStream));
+                        responseLength = responseStream.Length;
+                    }
                     byte[] responseData = new byte[responseLength];
                     MemoryStream rStream = new MemoryStream((int)responseLength);
 
@@ -2418,7 +2431,9 @@ namespace ManagementConsole
                         appIcon = new System.Drawing.Icon(rStream, 16, 16);
                     else
                         appIcon = new System.Drawing.Bitmap(rStream);
-                    rStream.Close();
+                    // a bitmap needs its stream for its lifetime.
+                    if (isIcon)
+                        rStream.Close();
                 }
 
                 responseStream.Close();
@@ -2427,6 +2442,11 @@ namespace ManagementConsole
             catch (Exception)
             {
                 // it is expected that some of the icons will not load!!
+            }
+            finally
+            {
+                if (response != null)
+                    response.Close();
             }
 
             lock (m_applicationIcons)
@@ -2438,6 +2458,16 @@ namespace ManagementConsole
             }
 
             return appIcon;
+        }
+
+        private static byte[] ReadAllBytes(Stream s)
+        {
+            MemoryStream ms = new MemoryStream();
+            byte[] buf = new byte[4096];
+            int n;
+            while ((n = s.Read(buf, 0, buf.Length)) > 0)
+                ms.Write(buf, 0, n);
+            return ms.ToArray();
         }
 
         private object m_IconLoadMutex = new object();
@@ -2480,6 +2510,8 @@ namespace ManagementConsole
                 }
             }
 
+            try
+            {
             // transfer the icons only if we have something new.
             if (newIcons.Count > 0)
             {
@@ -2525,9 +2557,13 @@ namespace ManagementConsole
                 }
             }
 
-            lock (m_IconLoadMutex)
+            }
+            finally
             {
-                m_bIconThreadWorking = false;
+                lock (m_IconLoadMutex)
+                {
+                    m_bIconThreadWorking = false;
+                }
             }
 
             // refresh the scope node.
