@@ -122,9 +122,10 @@ namespace ManagementConsole
                     RootNode.Children.Add(node);
                 }
 				this.IsModified = true;
+				fm.Dispose();
 				return true;
             }
-            // The form is disposed only on the cancel path.
+            // The form is disposed on both paths.
             fm.Dispose();
             return false;  //user press Cancel button.
         }
