@@ -283,9 +283,9 @@ namespace ManagementConsole
 				}
 
 
-				// childAppGroups is enumerated without a null check here, unlike in the loop
+				// A null childAppGroups is treated as an empty list here, as in the loop
 				// above.
-				foreach (ApplicationGroup childGrp in childAppGroups)
+				foreach (ApplicationGroup childGrp in childAppGroups ?? new ApplicationGroup[0])
 				{
 					bool bFound = false;
 					foreach (ScopeNode node in Children)
@@ -389,7 +389,9 @@ namespace ManagementConsole
 				}
 
 				Applications.fmAppGroupWizard fmWiz = new ManagementConsole.Applications.fmAppGroupWizard(Session, appGroup);
-				if(this.SnapIn.Console.ShowDialog(fmWiz) == DialogResult.OK)
+				DialogResult wizResult = this.SnapIn.Console.ShowDialog(fmWiz);
+				fmWiz.Dispose();
+				if(wizResult == DialogResult.OK)
 				{
 					NodeApplicationGroup appGroupNode = new ManagementConsole.NodeApplicationGroup(appGroup);
 					this.Children.Add(appGroupNode);				
@@ -449,12 +451,17 @@ namespace ManagementConsole
 				group.appGroupId	= this.m_appGroup.parentId;
 
 				PopupDialog  dlg = new PopupDialog(pgMove, Session, group);
+				DialogResult dlgResult = this.SnapIn.Console.ShowDialog(dlg);
+				dlg.Dispose();
 
-				if (this.SnapIn.Console.ShowDialog(dlg) == DialogResult.OK && group.appGroupId != this.m_appGroup.parentId)
+				if (dlgResult == DialogResult.OK && group.appGroupId != this.m_appGroup.parentId)
 				{
 					ApplicationGroup appGrp = this.m_appGroup.Clone() as ApplicationGroup;
 					appGrp.parentId = group.appGroupId;
-					Session.ModifyApplicationGroup(appGrp);
+					if (Session.ModifyApplicationGroup(appGrp) != true)
+					{
+						return;
+					}
 					
 					// The destination may not be loaded in the tree. In that case only the server
 					// is updated, and the node simply disappears from here.
@@ -486,6 +493,7 @@ namespace ManagementConsole
 				selectedNodes[0] = this;
                 ManagementConsole.Applications.fmCopyWizard wiz = new ManagementConsole.Applications.fmCopyWizard(selectedNodes);
 				this.SnapIn.Console.ShowDialog(wiz);
+				wiz.Dispose();
 			}
 			catch(MCException eMC)
 			{
@@ -528,10 +536,12 @@ namespace ManagementConsole
 				// Choosing this same group as the target is treated as a cancel.
 				if (this.SnapIn.Console.ShowDialog(dlg) != DialogResult.OK || group.appGroupId == this.appGroupID)
 				{
+					dlg.Dispose();
 					return;
 				}
 
 				int[] groupIds = (int[])pgMove.m_sourceGroups.ToArray(typeof(int));
+				dlg.Dispose();
 				int[] appIdList = (int[])appIds.ToArray(typeof(int));															
 				Session.MoveSelection(groupIds, appIdList, group.appGroupId);					
 				
@@ -573,6 +583,7 @@ namespace ManagementConsole
 				selectedNodes.CopyTo(nodes, 0);
 				ManagementConsole.Applications.fmCopyWizard wiz = new ManagementConsole.Applications.fmCopyWizard(nodes);
 				this.SnapIn.Console.ShowDialog(wiz);
+				wiz.Dispose();
 			}
 			catch(MCException eMC)
 			{
@@ -747,9 +758,9 @@ namespace ManagementConsole
                 return;
 
             string sep = "\\";
-            // The case check covers only "HTTP:" and "http:". Any other location, including mixed
-            // case, is treated as a file path with backslashes.
-            if (defaultContentPath.StartsWith("HTTP:") || defaultContentPath.StartsWith("http:"))
+            // An "HTTP:" or "HTTPS:" location in any case uses slashes. Any other location is
+            // treated as a file path with backslashes.
+            if (defaultContentPath.ToUpper().StartsWith("HTTP:") || defaultContentPath.ToUpper().StartsWith("HTTPS:"))
                 sep = "/";
 
             if (!defaultContentPath.EndsWith(sep))
@@ -771,7 +782,7 @@ namespace ManagementConsole
                 string[] sp_path = SplitPath(app.osdFile);
                 // Only the file name of the OSD path is kept. It is encoded only when the content
                 // location is a URL and the OSD path is not already an http URL.
-                if (sep == "/" && !app.osdFile.ToUpper().StartsWith("HTTP://"))
+                if (sep == "/" && !app.osdFile.ToUpper().StartsWith("HTTP://") && !app.osdFile.ToUpper().StartsWith("HTTPS://"))
                 {
                     app.osdFile = baseSftPath + HttpUtility.UrlPathEncode(sp_path[1]);
                 }
@@ -858,7 +869,7 @@ namespace ManagementConsole
             if (sp_path[0] != null && sp_path[0].Length > 0)
             {
                 string[] tmp = SplitPath(sp_path[0]);
-                if (sep == "/" && !path.ToUpper().StartsWith("HTTP://"))
+                if (sep == "/" && !path.ToUpper().StartsWith("HTTP://") && !path.ToUpper().StartsWith("HTTPS://"))
                 {
                     ipath = prefix + HttpUtility.UrlPathEncode(tmp[1]) + sep;
                 }
@@ -870,7 +881,7 @@ namespace ManagementConsole
             }
             // Web-style prefixes get the file name URL-path encoded, unless the icon path is
             // already an absolute http URL.
-            if (sep == "/" && !path.ToUpper().StartsWith("HTTP://"))
+            if (sep == "/" && !path.ToUpper().StartsWith("HTTP://") && !path.ToUpper().StartsWith("HTTPS://"))
             {
                 ipath += HttpUtility.UrlPathEncode(sp_path[1]);
             }
