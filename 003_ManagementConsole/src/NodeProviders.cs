@@ -116,6 +116,7 @@ namespace ManagementConsole
 
 			// Views listening for "Add" receive the provider object the wizard filled in.
 			RaiseOnChange("Add", provNode);
+			fmWizard.Dispose();
 		}
 
 		#endregion Action Pane handlers
