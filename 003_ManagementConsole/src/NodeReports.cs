@@ -69,8 +69,8 @@ namespace ManagementConsole
 					existingReports.Add(n.DisplayName);
 				}
 
-				ManagementConsole.Reports.fmReportWizard wizard = 
-				new ManagementConsole.Reports.fmReportWizard(Session, reportInfo);
+				using (ManagementConsole.Reports.fmReportWizard wizard = 
+				new ManagementConsole.Reports.fmReportWizard(Session, reportInfo))
 				{
 					wizard.existingReports = existingReports;
 
