@@ -51,12 +51,14 @@ namespace ManagementConsole
 				{
 					Form about = new ConnectTo.fmAbout();
 					SnapIn.Console.ShowDialog(about);
+					about.Dispose();
 					break;
 				}
 				case "ResetAdmins":
 				{
 					Administrators.fmResetAdminWizard wiz = new Administrators.fmResetAdminWizard();
 					SnapIn.Console.ShowDialog(wiz);
+					wiz.Dispose();
 					break;
 				}
 				default:
@@ -137,6 +139,7 @@ namespace ManagementConsole
 			if (key != null)
 			{
 				url = (string)key.GetValue("InstallLocation");
+				key.Close();
 			}
 
 			if (url != null && url.Length > 0)
