@@ -136,6 +136,7 @@ namespace ManagementConsole
                 Server svr = Session.GetServer(m_serverId);
                 Wizard fmServerWizard = new fmServerWizard(Session, svr);
                 DialogResult result = this.SnapIn.Console.ShowDialog(fmServerWizard);
+                fmServerWizard.Dispose();
 
                 if (result == DialogResult.Cancel)
                     return;
