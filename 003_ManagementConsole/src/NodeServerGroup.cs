@@ -189,14 +189,15 @@ namespace ManagementConsole
                 Server svr = new Server();
 
                 svr.serverGroupId = m_serverGroupId;
-                Wizard fmServerWizard = new fmServerWizard(Session, svr);
-                DialogResult result =this.SnapIn.Console.ShowDialog(fmServerWizard);
-
-                // Only an OK result adds the new server to the list.
-                if (result == DialogResult.OK)
+                using (Wizard fmServerWizard = new fmServerWizard(Session, svr))
                 {
-                    this.RaiseOnChange("Add", svr);
-                    fmServerWizard.Dispose();
+                    DialogResult result =this.SnapIn.Console.ShowDialog(fmServerWizard);
+
+                    // Only an OK result adds the new server to the list.
+                    if (result == DialogResult.OK)
+                    {
+                        this.RaiseOnChange("Add", svr);
+                    }
                 }
             }
             catch (MCException ex)
