@@ -56,6 +56,8 @@ namespace ManagementConsole
                 return;
             }
 
+            fmServerGroupWizard.Dispose();
+
             // Refresh the list after the new group has been created.
             OnRefresh(null);
         }
