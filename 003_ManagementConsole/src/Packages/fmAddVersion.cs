@@ -94,7 +94,13 @@ namespace ManagementConsole.Packages
             string strHistory ="";
             string strNumHist ="";
 
-            util.ParseSFT(relPathPage.m_mcSFTPath, ref strName, ref intVer, ref strGUID, ref strHistory, ref strNumHist);
+            int nRes = util.ParseSFT(relPathPage.m_mcSFTPath, ref strName, ref intVer, ref strGUID, ref strHistory, ref strNumHist);
+            // A result of -1 means the file was not found and -2 that it could not be parsed, as in
+            // fmPackWizard.
+            if (nRes == -1)
+                throw new MCException(MCErrorCodes.SFTNotFound);
+            else if (nRes == -2)
+                throw new MCException(MCErrorCodes.SFTInvalid);
 
             // The first value parsed from the SFT file is read as the package GUID; a string that
             // is not a GUID makes this constructor throw.
