@@ -52,7 +52,7 @@ namespace ManagementConsole.Packages
 
         /// <summary>
         /// Fails and shows a message when the file held by the relative-path page does not exist;
-        /// the base result is not used.
+        /// otherwise the base result is returned.
         /// </summary>
         public override bool Validate(object busObj)
         {
@@ -68,9 +68,7 @@ namespace ManagementConsole.Packages
                 return false;
             }
 
-            base.Validate(busObj);
-
-            return true;
+            return base.Validate(busObj);
         }
 		/// <summary> 
 		/// Clean up any resources being used.
