@@ -56,8 +56,7 @@ namespace ManagementConsole.Packages
 				return false;
 			}
 
-			base.Validate(busObj);
-			return true;
+			return base.Validate(busObj);
 		}
 
 		protected override void Dispose(bool disposing)
