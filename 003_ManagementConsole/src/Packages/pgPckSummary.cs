@@ -50,10 +50,11 @@ namespace ManagementConsole.Packages
 					textBox1.Text += ":\r\n"; 
 					textBox1.Text += "  ";
 					textBox1.Text += server.rootPath;
-					// An empty rootPath throws IndexOutOfRangeException here. A backslash is added
+					// An empty rootPath gets no separator. A backslash is added
 					// only when the path lacks a trailing separator, so "D:\pkgs" becomes
 					// "D:\pkgs\" while "D:\pkgs/" is kept.
-					if ((server.rootPath[server.rootPath.Length - 1] != '\\') &&
+					if ((server.rootPath.Length > 0) &&
+						(server.rootPath[server.rootPath.Length - 1] != '\\') &&
 						(server.rootPath[server.rootPath.Length - 1] != '/'))
 					{
 						textBox1.Text += "\\";
