@@ -96,11 +96,13 @@ namespace ManagementConsole.Packages
 				foreach(string contentRoot in contentRootList)
 				{
 					// Roots are tried in collection order, and the first one the path starts with
-					// wins. Example: for path D:\Content\apps\a.sft and root D:\Content,
+					// (ignoring case) and that ends at a separator wins. Example: for path D:\Content\apps\a.sft and root D:\Content,
 					// startToCut is 10, the backslash at index 10 moves it to 11, and the result
 					// is apps\a.sft. If no root matches, the box stays empty.
-					int comparedIndex = m_mcSFTPath.IndexOf(contentRoot, 0);
-					if( comparedIndex == 0 )
+					int comparedIndex = m_mcSFTPath.IndexOf(contentRoot, 0, StringComparison.OrdinalIgnoreCase);
+					if( comparedIndex == 0 && m_mcSFTPath.Length > contentRoot.Length &&
+						(contentRoot.EndsWith("\\") || contentRoot.EndsWith("/") ||
+						 m_mcSFTPath[contentRoot.Length] == '\\' || m_mcSFTPath[contentRoot.Length] == '/') )
 					{
 						int startToCut = contentRoot.Length;
 						if (m_mcSFTPath[startToCut] == '\\')
