@@ -432,12 +432,13 @@ namespace ManagementConsole
 
     private void m_tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
     {
-      // InitPage runs on the chosen page every time its tab is selected, using the same
-      // tab-to-list index mapping.
+      // InitPage runs on the chosen page when its tab is selected and it holds no unsaved edits,
+      // using the same tab-to-list index mapping.
       PageControl page = (PageControl)m_alPages[m_tabControl.SelectedIndex];
 
       // Initialize pages one by one as the user sees them.
-      InitPage(page);
+      if(!page.IsDirty)
+        InitPage(page);
       page.Focus();
     }
 
