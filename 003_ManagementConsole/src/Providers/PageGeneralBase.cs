@@ -154,11 +154,11 @@ namespace ManagementConsole.Providers
 				{
 					// Converts to minutes by unit index: 3 days becomes 4320 and 5 hours becomes
 					// 300; minutes are kept as entered.
-					provider.dcRefreshInterval = provider.dcRefreshInterval * 60 * 24;
+					provider.dcRefreshInterval = ClampToInt((long)provider.dcRefreshInterval * 60 * 24);
 				}
 				else if (this.cboUnits.SelectedIndex == 1)
 				{
-					provider.dcRefreshInterval = provider.dcRefreshInterval * 60;
+					provider.dcRefreshInterval = ClampToInt((long)provider.dcRefreshInterval * 60);
 				}
 				// check for minimum 30 minutes
 				if (provider.dcRefreshInterval < 30)
@@ -399,6 +399,11 @@ namespace ManagementConsole.Providers
 		{
 			mIsDirty = true;
 			FireDirtyStateChangedEvent();
+		}
+
+		private static int ClampToInt(long value)
+		{
+			return (int)Math.Max(int.MinValue, Math.Min(int.MaxValue, value));
 		}
 
 		private void textPeriod_TextChanged(object sender, System.EventArgs e)
