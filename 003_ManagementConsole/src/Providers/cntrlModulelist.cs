@@ -232,10 +232,9 @@ namespace ManagementConsole.Providers
 			try
 			{
 				//
-				// Set sort order of new item and add it to the provider pipeline.
+				// Set sort order of new item.
 				//
 				newModule.sortOrder = System.Convert.ToInt16(m_rtspPipeline.modules.Length + 1);
-				m_rtspPipeline.AddProviderModule(newModule);
 
 				//
 				// Add the new item to the list.
@@ -251,14 +250,21 @@ namespace ManagementConsole.Providers
 
 				DallaDex.Management.BusinessObjects.Code code = codeList[newModule.moduleType] as DallaDex.Management.BusinessObjects.Code;
 				item.Text = code.shortDesc;
+				m_rtspPipeline.AddProviderModule(newModule);
 				item.SubItems.Add(newModule.libraryFile);
 				lstModules.BeginUpdate();
-				lstModules.SelectedItems.Clear();
-				//
-				// Insert just above the RTSP Handler
-				//
-				lstModules.Items.Insert(lstModules.Items.Count-1, item);
-				lstModules.EndUpdate();
+				try
+				{
+					lstModules.SelectedItems.Clear();
+					//
+					// Insert just above the RTSP Handler
+					//
+					lstModules.Items.Insert(lstModules.Items.Count-1, item);
+				}
+				finally
+				{
+					lstModules.EndUpdate();
+				}
 
 				//
 				// Updated, let the property page know.
@@ -333,6 +339,7 @@ namespace ManagementConsole.Providers
 			}
 			catch(Exception e1)
 			{
+				lstModules.EndUpdate();
 				e.Cancel = true;
 				MessageManager.DisplayError(new MCException(e1));
 			}
@@ -344,6 +351,8 @@ namespace ManagementConsole.Providers
 			foreach(ListViewItem item in lstModules.SelectedItems)
 			{
 				var module = (ProviderModule)item.Tag;
+				if (ProtectedModType(module) == true)
+					continue;
 				// The module is only marked deleted here, so it stays in the pipeline's array.
 				// Init and the sort-order count treat it accordingly.
 				module.Delete();
