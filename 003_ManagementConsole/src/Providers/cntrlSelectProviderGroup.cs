@@ -38,10 +38,9 @@ namespace ManagementConsole.Providers
 			m_session = session;
 
 			DallaDex.Management.BusinessObjects.GroupPermission[] allowed_groups = m_provider.allowedGroups;
-			// With no allowedGroups array the method returns before clearing the list, wiring
-			// OnSelect or disabling Remove.
+			// With no allowedGroups array the list is simply left empty.
 			if (allowed_groups == null)
-				return;
+				allowed_groups = new DallaDex.Management.BusinessObjects.GroupPermission[0];
 
 			lstGroups.Items.Clear();
 			foreach (DallaDex.Management.BusinessObjects.GroupPermission group in allowed_groups)
