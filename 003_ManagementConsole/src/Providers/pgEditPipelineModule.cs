@@ -271,6 +271,7 @@ namespace ManagementConsole.Providers
 				txtLibraryName.Text =
 					filename.Substring(len + 1);
 			}
+			odlg.Dispose();
 		}		
 	}
 }
