@@ -259,7 +259,7 @@ namespace ManagementConsole.Reports
 			}
 
 			// Only server mode reloads the list. A failed lookup is swallowed and leaves the
-			// previous list in place.
+			// list empty.
 			if (radioServer.Checked)
 			{
 				listServer.BeginUpdate();
@@ -272,7 +272,10 @@ namespace ManagementConsole.Reports
 					listServer.DisplayMember = "name";
 					listServer.ValueMember = "serverId";
 				}
-				catch (Exception) {}
+				catch (Exception)
+				{
+					listServer.DataSource = null;
+				}
 				listServer.EndUpdate();
 			}
 			checkReadyState();
