@@ -116,14 +116,19 @@ namespace ManagementConsole.Reports
 					foreach(string s in users)
 					{
 						// Names ending in "$" are skipped, so members "u1", "host$" and "u2" give
-						// "u1,u2". If every member ends in "$", listOfUsers stays null and the
-						// method still returns true.
+						// "u1,u2". If every member ends in "$", the group is rejected as having
+						// no users.
 						if(s.EndsWith("$")) 
 							continue;
 						else if (ri.listOfUsers == null) 
 							ri.listOfUsers = s;
 						else 
 							ri.listOfUsers = ri.listOfUsers + "," +s;
+					}
+					if(ri.listOfUsers == null)
+					{
+						MessageManager.DisplayError("The selected group does not have any users. \nPlease select another group.");
+						return false;
 					}
 
 				}
