@@ -160,12 +160,12 @@ namespace ManagementConsole.ServerGroups
             short sortOrder = 0;
             ArrayList modules = new ArrayList();
         
-            // Modules get descending sort orders from the item count down to 1, so the first list
-            // row gets the highest value. Example: three rows A, B, C give A=3, B=2, C=1.
+            // Modules run and load in ascending sort order, so the first list row gets 1 and the
+            // last the highest. Example: three rows A, B, C give A=1, B=2, C=3.
             sortOrder = Convert.ToInt16(lstLogPipeline.Items.Count);
 
             // Inserting each tag at the front reverses the list, so the countdown below gives the
-            // last row 1 and the first row the highest value.
+            // last row the highest value and the first row 1.
             foreach( ListViewItem item in lstLogPipeline.Items )
                 modules.Insert(0, item.Tag);
 
@@ -254,14 +254,20 @@ namespace ManagementConsole.ServerGroups
             try
             {
                 lstLogPipeline.BeginUpdate();
-                // The edited row is found again by the current selection. This relies on the
-                // selection not changing while the modal dialog is open.
-                ListViewItem item = lstLogPipeline.SelectedItems[0];
-                item.Tag = module;
-                item.Text = ((Code)m_session.GetCodeList("log_method")[module.logMethod]).shortDesc;
-                item.SubItems[1].Text = ((ByteCode) m_session.GetCodeList("log_level", true)[module.logLevel]).shortDesc;
-                item.SubItems[2].Text = module.consume ? "True" : "False";
-                lstLogPipeline.EndUpdate();
+                try
+                {
+                    // The edited row is found again by the current selection. This relies on the
+                    // selection not changing while the modal dialog is open.
+                    ListViewItem item = lstLogPipeline.SelectedItems[0];
+                    item.Tag = module;
+                    item.Text = ((Code)m_session.GetCodeList("log_method")[module.logMethod]).shortDesc;
+                    item.SubItems[1].Text = ((ByteCode) m_session.GetCodeList("log_level", true)[module.logLevel]).shortDesc;
+                    item.SubItems[2].Text = module.consume ? "True" : "False";
+                }
+                finally
+                {
+                    lstLogPipeline.EndUpdate();
+                }
 
                 if ( ValueChanged != null ) ValueChanged( this, EventArgs.Empty );
             }
