@@ -388,14 +388,14 @@ namespace ManagementConsole.ServerGroups
 
             // Any log method other than FILE or SQL hides both parameter groups and leaves all
             // method-specific fields unbound.
-            if (cboType.SelectedValue.Equals("FILE"))
+            if ("FILE".Equals(cboType.SelectedValue))
             {
                 grpDatabaseParms.Visible = false;
                 grpLogFileParms.Visible = true;
 
                 EnableAssociation(txtLogFileName);
             }
-            else if (cboType.SelectedValue.Equals("SQL"))
+            else if ("SQL".Equals(cboType.SelectedValue))
             {
                 grpLogFileParms.Visible = false;
                 grpDatabaseParms.Visible = true;
@@ -436,14 +436,14 @@ namespace ManagementConsole.ServerGroups
 
             // The confirmation is checked only for the SQL method, because the password boxes are
             // hidden for the other methods.
-            if (cboType.SelectedValue.Equals("SQL") && !txtPassword.Text.Equals(txtReenterPassword.Text))
+            if ("SQL".Equals(cboType.SelectedValue) && !txtPassword.Text.Equals(txtReenterPassword.Text))
             {
                 this.mErrProvider.SetError(this.txtReenterPassword, MCResourceManager.TheManager.GetString("err_msg_password_mismatch"));
                 retval = false;
             }
 
             LogModuleFull logModFull = busObj as LogModuleFull;
-            if (logModFull.loggingModule.logMethod.Equals("SQL") && logModFull.loggingModule.dataSourceId <= 0)
+            if ("SQL".Equals(logModFull.loggingModule.logMethod) && logModFull.loggingModule.dataSourceId <= 0)
             {
                 // A SQL data source id of zero or below is replaced with Int32.MinValue before
                 // returning, so every non-positive id leaves this method as one fixed value. The
