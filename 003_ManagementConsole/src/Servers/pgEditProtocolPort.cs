@@ -60,8 +60,8 @@ namespace ManagementConsole.Servers
             base.Init(session,busObject,err_provider);
 
 
-            // Runs on every Init, so any port loaded by base.Init is replaced with the selected
-            // protocol's default; SelectedIndex of -1 on an empty list throws here.
+            // Runs on every Init and shows the selected protocol's default port; for Edit the caller
+            // passes the stored port as that default. SelectedIndex of -1 on an empty list throws here.
             txtPort.Text = ((SupportedProtocol)m_supportedProtocols[cboProtocol.SelectedIndex]).defaultPort.ToString();
         }
         private void numericFields_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -247,6 +247,8 @@ namespace ManagementConsole.Servers
         {
             // Picking a protocol overwrites whatever port the user typed with that protocol's
             // default.
+            if (cboProtocol.SelectedIndex < 0)
+                return;
             txtPort.Text = ((SupportedProtocol)m_supportedProtocols[cboProtocol.SelectedIndex]).defaultPort.ToString();
         }
 
