@@ -113,9 +113,9 @@ namespace ManagementConsole
 
         protected override void OnDelete(SyncStatus status)
         {
-            // A single selection passes the deletion to the node itself, which handles its own
+            // A single selected application passes the deletion to the node itself, which handles its own
             // confirmation and removal.
-            if (SelectedNodes.Count == 1)
+            if (SelectedNodes.Count == 1 && SelectedNodes[0] is NodeApplication)
             {
                 NodeApplication application = SelectedNodes[0] as NodeApplication;
                 application.OnDelete();
