@@ -40,7 +40,7 @@ namespace ManagementConsole
 			n = this.SelectedNodes[0] as NodeAccountAuthority;
 			// Properties is enabled only when the first selected authority has some; other verbs
 			// stay off.
-			if (n.HaveProperties)
+			if (n != null && n.HaveProperties)
 				SelectionData.EnabledStandardVerbs = StandardVerbs.Properties;
 		}
 
