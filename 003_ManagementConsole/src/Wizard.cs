@@ -65,8 +65,8 @@ namespace ManagementConsole
 
 			foreach (PageControl curpage in m_alPages)
 			{
-				if (curpage.Size.Width > width)
-					width = curpage.Size.Width;
+				if (curpage.Size.Width + WIZARD_LEFT_BORDER > width)
+					width = curpage.Size.Width + WIZARD_LEFT_BORDER;
 				if (curpage.Size.Height > height)
 					height = curpage.Size.Height;
 			}
