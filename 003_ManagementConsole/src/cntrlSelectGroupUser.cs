@@ -200,11 +200,14 @@ namespace ManagementConsole
 				lstLookIn.ValueMember = "location";
 				lstLookIn.DisplayMember = "displayName";
 
-				lstLookIn.EndUpdate();
 			}
 			catch(Exception e)
 			{
 				MessageManager.DisplayError(e.Message);
+			}
+			finally
+			{
+				lstLookIn.EndUpdate();
 			}
 		}
 
@@ -760,8 +763,9 @@ namespace ManagementConsole
 			int indent_width = 16;
 
 			Rectangle rect = e.Bounds;
-			Bitmap bmo = new Bitmap(rect.Width, e.Bounds.Height, e.Graphics);
-			Graphics g = Graphics.FromImage(bmo);
+			using (Bitmap bmo = new Bitmap(rect.Width, e.Bounds.Height, e.Graphics))
+			using (Graphics g = Graphics.FromImage(bmo))
+			{
 			int xText = indent_width * e.Index;
 
 			// Edit should not be indented.
@@ -786,7 +790,10 @@ namespace ManagementConsole
 			AccountContainer item = (AccountContainer) m_comboItems[e.Index];
 			string name = item.displayName;
 
-			g.FillRectangle(new SolidBrush(e.BackColor), new Rectangle(0,0,bmo.Width,bmo.Height));
+			using (SolidBrush backBrush = new SolidBrush(e.BackColor))
+			{
+				g.FillRectangle(backBrush, new Rectangle(0,0,bmo.Width,bmo.Height));
+			}
 
 			// Domain and computer both use the site icon.
 			Image image = m_imageList.Images[3];
@@ -800,11 +807,15 @@ namespace ManagementConsole
 			g.DrawImage(image, new Rectangle(new Point(xText, 0), new Size(16,16)));
 			// Text is centred vertically with integer division: a 20-pixel row and a 13-pixel font
 			// give y = (20 - 13) / 2 = 3.
-			g.DrawString(name, e.Font, new SolidBrush(e.ForeColor), new Point(16 + iLeftMargin1 + xText, (bmo.Height - e.Font.Height) / 2));
+			using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+			{
+				g.DrawString(name, e.Font, textBrush, new Point(16 + iLeftMargin1 + xText, (bmo.Height - e.Font.Height) / 2));
+			}
 
 			// The row is drawn into an offscreen bitmap and then copied to the item bounds in one
 			// call.
 			e.Graphics.DrawImage(bmo, e.Bounds.X, e.Bounds.Y);
+			}
 		}
 
 		// Listing what's under a given container. an entry can be group/user/container.
@@ -860,6 +871,7 @@ namespace ManagementConsole
 			cboLookIn.DisplayMember = "displayName";
 			cboLookIn.ValueMember = "location";
 			cboLookIn.SelectedIndex = m_comboItems.Count - 1;
+			cmdUpLevel.Enabled = cboLookIn.SelectedIndex > 0;
 
 			PopulateListbox( cboLookIn.SelectedItem as AccountContainer );
 		}
@@ -921,8 +933,9 @@ namespace ManagementConsole
 		private void lstLookIn_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
 		{
 			Rectangle rect = e.Bounds;
-			Bitmap bmo = new Bitmap(rect.Width, e.Bounds.Height, e.Graphics);
-			Graphics g = Graphics.FromImage(bmo);
+			using (Bitmap bmo = new Bitmap(rect.Width, e.Bounds.Height, e.Graphics))
+			using (Graphics g = Graphics.FromImage(bmo))
+			{
 			
 			if (e.Index == -1)
 			{
@@ -934,7 +947,10 @@ namespace ManagementConsole
 			AccountObject item = (AccountObject) m_listItems[e.Index];
 			string name = item.displayName;
 
-			g.FillRectangle(new SolidBrush(e.BackColor), new Rectangle(0,0,bmo.Width,bmo.Height));
+			using (SolidBrush backBrush = new SolidBrush(e.BackColor))
+			{
+				g.FillRectangle(backBrush, new Rectangle(0,0,bmo.Width,bmo.Height));
+			}
 
 			// Default to the group icon.
 			Image image = m_imageList.Images[1];
@@ -953,9 +969,13 @@ namespace ManagementConsole
 			}
 			
 			g.DrawImage(image, new Rectangle(new Point(0, 0), new Size(16,16)));
-			g.DrawString(name, e.Font, new SolidBrush(e.ForeColor), new Point(16, (bmo.Height - e.Font.Height) / 2));
+			using (SolidBrush textBrush = new SolidBrush(e.ForeColor))
+			{
+				g.DrawString(name, e.Font, textBrush, new Point(16, (bmo.Height - e.Font.Height) / 2));
+			}
 
 			e.Graphics.DrawImage(bmo, e.Bounds.X, e.Bounds.Y);
+			}
 		}
 
 		/// <summary>
@@ -970,6 +990,7 @@ namespace ManagementConsole
 			}
 
 			this.cboLookIn.SelectedIndex--;
+			cmdUpLevel.Enabled = cboLookIn.SelectedIndex > 0;
 			PopulateListbox( cboLookIn.SelectedItem as AccountContainer );
 		}
 
