@@ -76,7 +76,8 @@ namespace ManagementConsole
 			
 			}
 			m_isInitialized = true;
-			this.SelectedIndex = 0;
+			if (this.Items.Count > 0)
+				this.SelectedIndex = 0;
 		}
 
 
