@@ -206,10 +206,16 @@ public class AccountAuthorities
 
 		OleDbDataReader reader = cmd.ExecuteReader ();
 		// The result of Read is not checked; an unknown domain_id makes GetDataItem throw.
-		reader.Read ();
-		AccountAuthoritiesData data = GetDataItem (reader);
-
-		reader.Close ();
+		AccountAuthoritiesData data;
+		try
+		{
+			reader.Read ();
+			data = GetDataItem (reader);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 		return data;
 	}
 	//*********************************************************************
