@@ -163,10 +163,16 @@ namespace DallaDex.Management.DataAccess
 		{
 			// Get the login information from the database
 			OleDbConnection conn = TransactionManager.Instance.GetConnection();
-			DataSources dataSourceTable = new DataSources(conn);
-			dataSourceData.password = EncryptPassword(dataSourceData.password);
-			dataSourceTable.Update(dataSourceData);
-			conn.Close();
+			try
+			{
+				DataSources dataSourceTable = new DataSources(conn);
+				dataSourceData.password = EncryptPassword(dataSourceData.password);
+				dataSourceTable.Update(dataSourceData);
+			}
+			finally
+			{
+				conn.Close();
+			}
 		}
 
 		
