@@ -104,6 +104,10 @@ namespace DallaDex.Management.DataAccess
 			SearchScope scope)
 		{
 			DirectorySearcher ds = new DirectorySearcher();
+			DirectoryEntry searchRoot = null;
+			SearchResultCollection directoryContents = null;
+			try
+			{
 
 			// that chase down referrals to the trusted domains
 			ds.ReferralChasing = rco;
@@ -119,8 +123,9 @@ namespace DallaDex.Management.DataAccess
 				parent.location = "LDAP://" + tempDomain;
 			}
 
-			ds.SearchRoot = GetDirectoryEntry(parent.location,
+			searchRoot = GetDirectoryEntry(parent.location,
 				m_dataSource.username, m_dataSource.password);
+			ds.SearchRoot = searchRoot;
 
 			ds.Filter = filter;
 
@@ -128,7 +133,7 @@ namespace DallaDex.Management.DataAccess
 			ds.PropertiesToLoad.Add("sAMAccountName");
 			ds.PropertiesToLoad.Add("objectGUID");
 
-			SearchResultCollection directoryContents = ds.FindAll();
+			directoryContents = ds.FindAll();
 			
 			// Copy the list of results out of the search object(s) before
 			// we destroy the search
@@ -177,6 +182,15 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			return contents;
+			}
+			finally
+			{
+				if (directoryContents != null)
+					directoryContents.Dispose();
+				if (searchRoot != null)
+					searchRoot.Dispose();
+				ds.Dispose();
+			}
 		} // SearchDirectory()
 
 		public AccountObjectData  SearchByAccountName(
@@ -229,8 +243,9 @@ namespace DallaDex.Management.DataAccess
 			try
 			{
 				// Here entry is a directory entry corresponding to path value
-				DirectoryEntry entry = GetDirectoryEntry(path,
-					m_dataSource.username, m_dataSource.password);
+				using (DirectoryEntry entry = GetDirectoryEntry(path,
+					m_dataSource.username, m_dataSource.password))
+				{
 
 				if (entry == null)
 				{
@@ -254,6 +269,7 @@ namespace DallaDex.Management.DataAccess
 					
 					return accountObject;
 				}
+				}
 			}
 			catch(Exception)
 			{
@@ -270,9 +286,11 @@ namespace DallaDex.Management.DataAccess
 			try
 			{	//following line throws "The user name or password is incorrect" if password incorrect
 				string ldapString = "LDAP://" + domain;
-				DirectoryEntry deTest = GetDirectoryEntry(ldapString, user, password);
+				using (DirectoryEntry deTest = GetDirectoryEntry(ldapString, user, password))
+				{
 				// call if to throw an exception if credentials not correct
 				deTest.Children.GetEnumerator().MoveNext();
+				}
 			}
 			catch(Exception e)
 			{
@@ -392,14 +410,18 @@ namespace DallaDex.Management.DataAccess
 				//extract the domain name
 				string ldapDomain = targetDomain.Substring(delim+1, targetDomain.Length-delim-2);
 				// query AD on the rootDSE to obtain the defaultContext
-				DirectoryEntry rootEntry = GetDirectoryEntry("LDAP://" +ldapDomain+"/rootDSE", m_dataSource.username, m_dataSource.password);
+				using (DirectoryEntry rootEntry = GetDirectoryEntry("LDAP://" +ldapDomain+"/rootDSE", m_dataSource.username, m_dataSource.password))
+				{
 				IADs directoryEntry = rootEntry.NativeObject as IADs;
 				string domContext =(string) directoryEntry.Get("defaultNamingContext");
 				//now query the actual domain entry to obtain the "ntMixedDomain" property
-				rootEntry = GetDirectoryEntry("LDAP://" + ldapDomain+"/" + domContext, m_dataSource.username, m_dataSource.password);
-				directoryEntry = rootEntry.NativeObject as IADs;
+				using (DirectoryEntry domainEntry = GetDirectoryEntry("LDAP://" + ldapDomain+"/" + domContext, m_dataSource.username, m_dataSource.password))
+				{
+				directoryEntry = domainEntry.NativeObject as IADs;
 				int mixed =(int) directoryEntry.Get("ntMixedDomain");
 				return !( mixed != 0);
+				}
+				}
 			}
 			catch (Exception)	{}
 			return false;

@@ -25,7 +25,7 @@ namespace System.DirectoryServices
 		All = 96
 	}
 
-	public class DirectorySearcher
+	public class DirectorySearcher : IDisposable
 	{
 		StringCollection propertiesToLoad = new StringCollection();
 
@@ -39,6 +39,11 @@ namespace System.DirectoryServices
 		public StringCollection PropertiesToLoad
 		{
 			get { return propertiesToLoad; }
+		}
+
+		/// <summary>The directory is in memory: there is nothing to release.</summary>
+		public void Dispose()
+		{
 		}
 
 		public SearchResultCollection FindAll()
@@ -200,7 +205,7 @@ namespace System.DirectoryServices
 		}
 	}
 
-	public class SearchResultCollection : IEnumerable
+	public class SearchResultCollection : IEnumerable, IDisposable
 	{
 		List<SearchResult> results;
 
@@ -217,6 +222,11 @@ namespace System.DirectoryServices
 		public IEnumerator GetEnumerator()
 		{
 			return results.GetEnumerator();
+		}
+
+		/// <summary>The results are in memory: there is nothing to release.</summary>
+		public void Dispose()
+		{
 		}
 	}
 
