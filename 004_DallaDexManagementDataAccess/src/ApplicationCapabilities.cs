@@ -74,9 +74,15 @@ public class ApplicationCapabilities
 		OleDbDataReader reader = cmd.ExecuteReader ();
 
 		// When no row matches, GetValue throws; when several match, only the first is returned.
-		reader.Read ();
-		id= (int) reader.GetValue (0);
-		reader.Close ();
+		try
+		{
+			reader.Read ();
+			id= (int) reader.GetValue (0);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 	}
 	//*********************************************************************
 	//
@@ -237,11 +243,17 @@ public class ApplicationCapabilities
 		}
 
 		OleDbDataReader reader = cmd.ExecuteReader ();
-		// With no matching id, GetDataItem throws because the reader has no current row.
-		reader.Read ();
-		ApplicationCapabilitiesData data = GetDataItem (reader);
-
-		reader.Close ();
+		ApplicationCapabilitiesData data;
+		try
+		{
+			// With no matching id, GetDataItem throws because the reader has no current row.
+			reader.Read ();
+			data = GetDataItem (reader);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 		return data;
 	}
 	//*********************************************************************
