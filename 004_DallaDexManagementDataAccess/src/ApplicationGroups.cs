@@ -64,11 +64,12 @@ public class ApplicationGroups
 
 		cmd.Parameters["name"].Value = name;
 
-		// Int32.MinValue stands for "no parent". It is sent as DBNull, but "parent_id=NULL" is
-		// never true in SQL, so a root group cannot be found this way.
+		// Int32.MinValue stands for "no parent". "parent_id=NULL" is never true in SQL, so a root
+		// group is matched with "is NULL" and the parent parameter is dropped.
 		if ( parent_id == Int32.MinValue ) 
 		{
-			cmd.Parameters["parent_id"].Value = System.DBNull.Value;
+			cmd.CommandText = "SELECT app_group_id FROM Application_Groups WHERE (name=? AND parent_id is NULL)" ;
+			cmd.Parameters.RemoveAt ("parent_id");
 		}
 		else
 		{
@@ -79,9 +80,15 @@ public class ApplicationGroups
 
 		// Read's result is not checked: when no row matches, GetValue throws instead of returning
 		// a key. Only the first matching row is used if names repeat under one parent.
-		reader.Read ();
-		app_group_id= (int) reader.GetValue (0);
-		reader.Close ();
+		try
+		{
+			reader.Read ();
+			app_group_id= (int) reader.GetValue (0);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 	}
 	//*********************************************************************
 	//
@@ -338,10 +345,16 @@ public class ApplicationGroups
 
 		OleDbDataReader reader = cmd.ExecuteReader ();
 		// With no matching row, GetDataItem throws because the reader has no current row.
-		reader.Read ();
-		ApplicationGroupsData data = GetDataItem (reader);
-
-		reader.Close ();
+		ApplicationGroupsData data;
+		try
+		{
+			reader.Read ();
+			data = GetDataItem (reader);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 		return data;
 	}
 	//*********************************************************************

@@ -159,6 +159,11 @@ namespace System.Data.OleDb
 		{
 			m_items.Clear();
 		}
+
+		public void RemoveAt( string name )
+		{
+			m_items.Remove( this[name] );
+		}
 		public int Count { get { return m_items.Count; } }
 
 		public OleDbParameter this[int index] { get { return (OleDbParameter)m_items[index]; } }
