@@ -380,12 +380,18 @@ public class ApplicationPublishTos
 		}
 
 		OleDbDataReader reader = cmd.ExecuteReader ();
-		// The result of Read is not checked; a missing id makes GetDataItem throw rather than
-		// return null.
-		reader.Read ();
-		ApplicationPublishTosData data = GetDataItem (reader);
-
-		reader.Close ();
+		ApplicationPublishTosData data;
+		try
+		{
+			// The result of Read is not checked; a missing id makes GetDataItem throw rather than
+			// return null.
+			reader.Read ();
+			data = GetDataItem (reader);
+		}
+		finally
+		{
+			reader.Close ();
+		}
 		return data;
 	}
 	//*********************************************************************
