@@ -261,13 +261,18 @@ namespace DallaDex.Management.DataAccess
             cmd.Parameters["domain_id"].Value = domain_id;
 
             OleDbDataReader reader = cmd.ExecuteReader();
+            try
+            {
             // The result of Read is not checked, so a missing row shows up as an exception on the
             // next line.
             reader.Read();
 
             id = (int)reader.GetValue(0);
-
+            }
+            finally
+            {
             reader.Close();
+            }
         } // GetPrimaryKey
 
 		public void Add(ApplicationAssignmentsData data)
@@ -463,11 +468,17 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
+			ApplicationAssignmentsData data;
+			try
+			{
+				reader.Read();
 
-			ApplicationAssignmentsData data = GetDataItem(reader);
-
-			reader.Close();
+				data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return data;
 		}
 
@@ -897,11 +908,17 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
+			ApplicationExtensionsData data;
+			try
+			{
+				reader.Read();
 
-			ApplicationExtensionsData data = GetDataItem(reader);
-
-			reader.Close();
+				data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return data;
 		}
 
