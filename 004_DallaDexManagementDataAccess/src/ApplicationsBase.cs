@@ -53,9 +53,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["version"].Value = version;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			app_id = (int) reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				app_id = (int) reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 		}
 		public void Add(ApplicationsData data)
@@ -420,9 +426,14 @@ namespace DallaDex.Management.DataAccess
 			{
 				data.app_group_id = (int) reader.GetValue(10);
 			}
-			// package_id is cast with no IsDBNull check. A NULL in this column would throw an
-			// InvalidCastException.
-			data.package_id = (int) reader.GetValue(11);
+			if (reader.IsDBNull(11))
+			{
+				data.package_id = Int32.MinValue;
+			}
+			else
+			{
+				data.package_id = (int) reader.GetValue(11);
+			}
 			return data;
 		}
 		/// <summary>
@@ -864,9 +875,16 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			ApplicationsData retval = GetDataItem(reader);
-			reader.Close();
+			ApplicationsData retval;
+			try
+			{
+				reader.Read();
+				retval = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return retval;
 		}
 		/// <summary>
