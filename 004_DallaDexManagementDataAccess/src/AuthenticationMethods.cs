@@ -101,6 +101,8 @@ namespace DallaDex.Management.DataAccess
             cmdSelect.CommandText = "SELECT Authentication_Methods.id, Authentication_Methods.module_id, Authentication_Methods.auth_method FROM Authentication_Methods";
 
             OleDbDataReader selectReader = cmdSelect.ExecuteReader();
+            try
+            {
             ArrayList results = new ArrayList();
             while (selectReader.Read())
             {
@@ -112,8 +114,12 @@ namespace DallaDex.Management.DataAccess
             {
                 dataresults[i] = (AuthenticationMethodsData)results[i];
             }
-            selectReader.Close();
             return dataresults;
+            }
+            finally
+            {
+                selectReader.Close();
+            }
         }
 
         /// <summary>
@@ -164,12 +170,14 @@ namespace DallaDex.Management.DataAccess
             }
 
             OleDbDataReader selectReader = cmdSelect.ExecuteReader();
+            try
+            {
             ArrayList results = new ArrayList();
             while (selectReader.Read())
             {
                 AuthenticationMethodsData resultdata = new AuthenticationMethodsData();
                 resultdata.id = (System.Int32)selectReader.GetValue(0);
-                resultdata.module_id = (System.Int32)selectReader.GetValue(1);
+                resultdata.module_id = selectReader.IsDBNull(1) ? System.Int32.MinValue : (System.Int32)selectReader.GetValue(1);
                 resultdata.auth_method = (System.String)selectReader.GetValue(2);
 
 
@@ -180,8 +188,12 @@ namespace DallaDex.Management.DataAccess
             {
                 dataresults[i] = (AuthenticationMethodsData)results[i];
             }
-            selectReader.Close();
             return dataresults;
+            }
+            finally
+            {
+                selectReader.Close();
+            }
         }
 
 
@@ -209,10 +221,15 @@ namespace DallaDex.Management.DataAccess
             }
 
             OleDbDataReader selectReader = cmdSelect.ExecuteReader();
-            selectReader.Read();
-            AuthenticationMethodsData data = this.GetDataItem(selectReader);
-            selectReader.Close();
-            return data;
+            try
+            {
+                selectReader.Read();
+                return this.GetDataItem(selectReader);
+            }
+            finally
+            {
+                selectReader.Close();
+            }
         }
 
         public void Delete(System.Int32 id)
