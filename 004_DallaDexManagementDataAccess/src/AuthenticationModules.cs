@@ -345,9 +345,16 @@ namespace DallaDex.Management.DataAccess
             cmdSelect.Parameters["module_id"].Value = module_id;
 
             OleDbDataReader selectReader = cmdSelect.ExecuteReader();
-            selectReader.Read();
-            AuthenticationModulesData data = this.GetDataItem(selectReader);
-            selectReader.Close();
+            AuthenticationModulesData data;
+            try
+            {
+                selectReader.Read();
+                data = this.GetDataItem(selectReader);
+            }
+            finally
+            {
+                selectReader.Close();
+            }
             return data;
         }
 
