@@ -192,9 +192,16 @@ public class Codes
 
         OleDbDataReader reader = cmd.ExecuteReader();
 
-        reader.Read();
-        CodesData data = GetDataItem(reader);
-        reader.Close();
+        CodesData data;
+        try
+        {
+            reader.Read();
+            data = GetDataItem(reader);
+        }
+        finally
+        {
+            reader.Close();
+        }
 
         return data;
     }
