@@ -169,8 +169,7 @@ namespace DallaDex.Management.DataAccess
 		#region Get List Methods
 		/// <summary>
 		/// Returns every server row, in whatever order the database yields them; an empty table
-		/// gives an empty array. The reader is closed only on success, so if a cast throws, the
-		/// reader stays open on the connection.
+		/// gives an empty array. The reader is closed even if a cast throws.
 		/// </summary>
 		public DallaDexServersData[] GetList()
 		{
@@ -195,7 +194,8 @@ namespace DallaDex.Management.DataAccess
 			
 			OleDbDataReader reader = cmd.ExecuteReader();
 			ArrayList arr = new ArrayList();
-						
+			try
+			{
 			while (reader.Read())
 			{
 				// The column order in the SELECT must match the ordinals read in GetListDataItem.
@@ -203,13 +203,17 @@ namespace DallaDex.Management.DataAccess
 				arr.Add(data);
 			}
 			
+			}
+			finally
+			{
+				reader.Close();
+			}
+			
 			// Copies the untyped ArrayList into a typed array so callers get
 			// DallaDexServersData[].
 			DallaDexServersData[] list = new DallaDexServersData[arr.Count];
 			for (int i = 0; i < arr.Count;i++)
 				list[i] = (DallaDexServersData)arr[i];
-			
-			reader.Close();
 			
 			return list;
 		}
@@ -302,8 +306,8 @@ namespace DallaDex.Management.DataAccess
 			// with a server group.
 			if (Int32.MinValue == server_group_id)
 			{
-				// The rows selected here have a NULL server_group_id, so the (int) cast below
-				// throws on the first matching row. An empty result returns an empty array.
+				// The rows selected here have a NULL server_group_id, which is mapped back to
+				// Int32.MinValue. An empty result returns an empty array.
 				cmd.CommandText = "SELECT "
 					+ "DallaDex_Servers.server_id, "
 					+ "DallaDex_Servers.server_group_id, "
@@ -331,12 +335,14 @@ namespace DallaDex.Management.DataAccess
 			OleDbDataReader reader = cmd.ExecuteReader();
 			ArrayList arr = new ArrayList();
 			
+			try
+			{
 			while (reader.Read())
 			{
 				DallaDexServersData data = new DallaDexServersData();
 				
 				data.server_id = (int)reader.GetValue(0);
-				data.server_group_id = (int)reader.GetValue(1);
+				data.server_group_id = reader.IsDBNull(1) ? Int32.MinValue : (int)reader.GetValue(1);
 				data.core_procs = (byte)reader.GetValue(2);
 				data.core_timeout = (short)reader.GetValue(3);
 				data.rtp_min_port = (int)reader.GetValue(4);
@@ -350,12 +356,15 @@ namespace DallaDex.Management.DataAccess
 								
 				arr.Add(data);
 			}
+			}
+			finally
+			{
+				reader.Close();
+			}
 			
 			DallaDexServersData[] list = new DallaDexServersData[arr.Count];
 			for (int i = 0; i < arr.Count;i++)
 				list[i] = (DallaDexServersData)arr[i];
-
-			reader.Close();
 			
 			return list;
 		}
@@ -394,13 +403,17 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["server_id"].Value = server_id;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			// The return value of Read is ignored. When no row matches, GetDataItem reads with no
-			// current row, and the reader throws instead of returning null.
-			reader.Read();
-						
-			DallaDexServersData data = GetDataItem(reader);
-			
-			reader.Close();
+			// When no row matches, null is returned.
+			DallaDexServersData data = null;
+			try
+			{
+				if (reader.Read())
+					data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			
 			return data;
 		}
