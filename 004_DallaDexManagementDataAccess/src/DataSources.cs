@@ -408,12 +408,18 @@ namespace DallaDex.Management.DataAccess
 				oleCmd.Parameters["data_source_id"].Value = data_source_id;
 
 			OleDbDataReader dr = oleCmd.ExecuteReader();
-			// The result of Read is not checked; with no matching row, GetDataItem reads from a
-			// reader that has no current row and throws.
-			dr.Read();
-			DataSourcesData ret = GetDataItem(dr);
-			dr.Close();
-			return ret;
+			try
+			{
+				// The result of Read is not checked; with no matching row, GetDataItem reads from a
+				// reader that has no current row and throws.
+				dr.Read();
+				DataSourcesData ret = GetDataItem(dr);
+				return ret;
+			}
+			finally
+			{
+				dr.Close();
+			}
 		}
 
 		public void Delete (
