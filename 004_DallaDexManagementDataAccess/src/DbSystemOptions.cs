@@ -304,12 +304,19 @@ namespace DallaDex.Management.DataAccess
 				+ "FROM Db_System_Options";
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			// If the table is empty, reading with no current row throws. If there are several
-			// rows, only the first one the database returns is used.
-			reader.Read();
+			DbSystemOptionsData data;
+			try
+			{
+				// If the table is empty, reading with no current row throws. If there are several
+				// rows, only the first one the database returns is used.
+				reader.Read();
 						
-			DbSystemOptionsData data = GetDataItem(reader);
-			reader.Close();
+				data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			
 			return data;
 		}
