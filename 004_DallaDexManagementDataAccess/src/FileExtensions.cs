@@ -222,42 +222,55 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmdToExec.ExecuteReader();
-			ArrayList alData = new ArrayList();
-			while(reader.Read())
+			try
 			{
-				FileExtensionsData data = new FileExtensionsData();
-				data.id = (int)reader.GetValue(0);
-				// Under the "is NULL" branch this cast throws on the NULL file_type_id it
-				// selected.
-				data.file_type_id = (int)reader.GetValue(1);
-				data.name = (string)reader.GetValue(2);
-				if (reader.IsDBNull(3))
+				ArrayList alData = new ArrayList();
+				while(reader.Read())
 				{
-					data.content_type = null;
-				}
-				else
-				{
-					data.content_type = (string)reader.GetValue(3);
-				}
-				if (reader.IsDBNull(4))
-				{
-					data.perceived_type = null;
-				}
-				else
-				{
-					data.perceived_type = (string)reader.GetValue(4);
-				}
-				data.pub_new_menu = (bool)reader.GetValue(5);
+					FileExtensionsData data = new FileExtensionsData();
+					data.id = (int)reader.GetValue(0);
+					// Under the "is NULL" branch the NULL file_type_id it selected is mapped to
+					// int.MinValue.
+					if (reader.IsDBNull(1))
+					{
+						data.file_type_id = int.MinValue;
+					}
+					else
+					{
+						data.file_type_id = (int)reader.GetValue(1);
+					}
+					data.name = (string)reader.GetValue(2);
+					if (reader.IsDBNull(3))
+					{
+						data.content_type = null;
+					}
+					else
+					{
+						data.content_type = (string)reader.GetValue(3);
+					}
+					if (reader.IsDBNull(4))
+					{
+						data.perceived_type = null;
+					}
+					else
+					{
+						data.perceived_type = (string)reader.GetValue(4);
+					}
+					data.pub_new_menu = (bool)reader.GetValue(5);
 				
-				alData.Add(data);
+					alData.Add(data);
+				}
+
+				FileExtensionsData[] arrData = new FileExtensionsData[alData.Count];
+				for(int i=0; i<alData.Count; i++)
+					arrData[i] = (FileExtensionsData)alData[i];
+
+				return arrData;
 			}
-
-			FileExtensionsData[] arrData = new FileExtensionsData[alData.Count];
-			for(int i=0; i<alData.Count; i++)
-				arrData[i] = (FileExtensionsData)alData[i];
-
-			reader.Close();	
-			return arrData;
+			finally
+			{
+				reader.Close();
+			}
 		}		
 		
 		/// <summary>
@@ -281,10 +294,17 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmdToExec.ExecuteReader();
-			reader.Read();
+			FileExtensionsData data;
+			try
+			{
+				reader.Read();
 
-			FileExtensionsData data = GetDataItem(reader);
-			reader.Close();
+				data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return data;
 		}
 
