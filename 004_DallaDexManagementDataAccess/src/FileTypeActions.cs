@@ -377,9 +377,15 @@ namespace DallaDex.Management.DataAccess
 				// GetListDataItem; changes must be kept in step.
 				FileTypeActionsData data = new FileTypeActionsData();
 				data.id = (int)reader.GetValue(0);
-				// Rows found through the "is NULL" branch still reach this cast, which throws on a
-				// NULL app_id.
-				data.app_id = (int)reader.GetValue(1);
+				// A NULL app_id, found through the "is NULL" branch, comes back as int.MinValue.
+				if (reader.IsDBNull(1))
+				{
+					data.app_id = int.MinValue;
+				}
+				else
+				{
+					data.app_id = (int)reader.GetValue(1);
+				}
 				data.file_type_id = (int)reader.GetValue(2);
 				data.display_name = (string)reader.GetValue(3);
 				data.hidden_name = (string)reader.GetValue(4);
@@ -465,8 +471,15 @@ namespace DallaDex.Management.DataAccess
 				FileTypeActionsData data = new FileTypeActionsData();
 				data.id = (int)reader.GetValue(0);
 				data.app_id = (int)reader.GetValue(1);
-				// Under the "is NULL" branch this cast meets a NULL file_type_id and throws.
-				data.file_type_id = (int)reader.GetValue(2);
+				// A NULL file_type_id, found through the "is NULL" branch, comes back as int.MinValue.
+				if (reader.IsDBNull(2))
+				{
+					data.file_type_id = int.MinValue;
+				}
+				else
+				{
+					data.file_type_id = (int)reader.GetValue(2);
+				}
 				data.display_name = (string)reader.GetValue(3);
 				data.hidden_name = (string)reader.GetValue(4);
 				if (reader.IsDBNull(5))
@@ -543,11 +556,12 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = cmdToExec.ExecuteReader();
-			// The result of Read is not checked, so when no row matches, GetDataItem reads an
-			// empty reader and throws instead of returning null.
-			reader.Read();
-
-			FileTypeActionsData data = GetDataItem(reader);
+			// When no row matches, null is returned.
+			FileTypeActionsData data = null;
+			if (reader.Read())
+			{
+				data = GetDataItem(reader);
+			}
 			reader.Close();
 			return data;
 		}
