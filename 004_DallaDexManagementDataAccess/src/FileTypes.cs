@@ -182,9 +182,16 @@ namespace DallaDex.Management.DataAccess
 
             OleDbDataReader reader = cmd.ExecuteReader();
 
-            reader.Read();
-            FileTypesData data = GetDataItem(reader);
-            reader.Close();
+            FileTypesData data;
+            try
+            {
+                reader.Read();
+                data = GetDataItem(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             return data;
         }
