@@ -253,11 +253,18 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["module_id"].Value = module_id;
 			System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
 			
-			// The result of Read is not checked, so a missing module_id makes GetDataItem read
-			// from a reader with no current row.
-			reader.Read();
-			LogModulesData data = GetDataItem(reader);
-			reader.Close();
+			LogModulesData data;
+			try
+			{
+				// The result of Read is not checked, so a missing module_id makes GetDataItem read
+				// from a reader with no current row.
+				reader.Read();
+				data = GetDataItem(reader);
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return data;
 		}
 		
