@@ -46,6 +46,8 @@ namespace DallaDex.Management.DataAccess
 
 			string sPath = "WinNT://" + domainName + "/" + accountName;
 			DirectoryEntry dirEntry = GetDirectoryEntry(sPath, this.m_dataSource.username, this.m_dataSource.password);			
+			try
+			{
 			Interop.ActiveDs.IADs anADObject = dirEntry.NativeObject as Interop.ActiveDs.IADs;
 			if (anADObject == null)
 				return null;
@@ -54,9 +56,13 @@ namespace DallaDex.Management.DataAccess
 			accountObject.samName = accountName;
 			accountObject.displayName = anADObject.Name;
 			accountObject.location = sPath;
-			dirEntry.Close();
 
 			return accountObject;
+			}
+			finally
+			{
+				dirEntry.Close();
+			}
 
 		}
 
@@ -71,9 +77,10 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			// otherwise
+			DirectoryEntry entry = null;
 			try
 			{
-				DirectoryEntry entry = GetDirectoryEntry(path, this.m_dataSource.username, this.m_dataSource.password);
+				entry = GetDirectoryEntry(path, this.m_dataSource.username, this.m_dataSource.password);
 				Interop.ActiveDs.IADs anADObject = entry.NativeObject as Interop.ActiveDs.IADs;
 				if (anADObject == null)
 					return null;
@@ -92,24 +99,34 @@ namespace DallaDex.Management.DataAccess
 			{
 				return null;
 			}
+			finally
+			{
+				if (entry != null)
+					entry.Close();
+			}
 		}
 
 		public void ValidateAccess(string domain, string type, string user, string password)
 		{
+			DirectoryEntry entry = null;
 			try
 			{
 				// Binding and reading Name forces the credentials to be checked against the
 				// domain; any failure becomes AccountAuthorityValidationFailed.
 				string path = "WinNT://" + domain;
-				DirectoryEntry entry = GetDirectoryEntry(path, user, password);
+				entry = GetDirectoryEntry(path, user, password);
 
 				Interop.ActiveDs.IADs anADObject = (Interop.ActiveDs.IADs) entry.NativeObject;
 				path = anADObject.Name;
-				entry.Close();
 			}
 			catch (Exception e)
 			{
 				throw new AccountAuthorityValidationFailed(e);
+			}
+			finally
+			{
+				if (entry != null)
+					entry.Close();
 			}
 		}
 
@@ -120,13 +137,15 @@ namespace DallaDex.Management.DataAccess
 			DirectoryEntry dirEntry = GetDirectoryEntry("WinNT://" + domainName, 
 				m_dataSource.username, m_dataSource.password);
 
+			ArrayList groupObjects = new ArrayList();
+			try
+			{
 			Interop.ActiveDs.IADsContainer con = dirEntry.NativeObject as Interop.ActiveDs.IADsContainer;
 			if (con == null)
 				throw new DomainNotFoundException();
 
 			// The filter limits enumeration to one class, such as "group" or "user".
 			con.Filter = new object[] { filter };
-			ArrayList groupObjects = new ArrayList();
 			foreach (Interop.ActiveDs.IADs anADObject in con)
 			{				
 				AccountObjectData obj = new AccountObjectData();
@@ -135,6 +154,11 @@ namespace DallaDex.Management.DataAccess
 				obj.displayName = anADObject.Name;
 				obj.location = "WinNT://" + domainName + "/" + obj.samName;
 				groupObjects.Add(obj);
+			}
+			}
+			finally
+			{
+				dirEntry.Close();
 			}
 
 			// move the array to an AccountObjectData Array
