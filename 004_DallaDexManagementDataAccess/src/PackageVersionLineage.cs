@@ -68,12 +68,17 @@ namespace DallaDex.Management.DataAccess
 			}
 
 			OleDbDataReader reader = command.ExecuteReader();
-			// Move to the first row
-			reader.Read();
+			try
+			{
+				// Move to the first row
+				reader.Read();
 
-			version_number = (int)reader.GetValue( 0 );
-			
-			reader.Close();
+				version_number = (int)reader.GetValue( 0 );
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		
 		/// <summary>
@@ -334,10 +339,17 @@ namespace DallaDex.Management.DataAccess
 			command.Parameters["version_number"].Value = version_number;
 			
 			OleDbDataReader reader = command.ExecuteReader();
-			// Move to the first row
-			reader.Read();
-			PackageVersionLineageData target = GetDataItem( reader );
-			reader.Close();
+			PackageVersionLineageData target;
+			try
+			{
+				// Move to the first row
+				reader.Read();
+				target = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return target;
 		}
 
