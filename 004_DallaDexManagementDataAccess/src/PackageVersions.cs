@@ -66,8 +66,16 @@ namespace DallaDex.Management.DataAccess
 			// Move to the first row
 			reader.Read();
 
-			version_number = (int)reader.GetValue( 0 );
-			package_id = (int)reader.GetValue( 1 );
+			try
+			{
+				version_number = (int)reader.GetValue( 0 );
+				package_id = (int)reader.GetValue( 1 );
+			}
+			catch
+			{
+				reader.Close();
+				throw;
+			}
 			
 			reader.Close();
 		}
@@ -195,10 +203,18 @@ namespace DallaDex.Management.DataAccess
 			ArrayList tmpList = new ArrayList();
 
 			PackageVersionsData tmpObject;
-			while ( reader.Read() ) 
+			try
 			{
-				tmpObject = GetListDataItem( reader );
-				tmpList.Add( tmpObject );
+				while ( reader.Read() ) 
+				{
+					tmpObject = GetListDataItem( reader );
+					tmpList.Add( tmpObject );
+				}
+			}
+			catch
+			{
+				reader.Close();
+				throw;
 			}
 			PackageVersionsData[] list = new PackageVersionsData[ tmpList.Count ];
 			for ( int i = 0; i < tmpList.Count; i++ ) 
@@ -391,8 +407,15 @@ namespace DallaDex.Management.DataAccess
 			OleDbDataReader reader = command.ExecuteReader();
 			// Move to the first row
 			reader.Read();
-			PackageVersionsData target = GetDataItem( reader );
-			reader.Close();
+			PackageVersionsData target;
+			try
+			{
+				target = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return target;
 		}
 
