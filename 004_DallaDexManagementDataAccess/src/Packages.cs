@@ -60,12 +60,17 @@ namespace DallaDex.Management.DataAccess
 			command.Parameters["package_guid"].Value = package_guid;
 
 			OleDbDataReader reader = command.ExecuteReader();
-			// Move to the first row
-			reader.Read();
+			try
+			{
+				// Move to the first row
+				reader.Read();
 
-			package_id = (int)reader.GetValue( 0 );
-			
-			reader.Close();
+				package_id = (int)reader.GetValue( 0 );
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		
 		/// <summary>
@@ -86,12 +91,17 @@ namespace DallaDex.Management.DataAccess
 			command.Parameters["name"].Value = name;
 
 			OleDbDataReader reader = command.ExecuteReader();
-			// Move to the first row
-			reader.Read();
+			try
+			{
+				// Move to the first row
+				reader.Read();
 
-			package_id = (int)reader.GetValue( 0 );
-			
-			reader.Close();
+				package_id = (int)reader.GetValue( 0 );
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		
 		/// <summary>
@@ -272,10 +282,17 @@ namespace DallaDex.Management.DataAccess
 			}
 			
 			OleDbDataReader reader = command.ExecuteReader();
-			// Move to the first row
-			reader.Read();
-			PackagesData target = GetDataItem( reader );
-			reader.Close();
+			PackagesData target;
+			try
+			{
+				// Move to the first row
+				reader.Read();
+				target = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 			return target;
 		}
 
