@@ -197,8 +197,8 @@ namespace DallaDex.Management.DataAccess
 			// with a server.
 			if (Int32.MinValue == server_id)
 			{
-				// When server_id is Int32.MinValue, ports with a NULL server are selected. Any
-				// such row then throws at the (int) cast of column 0.
+				// When server_id is Int32.MinValue, ports with a NULL server are selected. Such
+				// rows are returned with server_id set to Int32.MinValue.
 				cmd.CommandText = "SELECT "
 					+ "Protocol_Ports.server_id, "
 					+ "Protocol_Ports.protocol, "
@@ -219,7 +219,7 @@ namespace DallaDex.Management.DataAccess
 			{
 				ProtocolPortsData data = new ProtocolPortsData();
 				
-				data.server_id = (int)reader.GetValue(0);
+				data.server_id = reader.IsDBNull(0) ? Int32.MinValue : (int)reader.GetValue(0);
 				data.protocol = (string)reader.GetValue(1);
 				data.port = (int)reader.GetValue(2);
 								
@@ -261,10 +261,19 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["protocol"].Value = protocol;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			// As in DallaDexServers.Get, a missing row causes a throw rather than a null return.
+			// A missing row causes a throw rather than a null return.
 			reader.Read();
 						
-			ProtocolPortsData data = GetDataItem(reader);
+			ProtocolPortsData data;
+			try
+			{
+				data = GetDataItem(reader);
+			}
+			catch
+			{
+				reader.Close();
+				throw;
+			}
 			
 			reader.Close();
 			
