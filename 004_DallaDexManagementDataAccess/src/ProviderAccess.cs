@@ -168,9 +168,8 @@ namespace DallaDex.Management.DataAccess {
       {
         ProviderAccessData temp = new ProviderAccessData();
         temp.id = (int) reader.GetValue (0);
-        // Even when the IS NULL query finds rows, this cast throws on their NULL provider_id, so
-        // that branch can only return an empty array without error.
-        temp.provider_id = (int) reader.GetValue (1);
+        // A NULL provider_id from the IS NULL query is read back as int.MinValue.
+        temp.provider_id = reader.IsDBNull(1) ? int.MinValue : (int) reader.GetValue (1);
         temp.group_ref = (string) reader.GetValue (2);
         temp.domain_id = (int) reader.GetValue (3);
 
@@ -206,9 +205,13 @@ namespace DallaDex.Management.DataAccess {
       }
 
       System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
-      reader.Read();
-      ProviderAccessData output = GetDataItem(reader);
-      reader.Close();
+      ProviderAccessData output;
+      try {
+        reader.Read();
+        output = GetDataItem(reader);
+      } finally {
+        reader.Close();
+      }
 
       return output;
     }
