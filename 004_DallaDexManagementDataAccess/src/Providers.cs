@@ -46,9 +46,12 @@ namespace DallaDex.Management.DataAccess {
       cmd.Parameters["name"].Value = name;
 
       System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
-      reader.Read();
-      provider_id = (int) reader.GetValue (0);
-      reader.Close();
+      try {
+        reader.Read();
+        provider_id = (int) reader.GetValue (0);
+      } finally {
+        reader.Close();
+      }
     }
 
     /// <summary>
@@ -280,9 +283,13 @@ namespace DallaDex.Management.DataAccess {
       }
 
       System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
-      reader.Read();
-      ProvidersData output = GetDataItem(reader);
-      reader.Close();
+      ProvidersData output;
+      try {
+        reader.Read();
+        output = GetDataItem(reader);
+      } finally {
+        reader.Close();
+      }
 
       return output;
     }
