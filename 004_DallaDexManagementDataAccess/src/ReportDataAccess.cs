@@ -8,8 +8,8 @@ namespace DallaDex.Management.DataAccess
 	/// <summary>
 	/// Reads report data from the management database through OLE DB. Each method builds its own
 	/// command on the shared connection and enlists it in the transaction when one was supplied.
-	/// Readers are left open, so each result must be consumed before the next call on the same
-	/// connection.
+	/// Readers other than the application utilization one are left open, so each result must be
+	/// consumed before the next call on the same connection.
 	/// </summary>
 	public class ReportDataAccess
 	{
@@ -64,7 +64,8 @@ namespace DallaDex.Management.DataAccess
 
 			// The procedure is expected to return the daily rows first. If the result set order
 			// changes, the casts in the item readers will throw InvalidCastException.
-			OleDbDataReader reader = cmd.ExecuteReader();
+			using( OleDbDataReader reader = cmd.ExecuteReader() )
+			{
 
 			// read dailySessions
 			ArrayList results = new ArrayList();
@@ -93,6 +94,7 @@ namespace DallaDex.Management.DataAccess
 			if( results.Count > 0 )
 			{
 				usageDetails = results.ToArray( typeof(RptAppUsageDetails) ) as RptAppUsageDetails[];
+			}
 			}
 		}
 		#endregion
