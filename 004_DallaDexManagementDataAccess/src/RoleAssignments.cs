@@ -160,9 +160,18 @@ namespace DallaDex.Management.DataAccess
 
             OleDbDataReader reader = cmd.ExecuteReader();
 
-            reader.Read();
-            RoleAssignmentsData data = GetDataItem(reader);
-            reader.Close();
+            RoleAssignmentsData data = null;
+            try
+            {
+                if (reader.Read())
+                {
+                    data = GetDataItem(reader);
+                }
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             return data;
         }
