@@ -39,11 +39,17 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["name"].Value = name;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			// Read is not checked, so an unknown name leaves no row for GetValue. If names repeat,
-			// only the first row is used.
-			reader.Read();
-			server_group_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				// Read is not checked, so an unknown name leaves no row for GetValue. If names repeat,
+				// only the first row is used.
+				reader.Read();
+				server_group_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		public void Add( ServerGroupsData data )
 		{
@@ -236,13 +242,19 @@ namespace DallaDex.Management.DataAccess
 
 			OleDbDataReader reader = cmd.ExecuteReader();
 
-			// The result of Read is not checked, so the reader must be positioned on a row before
-			// GetDataItem reads it; a missing id gives no row to read.
-			reader.Read();
+			ServerGroupsData data;
+			try
+			{
+				// The result of Read is not checked, so the reader must be positioned on a row before
+				// GetDataItem reads it; a missing id gives no row to read.
+				reader.Read();
 
-			ServerGroupsData data = GetDataItem( reader );
-
-			reader.Close();
+				data = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			return data;
 		}
