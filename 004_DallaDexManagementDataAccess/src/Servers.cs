@@ -54,9 +54,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["name"].Value = name;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			server_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				server_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		public void Add( ServersData data )
 		{
@@ -396,11 +402,17 @@ namespace DallaDex.Management.DataAccess
 
 			// Read is not checked, so an unknown id leaves the reader on no row, and GetDataItem's
 			// first GetValue throws.
-			reader.Read();
+			ServersData data;
+			try
+			{
+				reader.Read();
 
-			ServersData data = GetDataItem( reader );
-
-			reader.Close();
+				data = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			return data;
 		}
