@@ -150,9 +150,18 @@ namespace DallaDex.Management.DataAccess
 
             OleDbDataReader reader = cmd.ExecuteReader();
 
-            reader.Read();
-            SystemOptionsData data = GetDataItem(reader);
-            reader.Close();
+            SystemOptionsData data = null;
+            try
+            {
+                if (reader.Read())
+                {
+                    data = GetDataItem(reader);
+                }
+            }
+            finally
+            {
+                reader.Close();
+            }
 
             return data;
         }
