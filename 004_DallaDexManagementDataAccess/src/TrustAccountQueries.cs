@@ -40,16 +40,20 @@ namespace DallaDex.Management.DataAccess
 				// Takes the text between the parentheses, dropping the closing one:
 				// "CORP(corp.example)" gives "corp.example".
 				string myDomainName = s.Substring(i+1, s.Length-i-2);
-				DirectoryEntry rootDSE = GetDirectoryEntry("LDAP://" + myDomainName + "/rootDSE", m_dataSource.username, m_dataSource.password);
+				using (DirectoryEntry rootDSE = GetDirectoryEntry("LDAP://" + myDomainName + "/rootDSE", m_dataSource.username, m_dataSource.password))
+				{
 				IADs ads = rootDSE.NativeObject as IADs;
 				string defaultNamingContext = (string)ads.Get("defaultNamingContext");
 
-				DirectoryEntry domainNameDSE = GetDirectoryEntry("LDAP://" + myDomainName + "/" + defaultNamingContext, m_dataSource.username, m_dataSource.password);
+				using (DirectoryEntry domainNameDSE = GetDirectoryEntry("LDAP://" + myDomainName + "/" + defaultNamingContext, m_dataSource.username, m_dataSource.password))
+				{
 				ads = domainNameDSE.NativeObject as IADs;
 				// The directory reports 0 for a domain that runs in native mode and a nonzero
 				// value for mixed mode.
 				int nTrustatus = (int)ads.Get("ntMixedDomain");
 				return nTrustatus == 0;
+				}
+				}
 			}
 			catch( Exception )
 			{}
@@ -76,8 +80,8 @@ namespace DallaDex.Management.DataAccess
 		AccountObjectData SearchNTProvider(AccountObjectData parent, string objectType, string accountName)
 		{
 			string path = accountName;
-			DirectoryEntry entry = GetDirectoryEntry(path, m_dataSource.username, m_dataSource.password);
-			
+			using (DirectoryEntry entry = GetDirectoryEntry(path, m_dataSource.username, m_dataSource.password))
+			{
 			IADs ADsObject = entry.NativeObject as IADs;
 			
 			if( null == ADsObject )
@@ -89,6 +93,7 @@ namespace DallaDex.Management.DataAccess
 			data.displayName = ADsObject.Name;
 			data.location = path;
 			return data;
+			}
 		}
 		AccountObjectData SearchADProvider(string domain, int domainID, string objectType, string accountName)
 		{
@@ -182,14 +187,18 @@ namespace DallaDex.Management.DataAccess
 			searcher.ReferralChasing = AdAccountQueries.rco;
 			searcher.SearchScope = scope;
 			string sPath = "LDAP://" + domain;
-
-			searcher.SearchRoot = GetDirectoryEntry( sPath, m_dataSource.username, m_dataSource.password);
+			DirectoryEntry searchRoot = null;
+			SearchResultCollection resultCollection = null;
+			try
+			{
+			searchRoot = GetDirectoryEntry( sPath, m_dataSource.username, m_dataSource.password);
+			searcher.SearchRoot = searchRoot;
 			
 			searcher.Filter = filter;
 			searcher.PropertiesToLoad.Add("name");
 			searcher.PropertiesToLoad.Add("sAMAccountName");
 			searcher.PropertiesToLoad.Add("objectGUID");
-			SearchResultCollection resultCollection = searcher.FindAll();
+			resultCollection = searcher.FindAll();
 			AccountObjectData[] values = new AccountObjectData[resultCollection.Count];
 			int x=0;
 			foreach( SearchResult result in resultCollection)
@@ -218,6 +227,15 @@ namespace DallaDex.Management.DataAccess
 				values = retVal;
 			}
 			return values;
+			}
+			finally
+			{
+				if( null != resultCollection )
+					resultCollection.Dispose();
+				if( null != searchRoot )
+					searchRoot.Dispose();
+				searcher.Dispose();
+			}
 		}
 
 		public AccountObjectData GetAccountObject(int domainId, string path)
@@ -237,9 +255,11 @@ namespace DallaDex.Management.DataAccess
 			try
 			{
 				string path = "WinNT://" + domain;
-				DirectoryEntry entry = GetDirectoryEntry(path,user, password);
+				using (DirectoryEntry entry = GetDirectoryEntry(path,user, password))
+				{
 				// force it by getting the enumerator - this will use the Credentials
 				entry.Children.GetEnumerator().MoveNext();
+				}
 			} 
 			catch(Exception e)
 			{
