@@ -341,11 +341,22 @@ namespace DallaDex.Management.DataAccess
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             // Only the first row is read, and rows come in no set order because the query has no
             // ORDER BY.
-            reader.Read();
+            if (!reader.Read())
+            {
+                reader.Close();
+                return null;
+            }
             // Get uses the unqualified column list, whose order must still match the ordinals in
             // GetDataItem.
-            VWAPPLICATIONFILETYPEASSOCIATIONSData dataItem = this.GetDataItem(reader);
-            reader.Close();
+            VWAPPLICATIONFILETYPEASSOCIATIONSData dataItem;
+            try
+            {
+                dataItem = this.GetDataItem(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
             return dataItem;
         }
 
