@@ -226,10 +226,17 @@ namespace DallaDex.Management.DataAccess
 
             cmd.CommandText = "SELECT file_type_id, file_type_name, icon_file, file_ext_id, file_ext_name FROM VW_FILE_TYPE_ASSOCIATIONS";
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
-            // Only the first row is used, and with no ORDER BY which row comes first is not fixed.
-            reader.Read();
-            VWFILETYPEASSOCIATIONSData dataItem = this.GetDataItem(reader);
-            reader.Close();
+            VWFILETYPEASSOCIATIONSData dataItem = null;
+            try
+            {
+                // Only the first row is used, and with no ORDER BY which row comes first is not fixed.
+                if (reader.Read())
+                    dataItem = this.GetDataItem(reader);
+            }
+            finally
+            {
+                reader.Close();
+            }
             return dataItem;
         }
 
