@@ -12,11 +12,13 @@ namespace DallaDex.Management.DataAccess
 		/// <summary>
 		/// Treated here as "account not found" after the size query.
 		/// </summary>
+		private const int ERROR_NONE_MAPPED = 1332;
 		private const int ERROR_NO_MORE_ITEMS = 259;
+		private const int ERROR_INSUFFICIENT_BUFFER = 122;
 		private string m_domain;
 		private string m_sid;
 
-		[DllImport("AdvApi32.dll",CharSet=CharSet.Auto)]
+		[DllImport("AdvApi32.dll",CharSet=CharSet.Auto,SetLastError=true)]
 		public static extern int LookupAccountName(
 			[In,MarshalAs(UnmanagedType.LPTStr)] string systemName,
 			[In,MarshalAs(UnmanagedType.LPTStr)] string accountName,
@@ -43,15 +45,15 @@ namespace DallaDex.Management.DataAccess
 			int use = 0;
 
 			// First call with null buffers only asks for the sizes of the SID and the domain name.
-			// A return of 1 here is treated as an error.
+			// A failure other than an insufficient buffer here is treated as an error.
 			int result =
 				LookupAccountName(systemName, accountName, pSID , 
 				ref cbSid, domainName, ref cbDomainName, ref use);
 
-			if (result == 1){	//success
+			if (result == 0 && Marshal.GetLastWin32Error() != ERROR_INSUFFICIENT_BUFFER){
 
 				//verify that the cbSid member returned and identifier SID.
-				if (Marshal.GetLastWin32Error()==ERROR_NO_MORE_ITEMS)
+				if (Marshal.GetLastWin32Error()==ERROR_NONE_MAPPED)
 					throw new AccountNotFoundException();
 		
 				//otherwise an error occurred retrieve the right message and send
@@ -77,6 +79,12 @@ namespace DallaDex.Management.DataAccess
 			//get all the information we need
 			result = 
 				LookupAccountName(systemName,accountName,pSID , ref cbSid, domainName, ref cbDomainName, ref use);
+			if (result == 0)
+			{
+				int lookupError = Marshal.GetLastWin32Error();
+				Marshal.FreeHGlobal(pSID);
+				throw new RetrievingAccountFailedException(new System.ComponentModel.Win32Exception(lookupError));
+			}
 
 			//initialize all members:
 			m_domain = domainName.ToString();
