@@ -37,9 +37,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["sort_order"].Value = sort_order;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			module_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				module_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		public void Add( ModulesData data )
 		{
