@@ -49,9 +49,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["owner_id"].Value = owner_id;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			pipeline_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				pipeline_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		public void Add( PipelinesData data )
 		{
