@@ -34,9 +34,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["name"].Value = name;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			lic_group_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				lic_group_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		/// <summary>
 		/// lic_group_id is not sent; the database assigns it.
@@ -126,12 +132,18 @@ namespace DallaDex.Management.DataAccess
 
 			OleDbDataReader reader = cmd.ExecuteReader();
 
-			// Read is not checked, so an unknown id makes GetDataItem's first GetValue throw.
-			reader.Read();
+			LicenseGroupsData data;
+			try
+			{
+				// Read is not checked, so an unknown id makes GetDataItem's first GetValue throw.
+				reader.Read();
 
-			LicenseGroupsData data = GetDataItem( reader );
-
-			reader.Close();
+				data = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			return data;
 		}
