@@ -37,9 +37,15 @@ namespace DallaDex.Management.DataAccess
 			cmd.Parameters["description"].Value = description;
 
 			OleDbDataReader reader = cmd.ExecuteReader();
-			reader.Read();
-			lic_id = (int)reader.GetValue(0);
-			reader.Close();
+			try
+			{
+				reader.Read();
+				lic_id = (int)reader.GetValue(0);
+			}
+			finally
+			{
+				reader.Close();
+			}
 		}
 		/// <summary>
 		/// The eleven placeholders bind by position, in the order of the column list. The
@@ -225,12 +231,18 @@ namespace DallaDex.Management.DataAccess
 
 			OleDbDataReader reader = cmd.ExecuteReader();
 
-			// Read is not checked, so an unknown id makes GetDataItem's first GetValue throw.
-			reader.Read();
+			LicensesData data;
+			try
+			{
+				// Read is not checked, so an unknown id makes GetDataItem's first GetValue throw.
+				reader.Read();
 
-			LicensesData data = GetDataItem( reader );
-
-			reader.Close();
+				data = GetDataItem( reader );
+			}
+			finally
+			{
+				reader.Close();
+			}
 
 			return data;
 		}
