@@ -233,10 +233,16 @@ namespace DallaDex.Management.DataAccess
             cmdSelect.Parameters["module_id"].Value = module_id;
 
             OleDbDataReader selectReader = cmdSelect.ExecuteReader();
-            selectReader.Read();
-            LicenseModulesData data = this.GetDataItem(selectReader);
-            selectReader.Close();
-            return data;
+            try
+            {
+                selectReader.Read();
+                LicenseModulesData data = this.GetDataItem(selectReader);
+                return data;
+            }
+            finally
+            {
+                selectReader.Close();
+            }
         }
 
         /// <summary>
