@@ -262,9 +262,16 @@ namespace DallaDex.Management.DataAccess
 				objCmd.Parameters["id"].Value = id;
 			}
 			OleDbDataReader myReader = objCmd.ExecuteReader();
-			myReader.Read();
-			UserLicenseKeysData data = GetDataItem(myReader);
-			myReader.Close();
+			UserLicenseKeysData data;
+			try
+			{
+				myReader.Read();
+				data = GetDataItem(myReader);
+			}
+			finally
+			{
+				myReader.Close();
+			}
 			return data;
 		}
 
