@@ -1,6 +1,6 @@
 /*
  * Adapts a PageControl to an MMC property page, with a shared PropertyDataMgr doing the data work.
- * When the page becomes active, the manager initialises it; when the page is left, the manager
+ * When a page with no unsaved edits becomes active, the manager initialises it; when left, the manager
  * validates it. The page's dirty events are mirrored into the sheet's Dirty flag. Apply submits
  * and then reloads, while OK only submits, and any failure is shown in a message box on the parent
  * sheet and makes the call return false.
@@ -39,7 +39,8 @@ namespace ManagementConsole
 
 		protected override void OnSetActive()
 		{
-			m_dataMgr.InitPage((PageControl)Control);
+			if (!((PageControl)Control).IsDirty)
+				m_dataMgr.InitPage((PageControl)Control);
 		}
 
 		protected override bool OnKillActive()
