@@ -158,6 +158,7 @@ namespace ManagementConsole
 				
 				Wizard fm = new fmAppWizard(Session, clone);
 				DialogResult result = SnapIn.Console.ShowDialog(fm);
+				fm.Dispose();
 				if(result == DialogResult.Cancel ) return;
 
 				// node
@@ -185,7 +186,9 @@ namespace ManagementConsole
 		{
 			try
 			{
-				SnapIn.Console.ShowDialog(new fmCopyWizard( new Node[]{this}));
+				fmCopyWizard wiz = new fmCopyWizard( new Node[]{this});
+				SnapIn.Console.ShowDialog(wiz);
+				wiz.Dispose();
 			}
 			catch (MCException e)
 			{
@@ -211,6 +214,7 @@ namespace ManagementConsole
                 appGrp.appGroupId = app.appGroupId;
                 PopupDialog dlg = new PopupDialog( page, Session, appGrp);
                 DialogResult result = SnapIn.Console.ShowDialog(dlg);
+                dlg.Dispose();
 
                 if (result == DialogResult.OK)
                 {
