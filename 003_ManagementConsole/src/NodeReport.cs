@@ -117,6 +117,7 @@ namespace ManagementConsole
 				Wizard wizard = new Reports.fmRunReportWizard(Session, this);
 
 				DialogResult r = SnapIn.Console.ShowDialog(wizard);
+				wizard.Dispose();
 				// Data is loaded only after the wizard returns OK, so Viewer must already be set
 				// by OnReportViewerInit.
 				if (r == DialogResult.OK)
