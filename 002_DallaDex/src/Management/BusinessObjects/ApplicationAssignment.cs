@@ -76,7 +76,7 @@ namespace DallaDex.Management.BusinessObjects
 		/// </summary>
 		public override bool Equals(object other)
 		{
-		    if(other.GetType() != typeof(ApplicationAssignment))
+		    if(other == null || other.GetType() != typeof(ApplicationAssignment))
 			{
 				return false;
 			}
@@ -100,13 +100,15 @@ namespace DallaDex.Management.BusinessObjects
 					return false;
 				}
 
+				bool[] matchedCapabilities = new bool[b.m_capabilities.Length];
 				foreach (Capability anObject in this.m_capabilities)
 				{
 					bool temp = false;
-					foreach (Capability bObject in b.m_capabilities)
+					for (int j = 0; j < b.m_capabilities.Length; j++)
 					{
-						if (anObject.Equals(bObject))
+						if (!matchedCapabilities[j] && anObject.Equals(b.m_capabilities[j]))
 						{
+							matchedCapabilities[j] = true;
 							temp = true;
 							break;
 						}
@@ -140,7 +142,15 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_groupRef == null ? 0 : m_groupRef.GetHashCode());
+				hash = hash * 31 + (m_displayName == null ? 0 : m_displayName.GetHashCode());
+				hash = hash * 31 + (m_samName == null ? 0 : m_samName.GetHashCode());
+				hash = hash * 31 + m_domainId.GetHashCode();
+				return hash;
+			}
 		}
 
 		
