@@ -48,7 +48,7 @@ namespace DallaDex.Management.BusinessObjects
 		/// </summary>
 		public override bool Equals(object other)
 		{
-		    if(other.GetType() != typeof(ApplicationGroup))
+		    if(other == null || other.GetType() != typeof(ApplicationGroup))
 			{
 				return false;
 			}
@@ -64,7 +64,7 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return (m_name == null) ? 0 : m_name.GetHashCode();
 		}
 
 		
