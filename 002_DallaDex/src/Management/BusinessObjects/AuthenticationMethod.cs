@@ -50,7 +50,7 @@ namespace DallaDex.Management.BusinessObjects {
         /// modules compares equal.
         /// </summary>
         public override bool Equals(Object other) {
-            if (other.GetType() != typeof(AuthenticationMethod)) {
+            if (other == null || other.GetType() != typeof(AuthenticationMethod)) {
                 return false;
             }
             AuthenticationMethod cObj = (AuthenticationMethod) other;
@@ -65,7 +65,7 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            return (m_authMethod == null) ? 0 : m_authMethod.GetHashCode();
         }
         #endregion
         
