@@ -85,8 +85,8 @@ namespace DallaDex.Management.BusinessObjects {
         #region Equals
         public override bool Equals(Object other) {
             // Only an exact type match can be equal, so a subclass instance never equals a base
-            // instance. A null argument throws here instead of returning false.
-            if (other.GetType() != typeof(AuthenticationModule)) {
+            // instance. A null argument returns false.
+            if (other == null || other.GetType() != typeof(AuthenticationModule)) {
                 return false;
             }
             AuthenticationModule cObj = (AuthenticationModule) other;
@@ -116,10 +116,12 @@ namespace DallaDex.Management.BusinessObjects {
                 if (m_authMethods.Length != cObj.m_authMethods.Length) {
                     return false;
                 }
+                bool[] matchedAuthMethods = new bool[cObj.m_authMethods.Length];
                 foreach (AuthenticationMethod subObject in m_authMethods) {
                     bool foundMatch = false;
-                    foreach (AuthenticationMethod otherSubObject in cObj.m_authMethods) {
-                        if (subObject.Equals(otherSubObject)) {
+                    for (int j = 0; j < cObj.m_authMethods.Length; j++) {
+                        if (!matchedAuthMethods[j] && subObject.Equals(cObj.m_authMethods[j])) {
+                            matchedAuthMethods[j] = true;
                             foundMatch = true;
                             break;
                         }
@@ -136,9 +138,14 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            // Stays on the base hash even though Equals is overridden, so objects that compare
-            // equal may hash differently.
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + m_authTimeout.GetHashCode();
+                hash = hash * 31 + (m_anonymUsername == null ? 0 : m_anonymUsername.GetHashCode());
+                hash = hash * 31 + (m_anonymPassword == null ? 0 : m_anonymPassword.GetHashCode());
+                hash = hash * 31 + m_domainId.GetHashCode();
+                return hash;
+            }
         }
         #endregion
         
