@@ -40,20 +40,29 @@ namespace DallaDex.Management.BusinessObjects {
         
         #region Equals
         public override bool Equals(Object other) {
-            // Any two instances of exactly this type are equal, since it has no fields of its own
-            // to compare.
-            if (other.GetType() != typeof(AuthorizationModule)) {
+            // Two instances of exactly this type are equal when their base fields are equal.
+            if (other == null || other.GetType() != typeof(AuthorizationModule)) {
                 return false;
             }
             AuthorizationModule cObj = (AuthorizationModule) other;
-            return true;
+            // ProviderModule.Equals accepts only its own exact type, so the base fields are
+            // compared here through their properties.
+            return Object.Equals(moduleType, cObj.moduleType)
+                && Object.Equals(sortOrder, cObj.sortOrder)
+                && Object.Equals(libraryFile, cObj.libraryFile);
         }
         #endregion
         
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (moduleType == null ? 0 : moduleType.GetHashCode());
+                hash = hash * 31 + sortOrder.GetHashCode();
+                hash = hash * 31 + (libraryFile == null ? 0 : libraryFile.GetHashCode());
+                return hash;
+            }
         }
         #endregion
     }
