@@ -50,11 +50,11 @@ namespace DallaDex.Management.BusinessObjects
 		}
 	
 		/// <summary>
-		/// Equality is exact-type; a null argument throws.
+		/// Equality is exact-type; a null argument returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(Capability))
+			if (other == null || other.GetType()!= typeof(Capability))
 				return false;
 			Capability castedObj = (Capability)other;
 			if (!Object.Equals(this.m_appAssignId, castedObj.m_appAssignId))
@@ -68,11 +68,17 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so equal capabilities may hash differently.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_appAssignId.GetHashCode();
+				hash = hash * 31 + (m_capability == null ? 0 : m_capability.GetHashCode());
+				return hash;
+			}
 		}
 		
 		
