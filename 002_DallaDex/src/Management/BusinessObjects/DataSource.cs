@@ -134,13 +134,22 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// The hash comes from the base class, not from the fields compared in Equals. Two equal
-        /// records can therefore hash differently, so hashed collections keyed on field equality
-        /// are not reliable.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_dataSourceType == null ? 0 : m_dataSourceType.GetHashCode());
+                hash = hash * 31 + (m_odbcDriver == null ? 0 : m_odbcDriver.GetHashCode());
+                hash = hash * 31 + (m_username == null ? 0 : m_username.GetHashCode());
+                hash = hash * 31 + (m_password == null ? 0 : m_password.GetHashCode());
+                hash = hash * 31 + (m_hostname == null ? 0 : m_hostname.GetHashCode());
+                hash = hash * 31 + (m_serviceName == null ? 0 : m_serviceName.GetHashCode());
+                hash = hash * 31 + m_port.GetHashCode();
+                return hash;
+            }
         }
 
         public int dataSourceId
@@ -372,12 +381,22 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// Not derived from the compared fields, so it does not follow the Equals contract for
-        /// hashed use.
+        /// The hash is built from the same fields that Equals compares.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + (m_dataSourceType == null ? 0 : m_dataSourceType.GetHashCode());
+                hash = hash * 31 + (m_odbcDriver == null ? 0 : m_odbcDriver.GetHashCode());
+                hash = hash * 31 + (m_username == null ? 0 : m_username.GetHashCode());
+                hash = hash * 31 + (m_password == null ? 0 : m_password.GetHashCode());
+                hash = hash * 31 + (m_hostname == null ? 0 : m_hostname.GetHashCode());
+                hash = hash * 31 + (m_serviceName == null ? 0 : m_serviceName.GetHashCode());
+                hash = hash * 31 + m_port.GetHashCode();
+                return hash;
+            }
         }
 
         public int dataSourceId
