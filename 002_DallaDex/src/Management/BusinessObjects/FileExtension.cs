@@ -76,11 +76,11 @@ namespace DallaDex.Management.BusinessObjects
 		}
 	
 		/// <summary>
-		/// Equality is exact-type only, and a null argument throws.
+		/// Equality is exact-type only, and a null argument returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(FileExtension))
+			if (other == null || other.GetType()!= typeof(FileExtension))
 				return false;
 			FileExtension castedObj = (FileExtension)other;
 			if (!Object.Equals(this.m_name, castedObj.m_name))
@@ -100,12 +100,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept even though Equals is overridden, so equal instances may hash
-		/// differently.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + (m_contentType == null ? 0 : m_contentType.GetHashCode());
+				hash = hash * 31 + (m_perceivedType == null ? 0 : m_perceivedType.GetHashCode());
+				hash = hash * 31 + m_pubNewMenu.GetHashCode();
+				return hash;
+			}
 		}
 		
 		
