@@ -113,11 +113,11 @@ namespace DallaDex.Management.BusinessObjects
 	
 		/// <summary>
 		/// Equality is exact-type and value based; a subclass instance never equals a FileType.
-		/// Passing null throws, because GetType is called on other.
+		/// Passing null returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(FileType))
+			if (other == null || other.GetType()!= typeof(FileType))
 				return false;
 			FileType castedObj = (FileType)other;
 			if (!Object.Equals(this.m_name, castedObj.m_name))
@@ -133,8 +133,8 @@ namespace DallaDex.Management.BusinessObjects
 				return false;
 			
 			// The child arrays compare as unordered: order is ignored, but lengths must match.
-			// Duplicates are not counted, so [a, a, b] equals [a, b, b], since every element of
-			// this one is found somewhere in the other.
+			// Duplicates are counted, so [a, a, b] does not equal [a, b, b], since every element
+			// of this one must be paired with its own element in the other.
 			if ((m_fileExtensions != null) || (castedObj.m_fileExtensions != null))
 			{
 				// One of the arrays is defined - cannot be equal if only one is defined
@@ -149,13 +149,15 @@ namespace DallaDex.Management.BusinessObjects
 
 				// Quadratic in the array length: for each element the whole other array is
 				// scanned.
+				bool[] matchedFileExtensions = new bool[castedObj.m_fileExtensions.Length];
 				foreach(FileExtension obj1 in m_fileExtensions)
 				{
 					bool found = false;
-					foreach(FileExtension obj2 in castedObj.m_fileExtensions)
+					for(int j = 0; j < castedObj.m_fileExtensions.Length; j++)
 					{
-						if (obj1.Equals(obj2))
+						if (!matchedFileExtensions[j] && obj1.Equals(castedObj.m_fileExtensions[j]))
 						{
+							matchedFileExtensions[j] = true;
 							found = true;
 							break;
 						}
@@ -178,13 +180,15 @@ namespace DallaDex.Management.BusinessObjects
 				if (this.m_fileTypeActions.Length != castedObj.m_fileTypeActions.Length)
 					return false;
 
+				bool[] matchedFileTypeActions = new bool[castedObj.m_fileTypeActions.Length];
 				foreach(FileTypeAction obj1 in m_fileTypeActions)
 				{
 					bool found = false;
-					foreach(FileTypeAction obj2 in castedObj.m_fileTypeActions)
+					for(int j = 0; j < castedObj.m_fileTypeActions.Length; j++)
 					{
-						if (obj1.Equals(obj2))
+						if (!matchedFileTypeActions[j] && obj1.Equals(castedObj.m_fileTypeActions[j]))
 						{
+							matchedFileTypeActions[j] = true;
 							found = true;
 							break;
 						}
@@ -200,12 +204,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so equal objects may hash differently; putting these in
-		/// hash-keyed collections does not follow value equality.
+		/// The hash is built from the same fields that Equals compares, leaving out the arrays.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + (m_progId == null ? 0 : m_progId.GetHashCode());
+				hash = hash * 31 + (m_iconPath == null ? 0 : m_iconPath.GetHashCode());
+				hash = hash * 31 + m_editFlags.GetHashCode();
+				return hash;
+			}
 		}
 
 		/// <summary>
