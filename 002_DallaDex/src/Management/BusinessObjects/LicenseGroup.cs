@@ -102,7 +102,7 @@ namespace DallaDex.Management.BusinessObjects
 		public override bool Equals(object other)
 		{
 		    // Only an exact LicenseGroup matches. An instance of a derived type compares unequal.
-		    if (other.GetType() != typeof(LicenseGroup))
+		    if (other == null || other.GetType() != typeof(LicenseGroup))
 		    {
 		        return false;
 		    }
@@ -132,15 +132,17 @@ namespace DallaDex.Management.BusinessObjects
 		        {
 		            return false;
 		        }
-		        // Order is ignored. Each license only needs some equal license in the other array,
+		        // Order is ignored. Each license needs its own equal license in the other array,
 		        // so [A, B] equals [B, A].
+		        bool[] matchedLicenses = new bool[otherData.m_licenses.Length];
 		        foreach (LicenseSummary item in this.m_licenses)
 		        {
 		            bool foundMatch = false;
-		            foreach (LicenseSummary otherItem in otherData.m_licenses)
+		            for (int j = 0; j < otherData.m_licenses.Length; j++)
 		            {
-		                if (item.Equals(otherItem))
+		                if (!matchedLicenses[j] && item.Equals(otherData.m_licenses[j]))
 		                {
+		                    matchedLicenses[j] = true;
 		                    foundMatch = true;
 		                    break;
 		                }
@@ -167,13 +169,15 @@ namespace DallaDex.Management.BusinessObjects
 		        {
 		            return false;
 		        }
+		        bool[] matchedApplications = new bool[otherData.m_applications.Length];
 		        foreach (ManagedAppSummary item in this.m_applications)
 		        {
 		            bool foundMatch = false;
-		            foreach (ManagedAppSummary otherItem in otherData.m_applications)
+		            for (int j = 0; j < otherData.m_applications.Length; j++)
 		            {
-		                if (item.Equals(otherItem))
+		                if (!matchedApplications[j] && item.Equals(otherData.m_applications[j]))
 		                {
+		                    matchedApplications[j] = true;
 		                    foundMatch = true;
 		                    break;
 		                }
@@ -193,7 +197,13 @@ namespace DallaDex.Management.BusinessObjects
 		
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int hash = 17;
+		        hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+		        hash = hash * 31 + m_clientWarnTime.GetHashCode();
+		        return hash;
+		    }
 		}
 
 		//
