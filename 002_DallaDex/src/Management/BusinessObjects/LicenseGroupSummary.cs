@@ -61,11 +61,11 @@ namespace DallaDex.Management.BusinessObjects
 		}
 	
 		/// <summary>
-		/// Only the name and the warning time decide equality; a null argument throws.
+		/// Only the name and the warning time decide equality; a null argument returns false.
 		/// </summary>
 		public override bool Equals(object other)
 		{
-			if (other.GetType()!= typeof(LicenseGroupSummary))
+			if (other == null || other.GetType()!= typeof(LicenseGroupSummary))
 				return false;
 			LicenseGroupSummary castedObj = (LicenseGroupSummary)other;
 			if (!Object.Equals(this.m_name, castedObj.m_name))
@@ -79,11 +79,17 @@ namespace DallaDex.Management.BusinessObjects
 
 		
 		/// <summary>
-		/// The base hash is kept, so equal summaries may hash differently.
+		/// The hash is built from the same fields that Equals compares.
 		/// </summary>
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+				hash = hash * 31 + m_clientWarnTime.GetHashCode();
+				return hash;
+			}
 		}
 		
 		
