@@ -105,7 +105,7 @@ namespace DallaDex.Management.BusinessObjects
 		{
 		    // Only an exact LicenseSummary matches. A License with the same values compares
 		    // unequal.
-		    if (other.GetType() != typeof(LicenseSummary))
+		    if (other == null || other.GetType() != typeof(LicenseSummary))
 		    {
 		        return false;
 		    }
@@ -163,7 +163,21 @@ namespace DallaDex.Management.BusinessObjects
 		
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int hash = 17;
+		        hash = hash * 31 + (m_description == null ? 0 : m_description.GetHashCode());
+		        hash = hash * 31 + (m_licType == null ? 0 : m_licType.GetHashCode());
+		        hash = hash * 31 + (m_licKey == null ? 0 : m_licKey.GetHashCode());
+		        hash = hash * 31 + m_enabled.GetHashCode();
+		        hash = hash * 31 + m_expiryDate.GetHashCode();
+		        hash = hash * 31 + m_daysValid.GetHashCode();
+		        hash = hash * 31 + m_totalQty.GetHashCode();
+		        hash = hash * 31 + m_availQty.GetHashCode();
+		        hash = hash * 31 + m_minTime.GetHashCode();
+		        hash = hash * 31 + m_maxTime.GetHashCode();
+		        return hash;
+		    }
 		}
 
 		//
