@@ -94,8 +94,16 @@ namespace DallaDex.Management.BusinessObjects {
         /// <returns>The hash code of this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash ignores the fields, so it does not follow Equals.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_appId.GetHashCode();
+                hash = hash * 31 + (m_appName == null ? 0 : m_appName.GetHashCode());
+                hash = hash * 31 + (m_appVersion == null ? 0 : m_appVersion.GetHashCode());
+                hash = hash * 31 + (m_fileExtension == null ? 0 : m_fileExtension.GetHashCode());
+                hash = hash * 31 + (m_fileTypeName == null ? 0 : m_fileTypeName.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
@@ -255,8 +263,15 @@ namespace DallaDex.Management.BusinessObjects {
         /// <returns>The hash code of this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash ignores the fields, so it does not follow Equals.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_appId.GetHashCode();
+                hash = hash * 31 + (m_appName == null ? 0 : m_appName.GetHashCode());
+                hash = hash * 31 + (m_appVersion == null ? 0 : m_appVersion.GetHashCode());
+                hash = hash * 31 + (m_shortcutLocation == null ? 0 : m_shortcutLocation.GetHashCode());
+                return hash;
+            }
         }
 
         /// <summary>
