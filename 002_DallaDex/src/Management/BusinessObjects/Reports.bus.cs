@@ -91,10 +91,15 @@ namespace DallaDex.Management.BusinessObjects {
         /// <returns>The hash code of this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash comes from the base class and ignores the fields, so two instances that are
-            // Equal may hash differently; do not use these objects as keys in hashed collections
-            // by value.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_serverId.GetHashCode();
+                hash = hash * 31 + m_serverGroupId.GetHashCode();
+                hash = hash * 31 + m_hourOfDay.GetHashCode();
+                hash = hash * 31 + m_averageDailyUsers.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -263,9 +268,19 @@ namespace DallaDex.Management.BusinessObjects {
         /// <returns>The hash code of this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash ignores the fields, so it does not follow Equals; do not rely on these
-            // objects as value keys in hashed collections.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_serverId.GetHashCode();
+                hash = hash * 31 + m_serverGroupId.GetHashCode();
+                hash = hash * 31 + m_distinctUsers.GetHashCode();
+                hash = hash * 31 + m_sessionsStartedBeforePeriod.GetHashCode();
+                hash = hash * 31 + m_sessionsStartedWithinPeriod.GetHashCode();
+                hash = hash * 31 + m_sessions.GetHashCode();
+                hash = hash * 31 + m_totalSessionDuration.GetHashCode();
+                hash = hash * 31 + m_averageSessionDuration.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
@@ -479,8 +494,18 @@ namespace DallaDex.Management.BusinessObjects {
         /// <returns>The hash code of this instance.</returns>
         public override int GetHashCode()
         {
-            // The hash ignores the fields, so it does not follow Equals.
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + m_serverId.GetHashCode();
+                hash = hash * 31 + m_serverGroupId.GetHashCode();
+                hash = hash * 31 + m_distinctUsers.GetHashCode();
+                hash = hash * 31 + m_peakConcurrentUsers.GetHashCode();
+                hash = hash * 31 + m_usersActiveBeforePeriod.GetHashCode();
+                hash = hash * 31 + m_usersActivatedWithinPeriod.GetHashCode();
+                hash = hash * 31 + m_users.GetHashCode();
+                return hash;
+            }
         }
 
         /// <summary>
