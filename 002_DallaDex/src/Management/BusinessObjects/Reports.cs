@@ -74,10 +74,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not come from the fields compared in Equals. Whether equal rows hash
-			// alike depends on BusinessObject, so check that before using these rows as dictionary
-			// keys or in hash sets.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_appId.GetHashCode();
+				hash = hash * 31 + (m_appDisplayName == null ? 0 : m_appDisplayName.GetHashCode());
+				hash = hash * 31 + (m_username == null ? 0 : m_username.GetHashCode());
+				hash = hash * 31 + m_sessionsStartedBeforePeriod.GetHashCode();
+				hash = hash * 31 + m_sessionsStartedWithinPeriod.GetHashCode();
+				hash = hash * 31 + m_sessions.GetHashCode();
+				hash = hash * 31 + m_totalSessionDuration.GetHashCode();
+				hash = hash * 31 + m_averageSessionDuration.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
@@ -201,9 +210,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields, so equal rows are not guaranteed to share
-			// a hash unless BusinessObject provides that.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + (m_userName == null ? 0 : m_userName.GetHashCode());
+				hash = hash * 31 + m_packageId.GetHashCode();
+				hash = hash * 31 + (m_packageName == null ? 0 : m_packageName.GetHashCode());
+				hash = hash * 31 + m_sessionsStartedBeforePeriod.GetHashCode();
+				hash = hash * 31 + m_sessionsStartedWithinPeriod.GetHashCode();
+				hash = hash * 31 + m_sessions.GetHashCode();
+				hash = hash * 31 + m_totalSessionDuration.GetHashCode();
+				hash = hash * 31 + m_averageSessionDuration.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
@@ -325,8 +344,19 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not come from the fields used in Equals.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_licenseGroupId.GetHashCode();
+				hash = hash * 31 + (m_licenseGroupName == null ? 0 : m_licenseGroupName.GetHashCode());
+				hash = hash * 31 + m_licenseId.GetHashCode();
+				hash = hash * 31 + (m_licenseDescription == null ? 0 : m_licenseDescription.GetHashCode());
+				hash = hash * 31 + (m_licenseType == null ? 0 : m_licenseType.GetHashCode());
+				hash = hash * 31 + m_totalQuantity.GetHashCode();
+				hash = hash * 31 + m_distinctUsers.GetHashCode();
+				hash = hash * 31 + m_peakConcurrentUsers.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
@@ -438,8 +468,14 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_licenseGroupId.GetHashCode();
+				hash = hash * 31 + (m_username == null ? 0 : m_username.GetHashCode());
+				hash = hash * 31 + (m_compliancy == null ? 0 : m_compliancy.GetHashCode());
+				return hash;
+			}
 		}
 
 		#endregion
@@ -539,8 +575,21 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_serverId.GetHashCode();
+				hash = hash * 31 + m_serverGroupId.GetHashCode();
+				hash = hash * 31 + m_messageTime.GetHashCode();
+				hash = hash * 31 + m_messageDate.GetHashCode();
+				hash = hash * 31 + m_messageId.GetHashCode();
+				hash = hash * 31 + (m_messageText == null ? 0 : m_messageText.GetHashCode());
+				hash = hash * 31 + m_severityId.GetHashCode();
+				hash = hash * 31 + (m_severityDesc == null ? 0 : m_severityDesc.GetHashCode());
+				hash = hash * 31 + (m_dalladexModule == null ? 0 : m_dalladexModule.GetHashCode());
+				hash = hash * 31 + (m_serverHostname == null ? 0 : m_serverHostname.GetHashCode());
+				return hash;
+			}
 		}
 
 		#endregion
@@ -666,8 +715,15 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_serverId.GetHashCode();
+				hash = hash * 31 + m_serverGroupId.GetHashCode();
+				hash = hash * 31 + m_dayOfWeek.GetHashCode();
+				hash = hash * 31 + m_averageDailySessions.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
@@ -757,8 +813,15 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_serverId.GetHashCode();
+				hash = hash * 31 + m_serverGroupId.GetHashCode();
+				hash = hash * 31 + m_dayOfWeek.GetHashCode();
+				hash = hash * 31 + m_averageDailyUsers.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
@@ -848,8 +911,15 @@ namespace DallaDex.Management.BusinessObjects
 
 		public override int GetHashCode()
 		{
-			// The hash does not use the compared fields.
-			return base.GetHashCode();
+			unchecked
+			{
+				int hash = 17;
+				hash = hash * 31 + m_serverId.GetHashCode();
+				hash = hash * 31 + m_serverGroupId.GetHashCode();
+				hash = hash * 31 + m_hourOfDay.GetHashCode();
+				hash = hash * 31 + m_averageDailySessions.GetHashCode();
+				return hash;
+			}
 		}
 
 		#endregion
