@@ -50,7 +50,7 @@ namespace DallaDex.Management.BusinessObjects {
         // Compares ID's for Serializble and NonSerializable's
         public override bool Equals(object other) {
             // Initially only equal if the types are the same
-            if (other.GetType() != typeof(RptUserGroupDailySessions)) {
+            if (other == null || other.GetType() != typeof(RptUserGroupDailySessions)) {
                 return false;
             }
 
@@ -96,7 +96,14 @@ namespace DallaDex.Management.BusinessObjects {
         }
         
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (m_userName == null ? 0 : m_userName.GetHashCode());
+                hash = hash * 31 + m_date.GetHashCode();
+                hash = hash * 31 + m_totalDailySessions.GetHashCode();
+                hash = hash * 31 + m_concurrentSessions.GetHashCode();
+                return hash;
+            }
         }
         
         // Access methods for fields and properties
