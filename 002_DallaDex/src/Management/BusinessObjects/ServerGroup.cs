@@ -127,10 +127,10 @@ namespace DallaDex.Management.BusinessObjects
         public override bool Equals(object other) 
         {
             // equality based on properties, not identity
-            if ( other.GetType() != typeof( ServerGroup ) ) 
+            if ( other == null || other.GetType() != typeof( ServerGroup ) ) 
             {
                 // Requires the exact runtime type, so a subclass instance never equals a
-                // ServerGroup; a null argument throws here instead of returning false.
+                // ServerGroup; a null argument returns false.
                 return false;
             }
             ServerGroup item = ( ServerGroup ) other;
@@ -162,17 +162,18 @@ namespace DallaDex.Management.BusinessObjects
                 {
                     return false;
                 }
-                // Order-insensitive match: each left item only has to appear somewhere on the
-                // right. With equal lengths, duplicates can still pass, e.g. [A, A, B] matches [A,
-                // B, B].
+                // Order-insensitive match: each left item is paired with its own equal item on
+                // the right, so duplicates are counted, e.g. [A, A, B] does not match [A, B, B].
+                bool[] matchedServers = new bool[item.m_servers.Length];
                 foreach (ServerSummary li in m_servers) 
                 {
                     bool containsItem = false;
-                    foreach (ServerSummary ri in item.m_servers) 
+                    for (int j = 0; j < item.m_servers.Length; j++) 
                     {
                         // A null entry in this group's array throws here.
-                        if ( li.Equals( ri ) ) 
+                        if ( !matchedServers[j] && li.Equals( item.m_servers[j] ) ) 
                         {
+                            matchedServers[j] = true;
                             containsItem = true;
                             break;
                         }
@@ -197,13 +198,15 @@ namespace DallaDex.Management.BusinessObjects
                 {
                     return false;
                 }
+                bool[] matchedApplications = new bool[item.m_applications.Length];
                 foreach (ManagedAppSummary li in m_applications) 
                 {
                     bool containsItem = false;
-                    foreach (ManagedAppSummary ri in item.m_applications) 
+                    for (int j = 0; j < item.m_applications.Length; j++) 
                     {
-                        if ( li.Equals( ri ) ) 
+                        if ( !matchedApplications[j] && li.Equals( item.m_applications[j] ) ) 
                         {
+                            matchedApplications[j] = true;
                             containsItem = true;
                             break;
                         }
@@ -228,13 +231,15 @@ namespace DallaDex.Management.BusinessObjects
                 {
                     return false;
                 }
+                bool[] matchedPipelines = new bool[item.m_pipelines.Length];
                 foreach (ServerPipeline li in m_pipelines) 
                 {
                     bool containsItem = false;
-                    foreach (ServerPipeline ri in item.m_pipelines) 
+                    for (int j = 0; j < item.m_pipelines.Length; j++) 
                     {
-                        if ( li.Equals( ri ) ) 
+                        if ( !matchedPipelines[j] && li.Equals( item.m_pipelines[j] ) ) 
                         {
+                            matchedPipelines[j] = true;
                             containsItem = true;
                             break;
                         }
@@ -250,12 +255,18 @@ namespace DallaDex.Management.BusinessObjects
         }
         
         /// <summary>
-        /// Hash codes come from the base class, not from the fields Equals compares, so two equal
-        /// groups may hash differently in a dictionary or set.
+        /// The hash is built from the same fields that Equals compares, leaving out the arrays.
         /// </summary>
         public override int GetHashCode() 
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + ( m_name == null ? 0 : m_name.GetHashCode() );
+                hash = hash * 31 + m_enabled.GetHashCode();
+                hash = hash * 31 + ( m_hostname == null ? 0 : m_hostname.GetHashCode() );
+                return hash;
+            }
         }
         
         /// <summary>
