@@ -57,7 +57,7 @@ namespace DallaDex.Management.BusinessObjects {
         
         #region Equals
         public override bool Equals(Object other) {
-            if (other.GetType() != typeof(ServerGroupSummary)) {
+            if (other == null || other.GetType() != typeof(ServerGroupSummary)) {
                 return false;
             }
             ServerGroupSummary cObj = (ServerGroupSummary) other;
@@ -81,7 +81,14 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (m_name == null ? 0 : m_name.GetHashCode());
+                hash = hash * 31 + m_enabled.GetHashCode();
+                hash = hash * 31 + (m_providerName == null ? 0 : m_providerName.GetHashCode());
+                hash = hash * 31 + (m_hostname == null ? 0 : m_hostname.GetHashCode());
+                return hash;
+            }
         }
         #endregion
         
