@@ -58,7 +58,7 @@ namespace DallaDex.Management.BusinessObjects {
         
         #region Equals
         public override bool Equals(Object other) {
-            if (other.GetType() != typeof(ServerModule)) {
+            if (other == null || other.GetType() != typeof(ServerModule)) {
                 return false;
             }
             ServerModule cObj = (ServerModule) other;
@@ -79,7 +79,13 @@ namespace DallaDex.Management.BusinessObjects {
         #region GetHashCode
         /// <summary>Calculates a hash code for this object.</summary>
         public override int GetHashCode() {
-            return base.GetHashCode();
+            unchecked {
+                int hash = 17;
+                hash = hash * 31 + (m_moduleType == null ? 0 : m_moduleType.GetHashCode());
+                hash = hash * 31 + m_sortOrder.GetHashCode();
+                hash = hash * 31 + (m_libraryFile == null ? 0 : m_libraryFile.GetHashCode());
+                return hash;
+            }
         }
         #endregion
         
