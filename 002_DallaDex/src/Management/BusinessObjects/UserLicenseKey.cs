@@ -92,7 +92,7 @@ namespace DallaDex.Management.BusinessObjects
 		public override bool Equals(object other)
 		{
 		    // Only an exact UserLicenseKey matches.
-		    if (other.GetType() != typeof(UserLicenseKey))
+		    if (other == null || other.GetType() != typeof(UserLicenseKey))
 		    {
 		        return false;
 		    }
@@ -140,7 +140,19 @@ namespace DallaDex.Management.BusinessObjects
 		
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int hash = 17;
+		        hash = hash * 31 + (m_userRef == null ? 0 : m_userRef.GetHashCode());
+		        hash = hash * 31 + m_domainId.GetHashCode();
+		        hash = hash * 31 + (m_licKey == null ? 0 : m_licKey.GetHashCode());
+		        hash = hash * 31 + m_enabled.GetHashCode();
+		        hash = hash * 31 + m_expiryDate.GetHashCode();
+		        hash = hash * 31 + m_timeLeft.GetHashCode();
+		        hash = hash * 31 + (m_displayName == null ? 0 : m_displayName.GetHashCode());
+		        hash = hash * 31 + (m_samName == null ? 0 : m_samName.GetHashCode());
+		        return hash;
+		    }
 		}
 
 		//
