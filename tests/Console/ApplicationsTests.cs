@@ -399,6 +399,61 @@ namespace DallaDex.Tests.Console
             });
         }
 
+        // The New Application wizard's File Types page: a type added, the page left (Validate), then
+        // the type removed again leaves the application with no file type.
+        [Fact]
+        public void FileTypesPage_ATypeAddedThenRemoved_IsNotKept()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagedApp app = new ManagedApp();
+                using (System.Windows.Forms.Control page = (System.Windows.Forms.Control)Mmc.New(typeof(ManagementSession).Assembly.GetType("ManagementConsole.Applications.cntrlFileAssociations")))
+                {
+                    Mmc.Call(page, "Init", Mmc.Session, app);
+                    FileExtension wrap = (FileExtension)Mmc.New(page.GetType().Assembly.GetType("ManagementConsole.FileTypes.FileAssociationNewWrap"));
+                    wrap.name = "zq1";
+                    FileType type = new FileType();
+                    type.name = Unique("type");
+                    wrap.GetType().GetProperty("fileType").SetValue(wrap, type, null);
+                    Mmc.Call(page, "ValidateAddFileType", wrap, new System.ComponentModel.CancelEventArgs());
+                    Mmc.Call(page, "Validate");
+                    Assert.Single(app.fileTypes);
+
+                    System.Windows.Forms.ListView list = Mmc.Field<System.Windows.Forms.ListView>(page, "lstFileAssociations");
+                    Assert.NotEqual(IntPtr.Zero, list.Handle);  // a selection needs the list's window
+                    list.Items[0].Selected = true;
+                    using (new Dialogs(System.Windows.Forms.DialogResult.Yes))
+                        Mmc.Call(page, "cmdRemove_Click", null, EventArgs.Empty);
+                    Mmc.Call(page, "Validate");
+                    Assert.Empty(app.fileTypes);
+                }
+            });
+        }
+
+        // The Delete verb of a group's list with one child group selected.
+        [Fact]
+        public void ListDelete_OneSelectedGroup_IsDeletedAfterTheConfirmation()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                ManagementSession session = Mmc.Session;
+                ApplicationGroup group = NewGroup(session, int.MinValue);
+                ApplicationGroup inner = NewGroup(session, group.appGroupId);
+                NodeApplicationGroup node = new NodeApplicationGroup(group);
+                new NodeConnection(session, new ConnectionInfo()).Children.Add(node);
+                NodeApplicationGroup innerNode = new NodeApplicationGroup(inner);
+                node.Children.Add(innerNode);
+                ViewApplicationList view = new ViewApplicationList();
+                Mmc.Call(view, "Attach", ManagementSnapIn.TheSnapIn, node, node.ViewDescriptions[0]);
+                Mmc.Call(view, "SetSelection", new System.Collections.Generic.List<Microsoft.ManagementConsole.Node> { innerNode });
+                using (new Dialogs(System.Windows.Forms.DialogResult.Yes))
+                    Mmc.Call(view, "DoDelete", Mmc.New(typeof(Microsoft.ManagementConsole.SyncStatus)));
+                Assert.Empty(node.Children);
+                Assert.DoesNotContain(session.GetAppGroupList(true), g => g.appGroupId == inner.appGroupId);
+                Delete(session, group.appGroupId);
+            });
+        }
+
         [Fact]
         public void Delete_AnApp_AndAGroupWithAppsAndNestedGroups()
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
@@ -67,6 +68,30 @@ namespace DallaDex.Tests.Console
                 Assert.Equal((uint)MCErrorCodes.Unauthorized, mce.errorNumber);
                 Assert.StartsWith("You are not authorized to administer this management server.", mce.localizedMessage);
                 Assert.False(session.authorized);
+            });
+        }
+
+        // The first-start sheet: what is typed on the Connection tab is still an unsaved change,
+        // which Cancel asks about, when the user has looked at the About tab and come back.
+        [Fact]
+        public void ConnectSheet_AsksBeforeDiscardingAnEntry_AfterItsTabIsSelectedAgain()
+        {
+            ConsoleProcess.Run(() =>
+            {
+                using (ManagementConsole.ConnectTo.fmSystemProperty sheet = new ManagementConsole.ConnectTo.fmSystemProperty(new ManagementSession(), new ConnectionInfo()))
+                {
+                    sheet.Show();
+                    TabControl tabs = Mmc.Field<TabControl>(sheet, "m_tabControl");
+                    sheet.Controls.Find("textServer", true)[0].Text = "mgmt.corp.dalladex.test";
+                    tabs.SelectedIndex = 1;
+                    tabs.SelectedIndex = 0;
+                    using (Dialogs no = new Dialogs(DialogResult.No))
+                    {
+                        sheet.Close();
+                        Assert.Equal("Are you sure you want to discard the changes?", no.Texts.Single());
+                    }
+                    Assert.True(sheet.Visible);
+                }
             });
         }
 

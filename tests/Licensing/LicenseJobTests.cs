@@ -260,6 +260,10 @@ namespace DallaDex.Tests.LicenseJobs
                 Assert.Equal(app.name, apps.Items.Cast<ListViewItem>().Single().Text);
                 Type(general, "spnExpirationWarning", "45");
                 Assert.True((bool)Mmc.Call(sheet[0], "OnKillActive"));
+                // Back on the edited tab after the other one, the edit is still saved by OK.
+                Mmc.Call(sheet[1], "OnSetActive");
+                Assert.True((bool)Mmc.Call(sheet[1], "OnKillActive"));
+                Mmc.Call(sheet[0], "OnSetActive");
                 Assert.True((bool)Mmc.Call(sheet[0], "OnOK"));
                 Assert.Equal((short)45, session.GetLicenseGroup(groupId).clientWarnTime);
 

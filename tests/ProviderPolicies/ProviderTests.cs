@@ -201,6 +201,30 @@ namespace DallaDex.Tests.ProviderPolicies
             Assert.StartsWith("A provider policy needs at least one user group.", new MCException(e).localizedMessage);
         }
 
+        // pgPropPipeline's module list: Remove with an added module and the RTSP handler below it
+        // selected removes only the added one.
+        [Fact]
+        public void ModuleList_RemoveKeepsTheBuiltInModulesOfTheSelection()
+        {
+            Provider provider = session.GetProvider(Add(Unique("remove policy")));
+            ProviderPipeline pipeline = provider.pipelines.Single(p => p.pipelineType == "RTSP");
+            CustomProviderModule custom = new CustomProviderModule();
+            custom.moduleType = "CUSTOM";
+            custom.libraryFile = "custom.dll";
+            using (cntrlModuleList list = new cntrlModuleList())
+            {
+                list.Init(session, pipeline);
+                Mmc.Call(list, "ValidateAddModule", custom, new System.ComponentModel.CancelEventArgs());
+                System.Windows.Forms.ListView rows = Mmc.Field<System.Windows.Forms.ListView>(list, "lstModules");
+                Assert.NotEqual(IntPtr.Zero, rows.Handle);  // a selection needs the list's window
+                int last = rows.Items.Count - 1;
+                rows.Items[last - 1].Selected = true;
+                rows.Items[last].Selected = true;
+                Mmc.Call(list, "cmdRemove_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new ProviderModule[] { custom }, pipeline.modules.Where(m => m.isDeleted()));
+        }
+
         // cntrlModuleList adds a module to the pipeline at a sort order; one already taken is
         // refused with its message.
         [Fact]
