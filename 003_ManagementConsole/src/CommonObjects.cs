@@ -490,8 +490,8 @@ namespace ManagementConsole
 
         public void  OnRename( string newName )
         {
-            // The rename is abandoned when IsValidName returns true.
-            if( ManagementSession.IsValidName( newName ) ) return;
+            // The rename is abandoned when IsBlankName returns true.
+            if( ManagementSession.IsBlankName( newName ) ) return;
             try
             {
                 License  lic = Session.GetLicense( m_licSummary.licId );

@@ -2636,7 +2636,7 @@ namespace ManagementConsole
             get { return DateTime.Now - m_lastFetchFileAssociations > m_cacheTimeout; }
         }
 
-        public static bool IsValidName(string inString)
+        public static bool IsBlankName(string inString)
         {
             return (inString == null || inString.Trim().Length == 0);
         }

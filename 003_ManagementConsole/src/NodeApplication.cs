@@ -95,8 +95,8 @@ namespace ManagementConsole
 
 		public void OnRename(string newName)
 		{
-            // Rename stops here when IsValidName returns true.
-            if (ManagementSession.IsValidName(newName))
+            // Rename stops here when IsBlankName returns true.
+            if (ManagementSession.IsBlankName(newName))
                 return;
  			
 			try 

@@ -110,7 +110,7 @@ namespace ManagementConsole
 		
 		protected override void OnRename(string newName, SyncStatus status)
 		{
-			if(ManagementSession.IsValidName(newName))
+			if(ManagementSession.IsBlankName(newName))
 			{
 				return;
 			}

@@ -123,7 +123,7 @@ namespace ManagementConsole
 
 		protected override void OnRename(string newName, SyncStatus status)
 		{
-			if ( ManagementSession.IsValidName ( newName ) ) return;
+			if ( ManagementSession.IsBlankName ( newName ) ) return;
 
 			// The group is fetched fresh so the rename is applied to the current server copy.
 			LicenseGroup licenseGroup = this.Session.GetLicenseGroup ( this.m_licenseGroup.licGroupId );

@@ -110,7 +110,7 @@ namespace ManagementConsole
 		protected override void OnRename(string newName, SyncStatus status)
 		{
 			// check if the new name is valid
-			if ( ManagementSession.IsValidName ( newName ) ) return;
+			if ( ManagementSession.IsBlankName ( newName ) ) return;
 
 			try
 			{

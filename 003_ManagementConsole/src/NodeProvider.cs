@@ -47,7 +47,7 @@ namespace ManagementConsole
 		public void OnRename(string newName)
 		{
 			// check if the new name is valid
-			if ( ManagementSession.IsValidName ( newName ) ) return;
+			if ( ManagementSession.IsBlankName ( newName ) ) return;
 
 			try
 			{

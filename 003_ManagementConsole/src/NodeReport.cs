@@ -194,7 +194,7 @@ namespace ManagementConsole
 		protected override void OnRename(string newName, SyncStatus status)
 		{
 			// Invalid names are rejected silently and the old name stays.
-			if (ManagementSession.IsValidName(newName))
+			if (ManagementSession.IsBlankName(newName))
 				return;
 
 			NodeReports parentNode = Parent as NodeReports;

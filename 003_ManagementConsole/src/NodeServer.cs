@@ -66,7 +66,7 @@ namespace ManagementConsole
         public void OnRename(string newName)
         {
             // Check the given name against the server name requirements.
-            if (ManagementSession.IsValidName(newName))
+            if (ManagementSession.IsBlankName(newName))
                 return; 
 
             // Errors from loading or saving are reported to the console instead of propagating to

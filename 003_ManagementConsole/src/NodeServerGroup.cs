@@ -103,7 +103,7 @@ namespace ManagementConsole
         protected override void OnRename(string newName,SyncStatus status)
         {
             // Check the given name against the server group name requirements.
-            if (ManagementSession.IsValidName(newName))
+            if (ManagementSession.IsBlankName(newName))
                 return; 
 
             // Get the group.

@@ -61,12 +61,12 @@ namespace DallaDex.Tests.Console
         }
 
         [Fact]
-        public void IsValidName_IsTrueForTheBlankNamesThatRenameRefuses()
+        public void IsBlankName_IsTrueForTheBlankNamesThatRenameRefuses()
         {
-            Assert.True(ManagementSession.IsValidName(null));
-            Assert.True(ManagementSession.IsValidName(""));
-            Assert.True(ManagementSession.IsValidName("   "));
-            Assert.False(ManagementSession.IsValidName("Office"));
+            Assert.True(ManagementSession.IsBlankName(null));
+            Assert.True(ManagementSession.IsBlankName(""));
+            Assert.True(ManagementSession.IsBlankName("   "));
+            Assert.False(ManagementSession.IsBlankName("Office"));
         }
     }
 }
