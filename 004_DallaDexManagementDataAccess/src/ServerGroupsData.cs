@@ -5,6 +5,7 @@ namespace DallaDex.Management.DataAccess
 {
     /// <summary>
     /// Record for a server group row; it has no data access class alongside it.
+    /// provider_name is filled only by list queries, and provider_id only by Get.
     /// </summary>
     public class ServerGroupsData
     {
