@@ -9,7 +9,7 @@ using DallaDex.Management.BusinessObjects;
 
 namespace ManagementConsole
 {
-    #region MultSelYadaYada
+    #region Multiple-selection values
     public class MultSelBoolean
     {
         public MultSelBoolean()

@@ -918,11 +918,11 @@ namespace ManagementConsole
             if (grp == null)
                 return null;
 
-            NodeApplicationGroup dad = this.FindNode(grp.parentId);
-            if (dad == null)
+            NodeApplicationGroup parentNode = this.FindNode(grp.parentId);
+            if (parentNode == null)
                 return null;
 
-            foreach(NodeApplicationGroup node in dad.Children)
+            foreach(NodeApplicationGroup node in parentNode.Children)
             {
                 if (node.appGroupID == app_group_id)
                     return node;

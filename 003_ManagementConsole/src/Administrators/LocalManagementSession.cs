@@ -216,7 +216,7 @@ namespace ManagementConsole.Administrators
             }
 
             Hashtable domainList = GetDomainList(false);
-            string student = dom_name.ToUpper();
+            string upperName = dom_name.ToUpper();
             foreach (DictionaryEntry de in domainList)
             {
                 AccountAuthoritySummary domain = (AccountAuthoritySummary)de.Value;
@@ -225,23 +225,23 @@ namespace ManagementConsole.Administrators
 
                 // An exact match on an ADS entry is skipped, so a later non-ADS entry can supply
                 // the result.
-                if (target.Equals(student) && domain.dataSourceType.Equals("ADS"))
+                if (target.Equals(upperName) && domain.dataSourceType.Equals("ADS"))
                 {
                     continue;
                 }
-                if (target.Equals(student))
+                if (target.Equals(upperName))
                 {
-                    return student;
+                    return upperName;
                 }
-                else if (target.StartsWith(student + "("))
+                else if (target.StartsWith(upperName + "("))
                 {
-                    return student;
+                    return upperName;
                 }
-                else if (target.EndsWith("(" + student + ")"))
+                else if (target.EndsWith("(" + upperName + ")"))
                 {
                     // Here the input is the part in parentheses. For the target "ABC(XYZ)" and the
                     // input "XYZ", the length is 8 - 3 - 2 = 3, which gives "ABC".
-                    return (target.Substring(0, target.Length - student.Length - 2));
+                    return (target.Substring(0, target.Length - upperName.Length - 2));
                 }
             }
             return null;

@@ -182,8 +182,8 @@ namespace ManagementConsole.Applications
                     object[] options = new object[2];
                     // The target page fills options with the connection at index 0 and the group
                     // id at index 1, and the casts below rely on that order.
-                    bool bout = page.Validate(options);
-                    if(!bout)
+                    bool valid = page.Validate(options);
+                    if(!valid)
                         return false;
                     
                     m_targetConnection = (NodeConnection)options[0];

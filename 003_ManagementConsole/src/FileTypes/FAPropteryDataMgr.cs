@@ -36,15 +36,15 @@ namespace ManagementConsole.FileTypes
 			if (assoc.isModified() && assoc.fileExtensions != null && assoc.fileExtensions.Length > 1)
 			{
 				string strConfirm = MCResourceManager.TheManager.GetString("confirm_change_filetype");
-				bool bDelete = MessageManager.Confirm(strConfirm);
+				bool confirmed = MessageManager.Confirm(strConfirm);
 
 				// Declining returns false and nothing is sent to the session.
-				if (!bDelete)
+				if (!confirmed)
 					return false;
 			}
 			// The service receives a cloned FileType rather than the wrapper itself.
-			FileType yummy = assoc.Clone() as FileType;
-			return m_session.ModifyFileType(yummy);
+			FileType fileType = assoc.Clone() as FileType;
+			return m_session.ModifyFileType(fileType);
 		}
 
 		/// <summary>
@@ -55,7 +55,7 @@ namespace ManagementConsole.FileTypes
 		protected override bool ReloadBusObj ()
 		{
 			FileAssociationPropertyWrap assoc = m_busobj as FileAssociationPropertyWrap;
-			FileType mfe = m_session.GetFileType(assoc.id);
+			FileType fileType = m_session.GetFileType(assoc.id);
 			// int.MinValue marks that the wrapper had no extension, and is passed on as is to the
 			// new wrapper.
 			int iExtId = int.MinValue;
@@ -65,7 +65,7 @@ namespace ManagementConsole.FileTypes
 
 			// Replaces the business object with a fresh wrapper built from the stored file type,
 			// so any unsaved edits in the old wrapper are dropped.
-			m_busobj = new FileAssociationPropertyWrap (iExtId,mfe);
+			m_busobj = new FileAssociationPropertyWrap (iExtId,fileType);
 			return true;
 		}
 	}

@@ -91,11 +91,11 @@ namespace ManagementConsole.FileTypes
 					}
 				}
 				// int.MinValue matches no extension; only type-level fields are set here.
-				FileAssociationPropertyWrap busoj = new FileAssociationPropertyWrap( int.MinValue, ft );
-				busoj.iconPath = busobj.iconPath;
-				busoj.appId = busobj.appId;
+				FileAssociationPropertyWrap propertyWrap = new FileAssociationPropertyWrap( int.MinValue, ft );
+				propertyWrap.iconPath = busobj.iconPath;
+				propertyWrap.appId = busobj.appId;
 				// Copies the edited wrapper back into ft before saving.
-				busoj.Clone(ft);
+				propertyWrap.Clone(ft);
 				m_session.ModifyFileType( ft );
 			}
 			return true;

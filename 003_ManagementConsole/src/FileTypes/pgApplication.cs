@@ -154,8 +154,8 @@ namespace ManagementConsole.FileTypes
 				string path = oBrowse.FileName;
 				// The file name from the dialog always holds a directory, so LastIndexOf finds a
 				// backslash here; the reused dialog then opens in the folder last used.
-				int insureStringSplit = path.LastIndexOf("\\");
-				oBrowse.InitialDirectory = path.Substring(0,insureStringSplit);
+				int lastSlash = path.LastIndexOf("\\");
+				oBrowse.InitialDirectory = path.Substring(0,lastSlash);
 				
 			}
 		}

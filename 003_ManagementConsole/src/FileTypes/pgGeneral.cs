@@ -269,8 +269,8 @@ namespace ManagementConsole.FileTypes
 				string path = oBrowse.FileName;
 				// The dialog's file name always includes a folder, so a backslash is present and
 				// the substring keeps only the directory for the next browse.
-				int insureStringSplit = path.LastIndexOf("\\");
-				oBrowse.InitialDirectory = path.Substring(0,insureStringSplit);
+				int lastSlash = path.LastIndexOf("\\");
+				oBrowse.InitialDirectory = path.Substring(0,lastSlash);
 				
 			}
 		}

@@ -358,8 +358,8 @@ namespace ManagementConsole.ServerGroups
                     } 
                     else if ( lm.loggingModule.isModified() )
                     {
-                        bool cool = m_session.ModifyDataSource(lm.dataSource);
-                        if ( !cool )
+                        bool modified = m_session.ModifyDataSource(lm.dataSource);
+                        if ( !modified )
                         {
                             success = false;
                             break;

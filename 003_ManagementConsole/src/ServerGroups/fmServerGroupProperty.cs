@@ -76,23 +76,23 @@ namespace ManagementConsole.ServerGroups
         /// </summary>
         protected override bool SubmitChanges()
         {
-            bool cool = true;
+            bool succeeded = true;
 
-            cool = m_logPipelinePage.createDataSources();
-            if ( !cool ) return cool;
+            succeeded = m_logPipelinePage.createDataSources();
+            if ( !succeeded ) return succeeded;
 
             ServerGroup serverGroup = (ServerGroup) m_busobj;
-            cool = m_session.ModifyServerGroup( serverGroup );
-            if ( !cool ) return cool;
+            succeeded = m_session.ModifyServerGroup( serverGroup );
+            if ( !succeeded ) return succeeded;
 
-            cool = m_logPipelinePage.cleanupDataSources();
+            succeeded = m_logPipelinePage.cleanupDataSources();
 
             // This reminder appears whenever the group save succeeds, even if the data source
             // cleanup then failed.
             string msg = MCResourceManager.TheManager.GetString("remind_server_group_change");
             MessageManager.DisplayInformation( msg );
 
-            return cool;
+            return succeeded;
         }
 
         protected override bool ReloadBusObj()
