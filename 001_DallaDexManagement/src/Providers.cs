@@ -358,8 +358,6 @@ namespace DallaDex.Management {
             if (perms == null)
                 return;
 
-            ProviderAccess pa = new ProviderAccess(trans);
-
             // Every item, unmodified ones included, goes to HandleUpdate, which chooses what to do
             // from its state; only changed, non-deleted items get the provider id set first.
             foreach (GroupPermission groupperm in perms) {

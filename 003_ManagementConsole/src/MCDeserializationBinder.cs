@@ -16,15 +16,13 @@ namespace ManagementConsole
 		/// </summary>
 		public override Type BindToType(string assemblyName, string typeName)
 		{
-			Type returnType = null;
-
 			string curAssembly = System.Reflection.Assembly.GetExecutingAssembly().FullName;
 			if (assemblyName.StartsWith("JalvoNex"))  //always use what it serialized if it's a console framework types and methods
 			{
 				assemblyName = curAssembly;
 			}
 
-			returnType = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
+			Type returnType = Type.GetType(String.Format("{0}, {1}", typeName, assemblyName));
 
 			// Unresolvable or unlisted types raise SerializationException, which the caller shows
 			// as an error.

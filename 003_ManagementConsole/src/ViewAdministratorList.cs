@@ -51,7 +51,6 @@ namespace ManagementConsole
                 // if not multi-select, set the selected result data
                 if (!fMultiSelect)
                 {
-                    ResultNode rn = SelectedNodes[0] as ResultNode;
                     SelectionData.EnabledStandardVerbs |= StandardVerbs.Delete;
                 }
             }

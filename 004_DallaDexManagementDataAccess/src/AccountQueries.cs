@@ -189,7 +189,6 @@ namespace DallaDex.Management.DataAccess
 			DESCryptoServiceProvider des = new DESCryptoServiceProvider();
 			ICryptoTransform desEncrypt = des.CreateEncryptor(DESKey, DESIV);
 			byte[] data = System.Text.Encoding.Unicode.GetBytes(password);
-			MemoryStream msIn = new MemoryStream(data);
 			MemoryStream msOut = new MemoryStream();
 			CryptoStream cs = new CryptoStream(msOut, desEncrypt, CryptoStreamMode.Write);
 			cs.Write(data, 0, data.Length);
@@ -202,9 +201,7 @@ namespace DallaDex.Management.DataAccess
 		public static string DecryptPassword(string password)
 		{
 			DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-			ICryptoTransform desEncrypt = des.CreateEncryptor(DESKey, DESIV);
 			byte[] data = Convert.FromBase64String(password);
-			MemoryStream msIn = new MemoryStream(data);
 			MemoryStream msOut = new MemoryStream();
 			CryptoStream cs = new CryptoStream(msOut, des.CreateDecryptor(DESKey, DESIV), CryptoStreamMode.Write);
 			cs.Write(data, 0, data.Length);

@@ -47,10 +47,9 @@ namespace ManagementConsole.Reports
 			{
                 ICollection collection = session.GetManagedAppList(false).Values;
                 ArrayList al = new ArrayList(collection.Count);
-                DallaDex.Management.BusinessObjects.ManagedAppSummary m = new DallaDex.Management.BusinessObjects.ManagedAppSummary();
                 foreach (DallaDex.Management.BusinessObjects.ManagedAppSummary appSum in collection)
                 {
-                    m = new DallaDex.Management.BusinessObjects.ManagedAppSummary();
+                    DallaDex.Management.BusinessObjects.ManagedAppSummary m = new DallaDex.Management.BusinessObjects.ManagedAppSummary();
                     // licensePool holds the display text, name plus version in parentheses, e.g.
                     // "Word (11.0)"; no license data goes here.
                     m.licensePool = appSum.name + " (" + appSum.version + ")";

@@ -76,9 +76,7 @@ namespace ManagementConsole.ServerGroups
         /// </summary>
         protected override bool SubmitChanges()
         {
-            bool succeeded = true;
-
-            succeeded = m_logPipelinePage.createDataSources();
+            bool succeeded = m_logPipelinePage.createDataSources();
             if ( !succeeded ) return succeeded;
 
             ServerGroup serverGroup = (ServerGroup) m_busobj;
