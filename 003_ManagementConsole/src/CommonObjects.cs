@@ -210,8 +210,8 @@ namespace ManagementConsole
         public NodeAccountAuthorities() : base( true )
         {
             DisplayName = MCResourceManager.TheManager.GetString( "account_authorities" );
-            SelectedImageIndex = 0;
-            ImageIndex = 0;
+            SelectedImageIndex = (int)DallaDexImageIndex.AccountAuthority;
+            ImageIndex = (int)DallaDexImageIndex.AccountAuthority;
 
             EnabledStandardVerbs = StandardVerbs.Properties;
 
@@ -324,7 +324,7 @@ namespace ManagementConsole
             // base constructor already being set.
             AccountAuthoritySummary  ds = Session.GetAccountAuthoritySummary( domId );
             DisplayName = ds.domainName;
-            ImageIndex = 0;
+            ImageIndex = (int)DallaDexImageIndex.AccountAuthority;
             AddSubItemDisplayName( this, MCResourceManager.TheManager.GetString( ds.dataSourceType ) );
         }
 
@@ -375,8 +375,8 @@ namespace ManagementConsole
         public NodeAdministrators() : base( true )
         {
             DisplayName = MCResourceManager.TheManager.GetString( "sg_admins" );
-            ImageIndex = 28;
-            SelectedImageIndex = 28;
+            ImageIndex = (int)DallaDexImageIndex.Administrators;
+            SelectedImageIndex = (int)DallaDexImageIndex.Administrators;
             EnabledStandardVerbs = StandardVerbs.Properties;
 
       string text = MCResourceManager.TheManager.GetString("add_admin");
@@ -535,8 +535,8 @@ namespace ManagementConsole
 
         protected override void  SetIcons( bool enabled )
         {
-            if( enabled ) ImageIndex = 5;
-            else ImageIndex = 6;
+            if( enabled ) ImageIndex = (int)DallaDexImageIndex.LicenseConcurrent;
+            else ImageIndex = (int)DallaDexImageIndex.LicenseConcurrentDisabled;
         }
         public override void  OnAddPropertyPages( PropertyPageCollection propertyPageCollection )
         {
@@ -554,7 +554,7 @@ namespace ManagementConsole
 
         public NodeFileType( ScopeItemNode parent, FileAssociation fa ) : base( parent )
         {
-            ImageIndex = 30;
+            ImageIndex = (int)DallaDexImageIndex.FileType;
             m_association = fa;
             string  exstr = m_association.fileExtName;
             // An empty or null extension is shown as "[none]".
@@ -575,7 +575,7 @@ namespace ManagementConsole
                 ImageIndex = i;
                 return;
             }
-            ImageIndex = 1;
+            ImageIndex = (int)DallaDexImageIndex.Application;
             if( i != -2 )
                 Session.LoadIconsInBackground( ParentNode );
         }
@@ -635,8 +635,8 @@ namespace ManagementConsole
         public NodeFileTypes() : base( true )
         {
             DisplayName = "File Type Associations";
-            ImageIndex = 31;
-            SelectedImageIndex = 31;
+            ImageIndex = (int)DallaDexImageIndex.FTAContainer;
+            SelectedImageIndex = (int)DallaDexImageIndex.FTAContainer;
             EnabledStandardVerbs = StandardVerbs.Properties;
 
             string  text = "New File Type Association...";

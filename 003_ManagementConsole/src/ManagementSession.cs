@@ -730,7 +730,7 @@ namespace ManagementConsole
                 MCException mce = new MCException(dbe, m_urlPrefix);
 
                 // Duplicate SYREVAN file
-                if (dbe.shortError == 0xBD20)
+                if (dbe.shortError == DallaDex.MessageConvert.ErrorCodes.AM_DBE_DUPLICATE_PACKAGEVERSION_SFT)
                 {
                     MCException dupMce = new MCException(MCErrorCodes.PackageDupSFT);
                     dupMce.formatObjects.Add(package.name1);
@@ -764,7 +764,7 @@ namespace ManagementConsole
                     mce.formatObjects.Add(package.versions[0].versionNumber.ToString());
                 }
 
-                if (dbe.shortError == 0xBD34)
+                if (dbe.shortError == DallaDex.MessageConvert.ErrorCodes.SG_DBE_PACKAGE_GUID_OTHER_TO_BE_RESTORED)
                 {
                     mce.formatObjects.Add( package.name1);
 

@@ -72,7 +72,7 @@ namespace ManagementConsole
 			// A null path or one under two characters gets index 1 without touching the cache.
 			if (path == null || path.Length < 2)
 			{
-				return 1;   //return index of Report.ico
+				return (int)DallaDexImageIndex.Application;
 			}
 
 			int returnValue;
@@ -193,8 +193,8 @@ namespace ManagementConsole
         }
 
         /// <summary>
-        /// Image order here fixes each icon's index. Report.ico must stay second, since index 1 is
-        /// used as its fallback elsewhere; reordering or inserting shifts every later index.
+        /// Image order here fixes each icon's index. Application.ico must stay second, since index 1
+        /// is used as its fallback elsewhere; reordering or inserting shifts every later index.
         /// </summary>
         protected override void OnInitialize()
         {

@@ -56,7 +56,7 @@ namespace ManagementConsole
 			}
 			else
 			{
-				this.ImageIndex = 1;     //default index for applications
+				this.ImageIndex = (int)DallaDexImageIndex.Application;     //default index for applications
 
 				if (imageIndex != -2)  //not failed before, don't have it yet
 				{

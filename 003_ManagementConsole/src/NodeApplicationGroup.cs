@@ -52,7 +52,7 @@ namespace ManagementConsole
 				this.DisplayName = MCResourceManager.TheManager.GetString("applications");
 			}					
 
-			this.ImageIndex = this.SelectedImageIndex = 3;
+			this.ImageIndex = this.SelectedImageIndex = (int)DallaDexImageIndex.ApplicationContainer;
 			this.EnabledStandardVerbs = StandardVerbs.Refresh;
 			if(appGroup != null)
 			{

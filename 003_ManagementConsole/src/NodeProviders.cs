@@ -16,8 +16,8 @@ namespace ManagementConsole
 		public NodeProviders() : base(true/*hasChildren*/)
 		{
 			DisplayName = "Provider Policies";
-			ImageIndex = 17;
-			SelectedImageIndex = 17;
+			ImageIndex = (int)DallaDexImageIndex.ProviderPolicyContainer;
+			SelectedImageIndex = (int)DallaDexImageIndex.ProviderPolicyContainer;
 			EnabledStandardVerbs = StandardVerbs.Refresh;
 
 			//

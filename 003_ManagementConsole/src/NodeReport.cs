@@ -34,8 +34,8 @@ namespace ManagementConsole
 			m_reportInfo = reportInfo;
 
 			DisplayName = reportInfo.name;
-			ImageIndex = 26;
-			SelectedImageIndex = 26;
+			ImageIndex = (int)DallaDexImageIndex.Report;
+			SelectedImageIndex = (int)DallaDexImageIndex.Report;
 
 			// Columns 1 and 2 supply the type and period text shown beside the node in the parent
 			// list.

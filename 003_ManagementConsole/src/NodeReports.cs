@@ -17,8 +17,8 @@ namespace ManagementConsole
 		public NodeReports() : base()
 		{
 			DisplayName = MCResourceManager.TheManager.GetString("reports");
-			ImageIndex = 27;
-			SelectedImageIndex = 27;
+			ImageIndex = (int)DallaDexImageIndex.ReportContainer;
+			SelectedImageIndex = (int)DallaDexImageIndex.ReportContainer;
 			
 			//
 			// Setup Action Pane items

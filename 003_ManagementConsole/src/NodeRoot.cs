@@ -19,8 +19,8 @@ namespace ManagementConsole
 		public NodeRoot()
 		{
 			DisplayName = MCResourceManager.TheManager.GetString("dalladex_systems");
-			ImageIndex = 18;
-			SelectedImageIndex = 18;
+			ImageIndex = (int)DallaDexImageIndex.Root;
+			SelectedImageIndex = (int)DallaDexImageIndex.Root;
 
 			// the start page
 			HtmlViewDescription startPage = new HtmlViewDescription();

@@ -25,9 +25,9 @@ namespace ManagementConsole
         protected override void SetIcons(bool enabled)
         {
             if (enabled)
-                ImageIndex = 13;
+                ImageIndex = (int)DallaDexImageIndex.LicenseUnlimited;
             else
-                ImageIndex = 14;
+                ImageIndex = (int)DallaDexImageIndex.LicenseUnlimitedDisabled;
         }
         
         /// <summary>

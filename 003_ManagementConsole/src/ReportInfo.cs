@@ -238,10 +238,10 @@ namespace ManagementConsole
                 if(type == ReportType.SoftwareAudit)
                     return new NodeReportSoftwareAudit(this);
 
-                if(type == ReportType.SystemUtilization && measurement == 0/*reportSysUtilMeasurement.BY_SESSION*/)
+                if(type == ReportType.SystemUtilization && measurement == Reports.ReportMeasurement.Sessions)
                     return new NodeReportSysUtilBySession(this);
 
-                if(type == ReportType.SystemUtilization && measurement == 1/*reportSysUtilMeasurement.BY_USER*/)
+                if(type == ReportType.SystemUtilization && measurement == Reports.ReportMeasurement.ConcurrentUsers)
                     return new NodeReportSysUtilByUser(this);
                 
                 if(type == ReportType.SystemError)

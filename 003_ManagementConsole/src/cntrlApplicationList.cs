@@ -31,8 +31,8 @@ namespace ManagementConsole
 			colPackage.Text = headers[2];
 			colEnabled.Text = headers[5];
 
-			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.Application));
-			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.ApplicationDisabled));
+			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.Application));
+			m_imageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.ApplicationDisabled));
 		}
 
 		protected override void Dispose( bool disposing )

@@ -90,7 +90,7 @@ namespace ManagementConsole.AccountAuthorities
 			AddAssociation(txtReenterPassword, typeof(AccountAuthority), "password" );
 
 			// Set picture here so our image will be scalable
-			picHeader.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.AccountAuthority);
+			picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.AccountAuthority);
 		}
 		#endregion
 

@@ -110,10 +110,10 @@ public class fmAppWizard : ManagementConsole.Wizard
          }
          catch (DallaDex.Management.DatabaseException e)
          {
-            // Error 48416 is answered with the PackageDupSFT message, whose arguments are the new
+            // A duplicate package file (0xBD20) is answered with the PackageDupSFT message, whose arguments are the new
             // package name, its first version's belvofenFile, then the existing package name and
             // version number.
-            if (e.shortError == 48416u)
+            if (e.shortError == DallaDex.MessageConvert.ErrorCodes.AM_DBE_DUPLICATE_PACKAGEVERSION_SFT)
             {
                MCException mce = new MCException(MCErrorCodes.PackageDupSFT);
                mce.formatObjects.Add(m_newPackage.name1);
@@ -144,7 +144,7 @@ public class fmAppWizard : ManagementConsole.Wizard
                MessageManager.DisplayError(mce);
                return false;
             }
-            else if ( e.shortError == 48436u)
+            else if ( e.shortError == DallaDex.MessageConvert.ErrorCodes.SG_DBE_PACKAGE_GUID_OTHER_TO_BE_RESTORED)
             {
                // New package's GUID is not unique.  Find package with conflicting
                // GUID so we can inform User of problem.

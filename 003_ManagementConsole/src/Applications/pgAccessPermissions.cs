@@ -38,7 +38,7 @@ namespace ManagementConsole.Applications
          try
          {
          // A failure to load the image is swallowed, so the page is still built without it.
-         this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
+         this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
       }
          catch (System.Exception )
          {

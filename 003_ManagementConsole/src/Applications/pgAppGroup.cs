@@ -26,7 +26,7 @@ namespace ManagementConsole.Applications
          this.AddAssociation(textName, typeof(ApplicationGroup), "name");
 
          // Set the page image.
-         this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.ApplicationGroup);
+         this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ApplicationGroup);
       }
 
       protected override void Dispose( bool disposing )

@@ -34,9 +34,9 @@ namespace ManagementConsole.Applications
 			// The node constructors rely on this order: 0 is the root, 1 a server, 2 an
 			// application group.
 			treeView1.ImageList = new ImageList();
-			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.Root));
-			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.DallaDexSystem));
-			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.ApplicationContainer));
+			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.Root));
+			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.DallaDexSystem));
+			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.ApplicationContainer));
 
 			treeView1.BeforeExpand += new TreeViewCancelEventHandler(treeView1_BeforeExpand);
 			treeView1.BeforeSelect += new TreeViewCancelEventHandler(treeView1_BeforeSelect);

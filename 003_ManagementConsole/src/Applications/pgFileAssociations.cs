@@ -24,7 +24,7 @@ namespace ManagementConsole.Applications
 
 			AddAssociation(objFileAssociations, typeof(DallaDex.Management.BusinessObjects.ManagedApp), "fileAssociations");
 			// Set after InitializeComponent, which gives lblPageImage only a name and no image.
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
 		}
 
 		#region Component Designer generated code

@@ -29,7 +29,7 @@ namespace ManagementConsole.Applications
 			InitializeComponent();
 
 			treeView1.ImageList = new ImageList();
-			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(16, DallaDexImageIndex.ApplicationContainer));
+			treeView1.ImageList.Images.Add(ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Small, DallaDexImageIndex.ApplicationContainer));
 
 			treeView1.BeforeExpand += new TreeViewCancelEventHandler(treeView1_BeforeExpand);
 			treeView1.BeforeSelect += new TreeViewCancelEventHandler(treeView1_BeforeSelect);

@@ -34,7 +34,7 @@ namespace ManagementConsole.Applications
 			AddAssociation(lblApplicationName, typeof(ManagedApp), "name");
 			// Replaces any header image loaded from resources in InitializeComponent, so it must
 			// stay after that call.
-			picHeader.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
+			picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
 		}
 
 		/// <summary>

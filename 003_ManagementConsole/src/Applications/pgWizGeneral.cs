@@ -28,7 +28,7 @@ namespace ManagementConsole.Applications
 			Height += 28;
 
 			AddAssociation(txtApplicationName, typeof(ManagedApp), "name");
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
 		}
 
 		#region Windows Form Designer generated code

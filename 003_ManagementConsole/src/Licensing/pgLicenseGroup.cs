@@ -27,7 +27,7 @@ namespace ManagementConsole.Licensing
 			AddAssociation( this.txtLicenseGroupName, typeof( LicenseGroup ), "name" );
 			AddAssociation( this.spnExpirationWarning, typeof( LicenseGroup ), "clientWarnTime" );
 
-			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage( 48, DallaDexImageIndex.LicenseGroup );
+			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage( DallaDexImageSize.Large, DallaDexImageIndex.LicenseGroup );
 		}
 
 		/// <summary> 

@@ -35,7 +35,7 @@ namespace ManagementConsole.Licensing
             AddAssociation(spnQuantity, t, "totalQty");
 
             // Add icon to page
-            picHeader.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.LicenseConcurrent);
+            picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseConcurrent);
 		}
 
 		/// <summary>

@@ -33,7 +33,7 @@ namespace ManagementConsole.Licensing
 			AddAssociation( this.spnExpirationWarning, typeof( DallaDex.Management.BusinessObjects.LicenseGroup ), "clientWarnTime" );
 
 			// Runs after InitializeComponent, so it replaces the resource image set there.
-			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage( 48, DallaDexImageIndex.LicenseGroup );
+			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage( DallaDexImageSize.Large, DallaDexImageIndex.LicenseGroup );
 		}
 
 		/// <summary> 

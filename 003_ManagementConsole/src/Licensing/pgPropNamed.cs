@@ -35,7 +35,7 @@ namespace ManagementConsole.Licensing
 			AddAssociation( this.dtExpirationDate, tLic, "expiryDate" );
 
 			// Set after InitializeComponent, so it overrides the resource header image.
-			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage( 48, DallaDexImageIndex.LicenseNamed );
+			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage( DallaDexImageSize.Large, DallaDexImageIndex.LicenseNamed );
 		}
 
 		/// <summary> 

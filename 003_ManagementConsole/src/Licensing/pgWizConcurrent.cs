@@ -36,7 +36,7 @@ namespace ManagementConsole.Licensing {
 			// The spinner caps the seat count at 999999 in InitializeComponent.
 			this.AddAssociation(this.spnQuantity, licenseType, "totalQty");
 
-			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.LicenseConcurrent);
+			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseConcurrent);
 		}
 
 

@@ -16,7 +16,7 @@ namespace ManagementConsole.Licensing
 			lblPageShortTitle.Text = "Named License";
 			lblPageLongTitle.Text = "Named License";
 			lblPageDescription.Text = "Specify the named license. Its users are chosen on the next page.";
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.LicenseNamed);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseNamed);
 		}
 	}
 }

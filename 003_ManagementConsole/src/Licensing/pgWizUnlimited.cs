@@ -51,7 +51,7 @@ namespace ManagementConsole.Licensing
 			AddAssociation(dtExpirationDate, t, "expiryDate");
 			AddAssociation(txtLicenseKey, t, "licKey");
 
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.LicenseUnlimited);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseUnlimited);
 		}
 
 		/// <summary> 

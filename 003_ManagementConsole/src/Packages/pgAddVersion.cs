@@ -43,7 +43,7 @@ namespace ManagementConsole.Packages
 			AddAssociation(this.txtGUID, typeof(DallaDex.Management.BusinessObjects.ManagedPackage), "packageGUID");
 
 
-			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Version);
+			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Version);
 			// The path box is required, so the page cannot advance while it is empty.
 			mRequiredCtrols.Add(this.txtSFTFilePath);
 

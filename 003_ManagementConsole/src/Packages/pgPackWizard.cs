@@ -36,7 +36,7 @@ namespace ManagementConsole.Packages
 
 			this.m_relPathPage = relPathPage;
             this.mRequiredCtrols.Add(txtSFTFilePath);
-            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Package);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Package);
 
 			txtSFTFilePath.TextChanged += new EventHandler(OnTextChanged);
 		}

@@ -44,7 +44,7 @@ namespace ManagementConsole.Packages
 			if (!packageVersion.versionGUID.Equals(Guid.Empty))
 				AddAssociation(lblVerGUIDValue, type, "versionGUID");
 
-			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Version);
+			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Version);
 		}
 
 		protected override void Dispose( bool disposing )

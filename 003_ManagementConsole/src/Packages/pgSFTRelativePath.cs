@@ -38,7 +38,7 @@ namespace ManagementConsole.Packages
 		{
 			InitializeComponent();
 			m_bCalcRelPath = false;
-			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Package);
+			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Package);
 
             this.mRequiredCtrols.Add(textBox1);
 			textBox1.TextChanged += new EventHandler(OnTextChanged);

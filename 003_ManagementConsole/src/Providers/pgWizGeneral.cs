@@ -42,7 +42,7 @@ namespace ManagementConsole.Providers
 
             //--------------------------
             // Window pages image
-            this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.ProviderPolicy);
+            this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
             //--------------------------
         }
 

@@ -24,7 +24,7 @@ namespace ManagementConsole.Reports
 		{
 			InitializeComponent() ;
             AddAssociation(cboApp, typeof(ReportInfo), "appId");
-            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Report);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
         }
 
 		protected override void Dispose( bool disposing )

@@ -95,7 +95,7 @@ namespace ManagementConsole.Reports
 
 
 
-            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Report);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
 
         }
 

@@ -25,7 +25,7 @@ namespace ManagementConsole.Reports
 			// This call is required by the designer.
 			InitializeComponent() ;
 
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Report);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
 		}
 
 		/// <summary>

@@ -38,7 +38,7 @@ namespace ManagementConsole.ServerGroups
 			AddAssociation(cboProvider, serverGroup, "providerId");
 			AddAssociation(chkEnabled, serverGroup, "enabled");
 
-			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.ServerGroup);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ServerGroup);
 		}
 
 		/// <summary>

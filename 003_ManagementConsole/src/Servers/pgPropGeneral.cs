@@ -29,7 +29,7 @@ namespace ManagementConsole.Servers
 			AddAssociation(lblServerName,typeof(Server),"name");
 			// This runs after InitializeComponent, so it replaces the header image loaded from
 			// resources with the 48-pixel server icon.
-			picHeader.Image = (Image)ManagementSnapIn.GetDallaDexImage(48,DallaDexImageIndex.DallaDexServer);
+			picHeader.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large,DallaDexImageIndex.DallaDexServer);
 		}
 
 		/// <summary>

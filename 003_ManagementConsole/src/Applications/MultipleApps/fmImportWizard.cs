@@ -91,7 +91,7 @@ namespace ManagementConsole.Applications.MultipleApps
 				catch( DallaDex.Management.DatabaseException dbe )
 				{
 					// duplicate SFT?
-					if( dbe.shortError == 0xbd20 )   // BD20 = 48,416
+					if( dbe.shortError == DallaDex.MessageConvert.ErrorCodes.AM_DBE_DUPLICATE_PACKAGEVERSION_SFT )
 					{
 						MCException newEx = new MCException( MCErrorCodes.PackageDupSFT );
 						
@@ -127,7 +127,7 @@ namespace ManagementConsole.Applications.MultipleApps
 						MessageManager.DisplayError(newEx);
 						return false;
 					}
-					else if( dbe.shortError == 0xbd34 )   // BD34 = 48,436
+					else if( dbe.shortError == DallaDex.MessageConvert.ErrorCodes.SG_DBE_PACKAGE_GUID_OTHER_TO_BE_RESTORED )
 					{
 						// unknown autogest = has client portion of console been upgraded?
 						MCException newEx = new MCException( dbe, m_session.urlPrefix );

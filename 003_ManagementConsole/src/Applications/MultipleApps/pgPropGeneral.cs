@@ -41,7 +41,7 @@ namespace ManagementConsole.Applications.MultipleApps
             InitializeComponent();
             // Must follow InitializeComponent, because picHeader exists only after it runs; this
             // replaces any image loaded from resources.
-            picHeader.Image = ManagementSnapIn.GetDallaDexImage(48, DallaDexImageIndex.Application);
+            picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
             return;
         }
 
