@@ -96,7 +96,7 @@ namespace DallaDex.Management
                 if(dbSysOptData==null || dbSysOptData.Length==0)
                     throw new  Exception();
 
-                s_errNumOffset = (int)dbSysOptData[0].db_msg_offset;
+                s_errNumOffset = dbSysOptData[0].db_msg_offset;
             }
             finally
             {
@@ -137,7 +137,7 @@ namespace DallaDex.Management
                     nativeError <= UPPER_ERR_NUM )
                 {
                     //This is a DallaDex error.  Throw as a DatabaseException
-                    throw new DatabaseException( ex, (ulong)(uint)nativeError );
+                    throw new DatabaseException( ex, (uint)nativeError );
                 }
             }
         }

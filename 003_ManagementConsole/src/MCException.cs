@@ -87,7 +87,7 @@ namespace ManagementConsole
             }
             else if (ex is DallaDex.ServerException)
             {
-                m_errorNum = ((DallaDex.DallaDexException)(DallaDex.ServerException)ex).shortError;
+                m_errorNum = ((DallaDex.ServerException)ex).shortError;
             }
             else if (ex is System.Security.SecurityException)
             {

@@ -231,7 +231,7 @@ namespace ManagementConsole
                     NodeServer newNode;
                     foreach (ServerSummary svr in svrs)
                     {
-                        newNode = new NodeServer((NodeServerGroup)this, svr.serverId);
+                        newNode = new NodeServer(this, svr.serverId);
                         childNodes.Add(newNode);
                     }
                 }

@@ -228,7 +228,7 @@ namespace ManagementConsole
 			// Starting domain is the domain that we're loading from, make sure
             // that domain stayed the same, otherwise to search for the group we need
             // to search the entire tree.
-			string oldDomain = ((AccountObject)((AccountContainer)m_comboItems[0])).displayName;
+			string oldDomain = ((AccountContainer)m_comboItems[0]).displayName;
 			if (!txtDomain.Text.Equals(oldDomain))
 			{
                 // Lookup the new group

@@ -690,7 +690,7 @@ namespace DallaDex.Management.DataAccess
 			item.serverId = readID(reader,0);
 			item.serverGroupId = readID(reader,1);
 			// The value is boxed as byte and has to be unboxed as byte before widening to int.
-			item.dayOfWeek = (int)(byte)reader.GetValue(2);
+			item.dayOfWeek = (byte)reader.GetValue(2);
 			item.averageDailySessions = (int)reader.GetValue(3);
 			
 			return item;
@@ -714,7 +714,7 @@ namespace DallaDex.Management.DataAccess
 			
 			item.serverId = readID(reader,0);
 			item.serverGroupId = readID(reader,1);
-			item.hourOfDay = (int)(byte)reader.GetValue(2);
+			item.hourOfDay = (byte)reader.GetValue(2);
 			item.averageDailySessions = (int)reader.GetValue(3);
 			
 			return item;
@@ -726,7 +726,7 @@ namespace DallaDex.Management.DataAccess
 			
 			item.serverId = readID(reader,0);
 			item.serverGroupId = readID(reader,1);
-			item.hourOfDay = (int)(byte)reader.GetValue(2);
+			item.hourOfDay = (byte)reader.GetValue(2);
 			item.averageDailyUsers = (int)reader.GetValue(3);
 			
 			return item;

@@ -48,7 +48,7 @@ namespace ManagementConsole.Applications
       // Pairs the list with ManagedApp's packageId property through the base page; it must follow
       // InitializeComponent, which creates packageView.
       AddAssociation(packageView, typeof(ManagedApp), "packageId");
-			this.lblPageImage.Image = (System.Drawing.Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
+			this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
 
 			
 		}

@@ -34,7 +34,7 @@ namespace ManagementConsole.Applications
 			AddAssociation(m_cntrlPublishTos, typeof(ManagedApp), "publishTos");
 			// Any exception while loading the icon is caught, so the page still builds, only
 			// without its image.
-			try{this.lblPageImage.Image = (System.Drawing.Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);}catch(Exception){;}
+			try{this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);}catch(Exception){;}
 
 		}
 

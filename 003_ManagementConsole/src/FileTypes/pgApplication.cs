@@ -30,7 +30,7 @@ namespace ManagementConsole.FileTypes
             AddAssociation(this.comboApp, typeof(FileAssociationNewWrap), "appId");
             AddAssociation(this.textIconPath, typeof(FileAssociationNewWrap), "iconPath");
 
-            lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
         }
 
         #region Component Designer generated code

@@ -42,7 +42,7 @@ namespace ManagementConsole.FileTypes
             AddAssociation(textFileType, fAssType, "name");
 		    AddAssociation(comboApp, fAssType, "appId");
             AddAssociation(textIconPath, fAssType, "iconPath");
-            pictureBox1.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
+            pictureBox1.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
 		}	
         
 		/// <summary>

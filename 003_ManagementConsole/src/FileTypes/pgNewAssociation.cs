@@ -35,7 +35,7 @@ namespace ManagementConsole.FileTypes
             // This call is required by the Windows.Forms Designer.
             InitializeComponent();
             AddAssociation(textExt, typeof(FileAssociationNewWrap), "name");
-            lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.FileType);
 		}
 
 		public override void Init (ManagementSession session, object busObject, ErrorProvider err_provider)

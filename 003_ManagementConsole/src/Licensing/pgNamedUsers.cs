@@ -32,7 +32,7 @@ namespace ManagementConsole.Licensing
             // This must follow InitializeComponent, which creates the control passed here.
             AddAssociation(this.cntrlNamedLicenseUsers, typeLicense, "users");
 
-            lblPageImage.Image = (System.Drawing.Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseNamed);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.LicenseNamed);
         }
 
         public pgNamedUsers(bool warn)

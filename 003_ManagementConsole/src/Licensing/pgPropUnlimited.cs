@@ -42,7 +42,7 @@ namespace ManagementConsole.Licensing
 			AddAssociation(this.txtLicenseKey,License,"licKey");
 
 			// Set after InitializeComponent so it replaces the header image loaded from resources.
-			this.picHeader.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large,DallaDexImageIndex.LicenseUnlimited);
+			this.picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large,DallaDexImageIndex.LicenseUnlimited);
 		}
 
 		/// <summary> 

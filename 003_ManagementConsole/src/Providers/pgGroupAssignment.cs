@@ -22,7 +22,7 @@ namespace ManagementConsole.Providers {
             AddAssociation(objProviderGroups, typeof(Provider), "allowedGroups");
             mRequiredCtrols.Add(objProviderGroups);
 
-            lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
         }
 
         protected override void Dispose(bool disposing) {

@@ -21,7 +21,7 @@ namespace ManagementConsole.Providers {
             AddAssociation(lblProviderName, typeof(Provider), "name");
             // This replaces the picHeader image that InitializeComponent loaded from resources, so
             // the provider-policy icon is the one shown.
-            picHeader.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
+            picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
         }
 
         protected override void Dispose(bool disposing) {

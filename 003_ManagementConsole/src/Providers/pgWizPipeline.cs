@@ -73,7 +73,7 @@ namespace ManagementConsole.Providers
             {
                 
                 // Set the image for this page
-                lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
+                lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ProviderPolicy);
 
                 // Initalize the global Authentication Types combobox
                 ArrayList lstAuthen = null;

@@ -44,7 +44,7 @@ namespace ManagementConsole.Reports
 			// AddAssociation method
 			AddAssociation(dateStartTime, typeof(ReportInfo), "startTime");
 			AddAssociation(dateEndTime, typeof(ReportInfo), "endTime");
-			lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
 		}
 
 		// <summary>

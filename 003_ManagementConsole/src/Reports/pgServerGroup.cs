@@ -42,7 +42,7 @@ namespace ManagementConsole.Reports
 			InitializeComponent();
 			AddAssociation(cboServerGroup, typeof(ReportInfo), "serverGroupId");
 			AddAssociation(listServer, typeof(ReportInfo), "serverId");
-			lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
 		}
 
 		// <summary>

@@ -50,7 +50,7 @@ namespace ManagementConsole.Reports
 			objSelectGroupUser.PropertySamAccount = t.GetProperty("samName");
 			objSelectGroupUser.PropertyGroupOrUserRef = t.GetProperty("location");
 			objSelectGroupUser.PropertyDomainId = t.GetProperty("domainId");
-			lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Report);
 			
 		}
 

@@ -119,7 +119,7 @@ namespace ManagementConsole.ServerGroups
 					// contradicting the check constraints.
 					if (m_dataSource.port == int.MinValue)
 					{
-						m_dataSource.port = (int) 1433; // SQL Server is the default driver
+						m_dataSource.port = 1433; // SQL Server is the default driver
 					}
 				}
 			}
@@ -130,7 +130,7 @@ namespace ManagementConsole.ServerGroups
 		{
 			// Reports 0 instead of int.MinValue while the port is dynamic, so the dialog never
 			// shows the sentinel.
-			get { return (findPortDynamically ? 0 : (int) m_dataSource.port); }
+			get { return (findPortDynamically ? 0 : m_dataSource.port); }
 			set 
 			{
 				// The check names the field by the string "m_port", so renaming that field must be

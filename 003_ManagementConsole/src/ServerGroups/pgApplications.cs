@@ -22,7 +22,7 @@ namespace ManagementConsole.ServerGroups
             InitializeComponent();
             // The page image comes from the snap-in's image set rather than from the designer
             // resources.
-            lblPageImage.Image = (Image) ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ServerGroup);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ServerGroup);
         }
 
         protected override void Dispose(bool disposing)

@@ -22,7 +22,7 @@ namespace ManagementConsole.ServerGroups
 			InitializeComponent();
 
 			AddAssociation(objLogPipeline, typeof(ServerGroup), "pipelines");
-			lblPageImage.Image = (Image) ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ServerGroup);
+			lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.ServerGroup);
 		}
 
 		/// <summary>

@@ -29,7 +29,7 @@ namespace ManagementConsole.Servers
 			AddAssociation(lblServerName,typeof(Server),"name");
 			// This runs after InitializeComponent, so it replaces the header image loaded from
 			// resources with the 48-pixel server icon.
-			picHeader.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large,DallaDexImageIndex.DallaDexServer);
+			picHeader.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large,DallaDexImageIndex.DallaDexServer);
 		}
 
 		/// <summary>

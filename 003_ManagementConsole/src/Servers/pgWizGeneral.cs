@@ -43,7 +43,7 @@ namespace ManagementConsole.Servers
             AddAssociation(txtDNSHostName, typeof(DallaDex.Management.BusinessObjects.Server), "hostname");
             AddAssociation(txtMaxMem, typeof(DallaDex.Management.BusinessObjects.Server), "fcMaxMemAlloc");
             AddAssociation(txtWarnMem, typeof(DallaDex.Management.BusinessObjects.Server), "fcWarnMemAlloc");
-            lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.DallaDexServer);
+            lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.DallaDexServer);
         }
 
 		/// <summary> 

@@ -111,42 +111,42 @@ namespace DallaDex.Management.BusinessObjects
 			// The string passed to the check must match the field name exactly, or the check looks
 			// up a different field. The check runs before the write, so if it throws, the old
 			// value stays and Modify is not called.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_appId", (object)value); m_appId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_appId", value); m_appId = value; Modify(); }
 		}
 
 		public string appDisplayName {
 			get { return m_appDisplayName; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_appDisplayName", (object)value); m_appDisplayName = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_appDisplayName", value); m_appDisplayName = value; Modify(); }
 		}
 
 		public string username {
 			get { return m_username; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_username", (object)value); m_username = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_username", value); m_username = value; Modify(); }
 		}
 
 		public int sessionsStartedBeforePeriod {
 			get { return m_sessionsStartedBeforePeriod; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessionsStartedBeforePeriod", (object)value); m_sessionsStartedBeforePeriod = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessionsStartedBeforePeriod", value); m_sessionsStartedBeforePeriod = value; Modify(); }
 		}
 
 		public int sessionsStartedWithinPeriod {
 			get { return m_sessionsStartedWithinPeriod; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessionsStartedWithinPeriod", (object)value); m_sessionsStartedWithinPeriod = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessionsStartedWithinPeriod", value); m_sessionsStartedWithinPeriod = value; Modify(); }
 		}
 
 		public int sessions {
 			get { return m_sessions; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessions", (object)value); m_sessions = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_sessions", value); m_sessions = value; Modify(); }
 		}
 
 		public int totalSessionDuration {
 			get { return m_totalSessionDuration; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_totalSessionDuration", (object)value); m_totalSessionDuration = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_totalSessionDuration", value); m_totalSessionDuration = value; Modify(); }
 		}
 
 		public int averageSessionDuration {
 			get { return m_averageSessionDuration; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_averageSessionDuration", (object)value); m_averageSessionDuration = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptAppUsageDetails), "m_averageSessionDuration", value); m_averageSessionDuration = value; Modify(); }
 		}
 
 		#endregion
@@ -246,42 +246,42 @@ namespace DallaDex.Management.BusinessObjects
 			get { return m_userName; }
 			// The field name string must stay in step with the field declaration if either is
 			// renamed. The check precedes the assignment and the Modify call.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_userName", (object)value); m_userName = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_userName", value); m_userName = value; Modify(); }
 		}
 
 		public int packageId {
 			get { return m_packageId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_packageId", (object)value); m_packageId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_packageId", value); m_packageId = value; Modify(); }
 		}
 
 		public string packageName {
 			get { return m_packageName; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_packageName", (object)value); m_packageName = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_packageName", value); m_packageName = value; Modify(); }
 		}
 
 		public int sessionsStartedBeforePeriod {
 			get { return m_sessionsStartedBeforePeriod; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessionsStartedBeforePeriod", (object)value); m_sessionsStartedBeforePeriod = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessionsStartedBeforePeriod", value); m_sessionsStartedBeforePeriod = value; Modify(); }
 		}
 
 		public int sessionsStartedWithinPeriod {
 			get { return m_sessionsStartedWithinPeriod; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessionsStartedWithinPeriod", (object)value); m_sessionsStartedWithinPeriod = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessionsStartedWithinPeriod", value); m_sessionsStartedWithinPeriod = value; Modify(); }
 		}
 
 		public int sessions {
 			get { return m_sessions; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessions", (object)value); m_sessions = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_sessions", value); m_sessions = value; Modify(); }
 		}
 
 		public int totalSessionDuration {
 			get { return m_totalSessionDuration; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_totalSessionDuration", (object)value); m_totalSessionDuration = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_totalSessionDuration", value); m_totalSessionDuration = value; Modify(); }
 		}
 
 		public int averageSessionDuration {
 			get { return m_averageSessionDuration; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_averageSessionDuration", (object)value); m_averageSessionDuration = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptUserGroupUsageDetails), "m_averageSessionDuration", value); m_averageSessionDuration = value; Modify(); }
 		}
 
 		#endregion
@@ -380,42 +380,42 @@ namespace DallaDex.Management.BusinessObjects
 			get { return m_licenseGroupId; }
 			// The string names the field whose constraints are checked, and it must match the
 			// declaration exactly. A value that fails the check is never stored.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseGroupId", (object)value); m_licenseGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseGroupId", value); m_licenseGroupId = value; Modify(); }
 		}
 
 		public string licenseGroupName {
 			get { return m_licenseGroupName; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseGroupName", (object)value); m_licenseGroupName = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseGroupName", value); m_licenseGroupName = value; Modify(); }
 		}
 
 		public int licenseId {
 			get { return m_licenseId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseId", (object)value); m_licenseId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseId", value); m_licenseId = value; Modify(); }
 		}
 
 		public string licenseDescription {
 			get { return m_licenseDescription; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseDescription", (object)value); m_licenseDescription = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseDescription", value); m_licenseDescription = value; Modify(); }
 		}
 
 		public string licenseType {
 			get { return m_licenseType; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseType", (object)value); m_licenseType = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_licenseType", value); m_licenseType = value; Modify(); }
 		}
 
 		public int totalQuantity {
 			get { return m_totalQuantity; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_totalQuantity", (object)value); m_totalQuantity = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_totalQuantity", value); m_totalQuantity = value; Modify(); }
 		}
 
 		public int distinctUsers {
 			get { return m_distinctUsers; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_distinctUsers", (object)value); m_distinctUsers = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_distinctUsers", value); m_distinctUsers = value; Modify(); }
 		}
 
 		public int peakConcurrentUsers {
 			get { return m_peakConcurrentUsers; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_peakConcurrentUsers", (object)value); m_peakConcurrentUsers = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptLicenseUsage), "m_peakConcurrentUsers", value); m_peakConcurrentUsers = value; Modify(); }
 		}
 
 		#endregion
@@ -494,17 +494,17 @@ namespace DallaDex.Management.BusinessObjects
 			get { return m_licenseGroupId; }
 			// The field name string must match the declaration. The check runs before the write
 			// and before Modify.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_licenseGroupId", (object)value); m_licenseGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_licenseGroupId", value); m_licenseGroupId = value; Modify(); }
 		}
 
 		public string username {
 			get { return m_username; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_username", (object)value); m_username = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_username", value); m_username = value; Modify(); }
 		}
 
 		public string compliancy {
 			get { return m_compliancy; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_compliancy", (object)value); m_compliancy = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptNamedUserCompliancy), "m_compliancy", value); m_compliancy = value; Modify(); }
 		}
 
 		#endregion
@@ -615,52 +615,52 @@ namespace DallaDex.Management.BusinessObjects
 			get { return m_serverId; }
 			// The field name string must match the declaration. A rejected value leaves the field
 			// and the state untouched.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverId", (object)value); m_serverId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverId", value); m_serverId = value; Modify(); }
 		}
 
 		public int serverGroupId {
 			get { return m_serverGroupId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverGroupId", (object)value); m_serverGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverGroupId", value); m_serverGroupId = value; Modify(); }
 		}
 
 		public DateTime messageTime {
 			get { return m_messageTime; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageTime", (object)value); m_messageTime = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageTime", value); m_messageTime = value; Modify(); }
 		}
 
 		public DateTime messageDate {
 			get { return m_messageDate; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageDate", (object)value); m_messageDate = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageDate", value); m_messageDate = value; Modify(); }
 		}
 
 		public int messageId {
 			get { return m_messageId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageId", (object)value); m_messageId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageId", value); m_messageId = value; Modify(); }
 		}
 
 		public string messageText {
 			get { return m_messageText; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageText", (object)value); m_messageText = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_messageText", value); m_messageText = value; Modify(); }
 		}
 
 		public byte severityId {
 			get { return m_severityId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_severityId", (object)value); m_severityId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_severityId", value); m_severityId = value; Modify(); }
 		}
 
 		public string severityDesc {
 			get { return m_severityDesc; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_severityDesc", (object)value); m_severityDesc = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_severityDesc", value); m_severityDesc = value; Modify(); }
 		}
 
 		public string dalladexModule {
 			get { return m_dalladexModule; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_dalladexModule", (object)value); m_dalladexModule = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_dalladexModule", value); m_dalladexModule = value; Modify(); }
 		}
 
 		public string serverHostname {
 			get { return m_serverHostname; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverHostname", (object)value); m_serverHostname = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemError), "m_serverHostname", value); m_serverHostname = value; Modify(); }
 		}
 
 		#endregion
@@ -741,24 +741,24 @@ namespace DallaDex.Management.BusinessObjects
 
 		public int serverId {
 			get { return m_serverId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_serverId", (object)value); m_serverId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_serverId", value); m_serverId = value; Modify(); }
 		}
 
 		public int serverGroupId {
 			get { return m_serverGroupId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_serverGroupId", (object)value); m_serverGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_serverGroupId", value); m_serverGroupId = value; Modify(); }
 		}
 
 		public int dayOfWeek {
 			get { return m_dayOfWeek; }
 			// Any limits on the day value come from constraints on m_dayOfWeek, not from this
 			// setter.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_dayOfWeek", (object)value); m_dayOfWeek = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_dayOfWeek", value); m_dayOfWeek = value; Modify(); }
 		}
 
 		public int averageDailySessions {
 			get { return m_averageDailySessions; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_averageDailySessions", (object)value); m_averageDailySessions = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekSessions), "m_averageDailySessions", value); m_averageDailySessions = value; Modify(); }
 		}
 
 		#endregion
@@ -839,24 +839,24 @@ namespace DallaDex.Management.BusinessObjects
 
 		public int serverId {
 			get { return m_serverId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_serverId", (object)value); m_serverId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_serverId", value); m_serverId = value; Modify(); }
 		}
 
 		public int serverGroupId {
 			get { return m_serverGroupId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_serverGroupId", (object)value); m_serverGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_serverGroupId", value); m_serverGroupId = value; Modify(); }
 		}
 
 		public int dayOfWeek {
 			get { return m_dayOfWeek; }
 			// Any limits on the day value come from constraints on m_dayOfWeek, not from this
 			// setter.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_dayOfWeek", (object)value); m_dayOfWeek = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_dayOfWeek", value); m_dayOfWeek = value; Modify(); }
 		}
 
 		public int averageDailyUsers {
 			get { return m_averageDailyUsers; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_averageDailyUsers", (object)value); m_averageDailyUsers = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemDayOfWeekUsers), "m_averageDailyUsers", value); m_averageDailyUsers = value; Modify(); }
 		}
 
 		#endregion
@@ -937,24 +937,24 @@ namespace DallaDex.Management.BusinessObjects
 
 		public int serverId {
 			get { return m_serverId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_serverId", (object)value); m_serverId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_serverId", value); m_serverId = value; Modify(); }
 		}
 
 		public int serverGroupId {
 			get { return m_serverGroupId; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_serverGroupId", (object)value); m_serverGroupId = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_serverGroupId", value); m_serverGroupId = value; Modify(); }
 		}
 
 		public int hourOfDay {
 			get { return m_hourOfDay; }
 			// Any limits on the hour value come from constraints on m_hourOfDay, not from this
 			// setter.
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_hourOfDay", (object)value); m_hourOfDay = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_hourOfDay", value); m_hourOfDay = value; Modify(); }
 		}
 
 		public int averageDailySessions {
 			get { return m_averageDailySessions; }
-			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_averageDailySessions", (object)value); m_averageDailySessions = value; Modify(); }
+			set { ConstraintAttribute.CheckFieldValue(typeof(RptSystemHourOfDaySessions), "m_averageDailySessions", value); m_averageDailySessions = value; Modify(); }
 		}
 
 		#endregion

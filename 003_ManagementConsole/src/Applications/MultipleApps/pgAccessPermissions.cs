@@ -30,7 +30,7 @@ namespace ManagementConsole.Applications.MultipleApps
 			// is ignored.
 			try 
 			{
-				this.lblPageImage.Image = (System.Drawing.Image)ManagementSnapIn.GetDallaDexImage( 
+				this.lblPageImage.Image = ManagementSnapIn.GetDallaDexImage( 
 						48, 
 						DallaDexImageIndex.Application );
 			}

@@ -34,7 +34,7 @@ namespace ManagementConsole.Applications.MultipleApps
 			{
 				// Any failure loading the icon is swallowed so the page still builds, leaving the
 				// image empty.
-				lblPageImage.Image = (Image)ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
+				lblPageImage.Image = ManagementSnapIn.GetDallaDexImage(DallaDexImageSize.Large, DallaDexImageIndex.Application);
 			}
 			catch(Exception)
 			{
