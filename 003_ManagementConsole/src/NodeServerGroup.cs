@@ -74,7 +74,7 @@ namespace ManagementConsole
 
         protected override void OnSyncAction(SyncAction action, SyncStatus status)
         {
-            switch (((ActionsPaneItem)action).Tag as string) 
+            switch (action.Tag as string) 
             {
                 case "NewServer" :
                     NewServer();

@@ -35,7 +35,7 @@ namespace ManagementConsole
         protected override void OnSyncAction(SyncAction action, SyncStatus status)
         {
             // Check the value of the 'tag' property.
-            switch (((ActionsPaneItem)action).Tag as string)
+            switch (action.Tag as string)
             {                
                 case "NewServerGroup":
                     NewServerGroup();

@@ -103,7 +103,7 @@ namespace ManagementConsole
         
         public virtual void InitPage(PageControl page) {
 			// Set page data
-            m_errorProvider.ContainerControl = (ContainerControl) (page.ParentForm);
+            m_errorProvider.ContainerControl = page.ParentForm;
             page.Init( m_session, m_busobj, m_errorProvider );
 			page.IsDirty = false;
 		}

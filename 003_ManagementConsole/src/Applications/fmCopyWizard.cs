@@ -340,7 +340,7 @@ namespace ManagementConsole.Applications
                     ApplicationGroup group = new ApplicationGroup();
                     group.appGroupId = groupNode.appGroupID;
                     group.parentId = ((NodeApplicationGroup)groupNode.Parent).appGroupID;
-                    group.name = ((Node)groupNode).DisplayName;
+                    group.name = groupNode.DisplayName;
 
                     bool success = CopyGroup(group, groupIdMap);
                     if(!success)
@@ -504,7 +504,7 @@ namespace ManagementConsole.Applications
                             continue;
                         }
 
-                        FileType origFileType = m_session.GetFileType((int)fileAssociation.fileTypeId);
+                        FileType origFileType = m_session.GetFileType(fileAssociation.fileTypeId);
 
                         FileType newFileType = null;
                         // A file type already created on the target by an earlier app is fetched

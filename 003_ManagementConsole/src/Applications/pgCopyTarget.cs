@@ -184,7 +184,7 @@ namespace ManagementConsole.Applications
 			//This is the case for the servers/connections.
 			if (id == int.MinValue)
 			{	//see if we are connected.  If we are not connected, connect
-				((NodeConnection)currentConnection).CheckConnection();
+				currentConnection.CheckConnection();
 			}
 
 			ManagementSession ms = currentConnection.Session;
@@ -231,7 +231,7 @@ namespace ManagementConsole.Applications
 				{	//see if we are connected.  If we are not connected, connect
 					// A server node is ready only if its connection can be confirmed or made,
 					// while group nodes are ready at once.
-					mIsReady = ((NodeConnection)currentConnection).CheckConnection();
+					mIsReady = currentConnection.CheckConnection();
 				}
 			}
 			FireReadyStateChangedEvent();

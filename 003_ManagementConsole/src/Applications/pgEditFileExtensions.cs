@@ -166,7 +166,7 @@ namespace ManagementConsole.Applications
 		{
 			// The dialog comes from pgAppGeneralBase and is cast to OpenFileDialog; only an OK
 			// result changes the path.
-			OpenFileDialog openFileDialog1 = (OpenFileDialog)pgAppGeneralBase.GetIconFileBrowser();
+			OpenFileDialog openFileDialog1 = pgAppGeneralBase.GetIconFileBrowser();
 			if (openFileDialog1.ShowDialog() == DialogResult.OK)
 			{
 				txtIconPath.Text = openFileDialog1.FileName;

@@ -29,7 +29,7 @@ namespace ManagementConsole.Licensing
 		protected override bool ReloadBusObj()
 		{
 			int licId = ((License) m_busobj).licId;
-			m_busobj = (BusinessObject)m_session.GetLicense(licId); 
+			m_busobj = m_session.GetLicense(licId); 
 			return true;
 		}
 	}

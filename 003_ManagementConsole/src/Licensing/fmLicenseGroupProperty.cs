@@ -24,7 +24,7 @@ namespace ManagementConsole.Licensing
 			m_session	= session;
 			// The group is fetched by id, so the pages edit the session's copy and not an object
 			// passed in by the caller.
-			m_busobj	= (BusinessObject) session.GetLicenseGroup(licenseGroupId);
+			m_busobj	= session.GetLicenseGroup(licenseGroupId);
 			System.Text.StringBuilder sb = new System.Text.StringBuilder(this.Text);
 			// The dialog title holds an {obj} placeholder that is replaced with the group name.
 			Text = sb.Replace(@"{obj}", ((LicenseGroup)m_busobj).name).ToString();			

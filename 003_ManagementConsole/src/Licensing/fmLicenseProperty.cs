@@ -69,7 +69,7 @@ namespace ManagementConsole.Licensing
 		{
 			// The object is fetched again by licId, so the pages see what the session now holds.
 			int licId = ((License) m_busobj).licId;
-			m_busobj = (BusinessObject)m_session.GetLicense(licId); 
+			m_busobj = m_session.GetLicense(licId); 
 			return true;
 		}
 		/// <summary>

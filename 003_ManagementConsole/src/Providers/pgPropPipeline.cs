@@ -49,13 +49,13 @@ namespace ManagementConsole.Providers
             // With a clone, Cancel discards the edits, and marking it unmodified makes isDirty
             // count only dialog changes.
             m_commonModules.rtspPipeline.Clone(copy);
-            ((ModifiableItem)copy).SetUnmodifiedState();
+            copy.SetUnmodifiedState();
 
             //launch the provider advanced pipeline module dialog
             PopupDialog dlg = new PopupDialog(new pgPipelineModules(), m_session, copy);
             if (DialogResult.OK == dlg.ShowDialog())
             {
-                if (((ModifiableItem)copy).isDirty())
+                if (copy.isDirty())
                 {
                     m_commonModules.rtspPipeline = copy;
                     // The flag and the event together report the replaced pipeline beyond this

@@ -226,9 +226,9 @@ namespace ManagementConsole.Providers
             // The pipeline page works on CommonModules rather than on the Provider, so it alone
             // gets the wrapper.
             if(page is pgWizPipeline)
-                page.Init((ManagementSession)m_session, m_commonModules, m_errorProvider);
+                page.Init(m_session, m_commonModules, m_errorProvider);
             else
-                page.Init((ManagementSession)m_session, m_busobj, m_errorProvider);
+                page.Init(m_session, m_busobj, m_errorProvider);
 
             // Cleared after Init so values loaded into the page do not count as edits;
             // SubmitChanges later reads IsDirty to decide whether to show the reminder.

@@ -89,7 +89,7 @@ namespace ManagementConsole.ServerGroups
                 {
                     // The log method can only be picked while the logging module is newly added.
                     // For an existing module the combo is disabled.
-                    cboType.Enabled = ((ModifiableItem)((LogModuleFull)busObject).loggingModule).isAdded();
+                    cboType.Enabled = ((LogModuleFull)busObject).loggingModule.isAdded();
                     ArrayList logMethodcoll;
                     SortedList logMethodlist = session.GetCodeList("log_method");
                     // When a code list is null, its combo keeps no data source. The combo's items

@@ -159,7 +159,7 @@ namespace ManagementConsole.Applications.MultipleApps
                 {
                     foreach (PublishTo pt in ma.publishTos)
                     {
-                        if (! ((DallaDex.Management.ModifiableItem)pt).isDeleted ())
+                        if (! pt.isDeleted ())
                         {
                             String csidl = GetCSIDL (pt.publishTo);
                             if (pt.appId != ma.appId)
@@ -207,7 +207,7 @@ namespace ManagementConsole.Applications.MultipleApps
                 {
                     foreach (PublishTo pt in ma.publishTos)
                     {
-                        if (!((DallaDex.Management.ModifiableItem)pt).isDeleted())
+                        if (!pt.isDeleted())
                         {
                             m_advancedShortcuts.AddInitialValue (pt.publishTo, pt);
                         }
