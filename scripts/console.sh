@@ -1,12 +1,12 @@
 #!/bin/bash
-# Starts the management console: 003's snap-in (ManagementConsole.dll) in the MMC 3.0 stand-in host
+# Starts the management console: the snap-in (ManagementConsole.dll) in the MMC 3.0 stand-in host
 # (stubs/Microsoft.ManagementConsole). The optional argument is the console file the snap-in's
 # connections and report definitions are loaded from and saved to on close.
 # Usage: bash scripts/console.sh [CONSOLE-FILE]      (under xvfb-run when DISPLAY is not set)
 set -e
 cd "$(dirname "$0")/.."
 HOST=stubs/Microsoft.ManagementConsole/bin/Debug/Microsoft.ManagementConsole.exe
-SNAPIN=003_ManagementConsole/bin/Debug/ManagementConsole.dll
+SNAPIN=ManagementConsole/bin/Debug/ManagementConsole.dll
 [ -f "$HOST" ] && [ -f "$SNAPIN" ] || dotnet build DallaDex.slnx
 export MONO_IOMAP=all
 if [ -z "$DISPLAY" ]; then

@@ -1,7 +1,7 @@
 #!/bin/bash
 # The project's own MariaDB (Debian's mariadb-server, no system service): data folder .run/mariadb,
 # 127.0.0.1:13306, database DallaDexMgmt, user dalladex/dalladex, schema and seed rows from
-# 004_DallaDexManagementDataAccess/sql/*.sql (loaded in name order).
+# DallaDexManagementDataAccess/sql/*.sql (loaded in name order).
 #   start  start the server (a no-op when it runs) and load the schema if the database is missing
 #   stop   stop it
 #   reset  start it, drop the database and load the schema again
@@ -12,7 +12,7 @@ DATA=$RUN/mariadb
 SOCK=$RUN/mariadb.sock
 PORT=13306
 DB=DallaDexMgmt
-SQL=$PWD/004_DallaDexManagementDataAccess/sql
+SQL=$PWD/DallaDexManagementDataAccess/sql
 
 client() { mariadb --no-defaults --socket="$SOCK" -uroot "$@"; }
 running() { [ -S "$SOCK" ] && mariadb-admin --no-defaults --socket="$SOCK" -uroot ping >/dev/null 2>&1; }

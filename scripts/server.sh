@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts or stops the management server: the project's MariaDB (scripts/db.sh), the ASP.NET
-# application in 001_DallaDexManagement/ under fastcgi-mono-server4, and nginx in front of it
+# application in DallaDexManagement/ under fastcgi-mono-server4, and nginx in front of it
 # (they stand in for IIS). Everything runs on 127.0.0.1 with its pid, log and config files
 # under .run/server/.
 #   bash scripts/server.sh start|stop
@@ -10,7 +10,7 @@ cd "$(dirname "$0")/.."
 ROOT=$(pwd)
 HTTP_PORT=${DALLADEX_HTTP_PORT:-18080}
 FASTCGI_PORT=${DALLADEX_FASTCGI_PORT:-19000}
-APP=$ROOT/001_DallaDexManagement
+APP=$ROOT/DallaDexManagement
 RUN=$ROOT/.run/server
 URL=http://127.0.0.1:$HTTP_PORT/
 

@@ -80,7 +80,7 @@ namespace DallaDex.Tests.Console
                 string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
                 System.IO.Directory.CreateDirectory(dir);
                 string icon = Path.Combine(dir, "app.ico");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../003_ManagementConsole/src/icons/Application.ico"), icon);
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../ManagementConsole/src/icons/Application.ico"), icon);
                 ManagementSession session = Connect();
                 ApplicationGroup group = NewGroup(session, int.MinValue);
                 try

@@ -9,8 +9,8 @@ using Xunit;
 
 namespace DallaDex.Tests.Directory
 {
-    // The account jobs of the server (Accounts.rem, AccountAuthorities.rem) as 001 calls them:
-    // 004's AccountQueries over the seeded account authority (domain 1, corp.dalladex.test, ADS)
+    // The account jobs of the server (Accounts.rem, AccountAuthorities.rem) as the server calls them:
+    // DallaDexManagementDataAccess's AccountQueries over the seeded account authority (domain 1, corp.dalladex.test, ADS)
     // and the directory stand-in's data file (stubs/System.DirectoryServices/directory.ldif).
     public class AccountQueriesTests
     {
@@ -165,7 +165,7 @@ namespace DallaDex.Tests.Directory
             Assert.Equal(new[] { "CORP(corp.dalladex.test)", "LEGACY" }, domains.Cast<string>().ToArray());
         }
 
-        // An account authority of type NT for the test's life, added and removed through 004's tables.
+        // An account authority of type NT for the test's life, added and removed through DallaDexManagementDataAccess's tables.
         sealed class NtAuthority : IDisposable
         {
             public readonly int DomainId;
