@@ -2463,10 +2463,7 @@ namespace ManagementConsole
         private static byte[] ReadAllBytes(Stream s)
         {
             MemoryStream ms = new MemoryStream();
-            byte[] buf = new byte[4096];
-            int n;
-            while ((n = s.Read(buf, 0, buf.Length)) > 0)
-                ms.Write(buf, 0, n);
+            s.CopyTo(ms);
             return ms.ToArray();
         }
 
