@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using DallaDex.Management;
 using DallaDex.Management.BusinessObjects;
 using ManagementConsole;
 using ManagementConsole.Providers;
+using Microsoft.ManagementConsole;
 using Xunit;
 
 namespace DallaDex.Tests.ProviderPolicies
@@ -139,6 +141,31 @@ namespace DallaDex.Tests.ProviderPolicies
             ProviderModule[] live = Live(stored);
             Assert.DoesNotContain(live, m => m is LicensingModule);
             Assert.Equal("custom.dll", live.OfType<CustomProviderModule>().Single().libraryFile);
+        }
+
+        // NodeProvider's property sheet: desktop management kept, login refresh turned off, OK,
+        // and the question about no automatic refresh answered No: nothing is saved.
+        [Fact]
+        public void Properties_NoAutoRefresh_IsNotSavedWhenTheQuestionIsDeclined()
+        {
+            int id = Add(Unique("refresh policy"));
+            Provider provider = session.GetProvider(id);
+            provider.manageShortcuts = true;
+            provider.dcRefresh = true;
+            Assert.True(session.ModifyProvider(provider));
+            NodeProviders providers = new NodeProviders();
+            new NodeConnection(session, new ConnectionInfo()).Children.Add(providers);
+            PropertyPageCollection sheet = (PropertyPageCollection)Activator.CreateInstance(typeof(PropertyPageCollection), true);
+            new NodeProvider(providers, id).OnAddPropertyPages(sheet);
+            Mmc.Call(sheet[0], "OnSetActive");
+            Mmc.Field<CheckBox>(sheet[0].Control, "checkRefresh").Checked = false;
+            Assert.True((bool)Mmc.Call(sheet[0], "OnKillActive"));
+            using (Dialogs no = new Dialogs(DialogResult.No))
+            {
+                Mmc.Call(sheet[0], "OnOK");
+                Assert.Equal(new[] { MCResourceManager.TheManager.GetString("confirm_no_auto_dc_refresh") }, no.Texts);
+            }
+            Assert.True(session.GetProvider(id).dcRefresh);
         }
 
         [Fact]

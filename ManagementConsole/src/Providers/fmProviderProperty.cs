@@ -67,8 +67,6 @@ namespace ManagementConsole.Providers
 		{ 
 			Provider provider = (Provider) m_busobj;
 
-			m_session.ModifyProvider(provider);
-			
 			// Pages are found by position, so the constructor's add order must stay: general at 0,
 			// groups at 1, pipeline at 2.
 			pgPropGeneral general = (pgPropGeneral)m_alPages[0];
@@ -78,6 +76,8 @@ namespace ManagementConsole.Providers
 				if (!bRes)
 					return false;
 			}
+
+			m_session.ModifyProvider(provider);
 
 			//
 			//Notify user that they need to restart providers before change takes effect.

@@ -4,8 +4,8 @@
  * its header image is the 48-pixel provider-policy image. ProviderPropertyDataMgr loads one
  * Provider by id from the session and wraps it in a CommonModules object. InitPage and
  * ValidatePage give the pipeline page that wrapper and every other page the Provider itself.
- * SubmitChanges stores the provider through the session, then may ask for a confirmation and show
- * a reminder. ReloadBusObj re-reads the provider and rebuilds the wrapper so that both refer to
+ * SubmitChanges may ask for a confirmation, stores the provider through the session once it is
+ * given, and may show a reminder. ReloadBusObj re-reads the provider and rebuilds the wrapper so that both refer to
  * the same object.
  */
 namespace ManagementConsole.Providers
@@ -249,12 +249,10 @@ namespace ManagementConsole.Providers
         //This will always called by apply or okay. It must return false if the applying and saving process has fail.
         protected override bool SubmitChanges()
         {
-            // Saves the edited provider through the session first; the checks that follow read the
-            // state of the pages, not the saved object.
+            // The checks read the state of the pages, not the saved object; a declined question
+            // saves nothing.
             Provider provider = (Provider)m_busobj;
-            //Save the provider busobj (call bl to store it to database)
-            m_session.ModifyProvider(provider);
-            
+
             // Depends on page order: index 0 must be pgPropGeneral and index 2 pgPropPipeline, or
             // these casts throw InvalidCastException.
             pgPropGeneral pgPropGeneral = (pgPropGeneral)(m_alPages[0]);
@@ -267,6 +265,9 @@ namespace ManagementConsole.Providers
                     return false;
                 }
             }
+
+            //Save the provider busobj (call bl to store it to database)
+            m_session.ModifyProvider(provider);
 
             pgPropPipeline pgPropPipeline = (pgPropPipeline)(m_alPages[2]);
 
