@@ -4,7 +4,7 @@
 //   - "?" markers are bound by position (MySqlConnector does this natively);
 //   - "{CALL sp(?,...)}" runs "CALL sp(...)": missing trailing arguments are passed as NULL and
 //     Output parameters go through user variables and are read back afterwards;
-//   - "Delete Table" (T-SQL without FROM) becomes "DELETE FROM Table";
+//   - "Delete Table [WHERE ...]" (T-SQL without FROM) becomes "DELETE FROM Table [WHERE ...]";
 //   - server errors become OleDbException with one OleDbError each: NativeError 2627 for a
 //     duplicate key, 547 for a foreign key, else the MariaDB number; the message is the server's;
 //   - reading a value with no current row throws OleDbException with ErrorCode 0x80040E04.
@@ -188,7 +188,7 @@ namespace System.Data.OleDb
 	public sealed class OleDbCommand
 	{
 		static readonly Regex s_call = new Regex( @"^\s*\{\s*CALL\s+(\w+)\s*(?:\((.*)\))?\s*\}\s*$", RegexOptions.IgnoreCase | RegexOptions.Singleline );
-		static readonly Regex s_deleteWithoutFrom = new Regex( @"^\s*Delete\s+(\w+)\s*$", RegexOptions.IgnoreCase );
+		static readonly Regex s_deleteWithoutFrom = new Regex( @"^\s*Delete\s+(\w+)(\s+WHERE\s.*?)?\s*$", RegexOptions.IgnoreCase );
 		static readonly Hashtable s_procedureArity = Hashtable.Synchronized( new Hashtable() );
 
 		readonly OleDbParameterCollection m_parameters = new OleDbParameterCollection();
@@ -251,7 +251,7 @@ namespace System.Data.OleDb
 				text = "CALL " + procedure + "(" + string.Join( ",", callArgs ) + ")";
 			}
 			else
-				text = s_deleteWithoutFrom.Replace( text, "DELETE FROM $1" );
+				text = s_deleteWithoutFrom.Replace( text, "DELETE FROM $1$2" );
 
 			MySqlCommand command = NewCommand( text );
 			foreach ( OleDbParameter parameter in m_parameters )

@@ -3,7 +3,9 @@ using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using DallaDex.Management;
 using DallaDex.Management.BusinessObjects;
+using DallaDex.Tests.Remoting;
 using ManagementConsole;
 using ManagementConsole.Administrators;
 using Xunit;
@@ -67,10 +69,21 @@ namespace DallaDex.Tests.Administrators
             });
             Assert.Equal(new[] { "CORP", "Application Users" }, groups.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
 
+            // A role other than ADMIN is not the wizard's to replace: it stays.
+            IRoleAssignments roles = Remote.Get<IRoleAssignments>("RoleAssignments");
+            RoleAssignment other = new RoleAssignment();
+            other.role = "OPERATOR";
+            other.groupRef = @"CORP\Application Users";
+            other.domainId = 1;
+            roles.Add(other);
+
             finish.PerformClick();
             Assert.Equal(DialogResult.OK, wizard.DialogResult);
             Assert.Equal(new[] { @"CORP\Application Users 1", @"CORP\DallaDex Admins 1" },
                 session.GetAdministratorList(true).Values.Cast<RoleAssignment>().Select(r => r.groupRef + " " + r.domainId).OrderBy(r => r, StringComparer.Ordinal));
+            RoleAssignment kept = roles.GetList().Single(r => r.role == "OPERATOR");
+            roles.Delete(kept.id);
+            Assert.Equal(other.groupRef, kept.groupRef);
         }
 
         // A domain the directory has but the domain does not trust (OUTSIDE, in a copy of the

@@ -365,10 +365,10 @@ namespace ManagementConsole.Administrators
                 command.Connection = m_connection;
                 command.Transaction = m_connection.BeginTransaction();
 
-                // Every row is deleted, whatever its role, and the inserts below replace them. The
-                // delete and the inserts share one transaction and are committed together at the
-                // end.
-                command.CommandText = "Delete Role_Assignments";
+                // Every ADMIN row is deleted, and the inserts below replace them; rows of other roles
+                // stay. The delete and the inserts share one transaction and are committed together
+                // at the end.
+                command.CommandText = "Delete Role_Assignments WHERE role='ADMIN'";
                 command.ExecuteNonQuery();
 
                 foreach (string newAdmin in newAdmins)
