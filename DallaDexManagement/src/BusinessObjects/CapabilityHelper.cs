@@ -83,12 +83,13 @@ namespace DallaDex.Management.BusinessObjects
         }
 
         /// <summary>
-        /// The key comes from a struct whose id is never set from the item.
+        /// The item carries no id: the key is looked up by its assignment id and capability.
         /// </summary>
         public static void Delete(Capability item, OleDbConnection conn)
         {
             ApplicationCapabilities table = new ApplicationCapabilities(conn);
             ApplicationCapabilitiesData data = CreateDataStruct(item);
+            table.GetPrimaryKey(data.app_assign_id, data.app_capability, out data.id);
             table.Delete(data.id);
         }
 
@@ -96,6 +97,7 @@ namespace DallaDex.Management.BusinessObjects
         {
             ApplicationCapabilities table = new ApplicationCapabilities(trans);
             ApplicationCapabilitiesData data = CreateDataStruct(item);
+            table.GetPrimaryKey(data.app_assign_id, data.app_capability, out data.id);
             table.Delete(data.id);
         }
 
