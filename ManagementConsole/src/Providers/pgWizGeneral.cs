@@ -5,8 +5,8 @@
  * Provider by id from the session and wraps it in a CommonModules object. InitPage and
  * ValidatePage give the pipeline page that wrapper and every other page the Provider itself.
  * SubmitChanges may ask for a confirmation, stores the provider through the session once it is
- * given, and may show a reminder. ReloadBusObj re-reads the provider and rebuilds the wrapper so that both refer to
- * the same object.
+ * given, and may show a reminder. ReloadBusObj re-reads the provider and rebuilds the wrapper so
+ * that both refer to the same object.
  */
 namespace ManagementConsole.Providers
 {
